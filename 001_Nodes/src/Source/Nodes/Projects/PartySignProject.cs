@@ -1,0 +1,56 @@
+using System.Drawing;
+using DACS.Nodes.Dialogs;
+using DACS.Nodes.Projects.ProjectSteps;
+using DACSEnvironment;
+
+namespace DACS.Nodes.Projects
+{
+    public sealed class PartySignProject : Project
+    {
+        #region Lifetime
+        public PartySignProject(Node parentNode)
+            : base(parentNode)
+        {
+            string projIntroPath = FilePaths.BaseCreateAPartyIntro;
+            string gameBaseDir = FilePaths.BaseCreateAPartyPartySign;
+
+            object[][] introStepInitObjs = new object[][]{
+                new object[]{ new string[]{ "p09600", "p09602", "p09603" },
+                    new object[]{ null, 2, null } } };
+
+            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
+                projIntroPath + "\\A1CP4MN001.png", introStepInitObjs, -1));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP4STEP1.png",
+                /*stickerSoundID*/"p09610", gameBaseDir + "\\A1CP4TP1L2.png", 1));
+            AddStep(new PrintProjectStep(this, 2));
+        }
+        #endregion
+
+        #region Project overrides
+        public override System.Drawing.Bitmap[] GenerateProjectOutput()
+        {
+            string sBottomPath = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+
+            Bitmap bmpCard = new Bitmap(792, 612);
+            Graphics gr1 = Graphics.FromImage(bmpCard);
+
+            Image imgBottom = Image.FromFile(sBottomPath);
+            gr1.DrawImage(imgBottom, 0, 0, imgBottom.Width, imgBottom.Height);
+
+            Image imgCard1 = GetPrintOutput(1);
+            PrintUtilities.CopyRectangleSubregion(bmpCard, imgCard1,
+                new Point(2, 2), new Rectangle(117, 80, 788, 608), 1.0f);
+
+            gr1.Dispose();
+            imgCard1.Dispose();
+            imgBottom.Dispose();
+
+            return new Bitmap[] { bmpCard };
+        }
+        public override System.Drawing.Bitmap[] ObtainProjectInstructions()
+        {
+            return new Bitmap[] {};
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+namespace DACSEvents
+{
+	public enum DACSPluginAction
+	{
+		PluggedIn = 0,
+		Unplugged = 1,
+	}
+}
