@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Runtime.InteropServices;
 
-using DACSConfigurationDataObject;
-
 // SHARED DACS ENVIRONMENT
 using DACSEnvironment;
 using DACSEvents;
@@ -311,6 +309,10 @@ namespace DACSMiniApp
 			if (updateNow)
 			{
 				attemptDownload();
+			}
+			else if (doAutoUpdateChecks)
+			{
+				new DownloadProgressForm().autoUpdate();
 			}
 		}
 
