@@ -4,6 +4,8 @@ using Microsoft.DirectX.Direct3D;
 
 namespace DACS.Nodes.MenuComponents.Buttons
 {
+	public delegate void KeyPressEventHandler(object sender, char keyLetter);
+
 	/// <summary>
 	/// KeyboardButton -- offset button that draws its key letter with a font over the background image
 	/// </summary>
@@ -29,6 +31,27 @@ namespace DACS.Nodes.MenuComponents.Buttons
     private char m_keyLetter;          // The letter we can print
     private float m_offsetX;           // Place it ...
     private float m_offsetY;           // Place it ...
+
+		/************************************
+		 * PURPOSE: constructor for KeyboardButton class
+		 *          sets positions, image, key letter and font for key down state
+		 ************************************/
+		public KeyboardButton( Node parentNode, float localTopLeftX, float localTopLeftY,
+			float offsetX, float offsetY, char keyLetter, DACS.Images.TextureImage buttonImage,
+			Microsoft.DirectX.Direct3D.Font font ) :
+			base( parentNode, localTopLeftX, localTopLeftY )
+		{
+			m_buttonImage = new DACS.Images.TextureImage[1];
+			m_buttonImage[ 0 ] = buttonImage; // Down Image
+			PressSfx = DefaultPressSfx;
+			m_offsetX = offsetX;
+			m_offsetY = offsetY;
+			m_keyLetter = keyLetter;
+			m_dxFont = font;
+			m_drawRect = new Rectangle( 0, 0, buttonImage.Width(), buttonImage.Height() );
+			Click += new ButtonClickEventHandler( handleClickFireKeyPress );
+			KeyPress = null;
+		}
 
 		/************************************
 		 * PURPOSE: When key clicked, fire the event

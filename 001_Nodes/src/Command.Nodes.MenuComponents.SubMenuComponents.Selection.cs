@@ -4,6 +4,8 @@ using DACS.Nodes.MenuComponents.SubMenuComponents;
 
 namespace DACS.Nodes.MenuComponents.SubMenuComponents
 {
+	public delegate void SelectionClickEventHandler(int index);
+
 	/// <summary>
 	/// Summary description for Selection.
 	/// </summary>

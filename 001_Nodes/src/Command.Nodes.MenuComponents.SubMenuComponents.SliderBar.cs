@@ -4,6 +4,8 @@ using DACS.Images;
 
 namespace DACS.Nodes.MenuComponents.SubMenuComponents
 {
+	public delegate void SliderDragEventHandler(int position);
+
 	/// <summary>
 	/// Summary description for SliderBar.
 	/// </summary>

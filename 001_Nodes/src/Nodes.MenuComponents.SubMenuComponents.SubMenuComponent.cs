@@ -1,7 +1,6 @@
 using System;
 
 using DACS.Images;
-using DACS.Enumerators;
 
 namespace DACS.Nodes.MenuComponents.SubMenuComponents
 {

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace SELBEZO.Nodes.Projects
+namespace DACS.Nodes.Projects
 {
     [AccessoryProject(Node.AcsID.AcsDino)]
     public sealed class DinoProjectsGlider : Project
@@ -16,15 +16,15 @@ namespace SELBEZO.Nodes.Projects
                                            new object[] { null, 4, null, null } };
             object[][] designMessages = { new string[] { "p30120", "p30122" }, new object[2] };
 
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.IntroProjectStep(this, 
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, 
                 introPath + "\\A3NPSET001.png", introPath + "\\A3NP5MN001.png", introMessages, 206));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.DesignProjectStep(
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
                 this, designPath + "\\A3NP5STEP1.png", designMessages, designPath + "\\A3NP5TP1L1.png", 1));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.DesignProjectStep(
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
                 this, designPath + "\\A3NP5STEP2.png", "p30160", designPath + "\\A3NP5TP2L1.png", 2));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.DesignProjectStep(
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
                 this, designPath + "\\A3NP5STEP3.png", "p30150", designPath + "\\A3NP5TP3L1.png", 3));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 4));
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 4));
         }
 
         public override Bitmap[] GenerateProjectOutput()
@@ -152,11 +152,11 @@ namespace SELBEZO.Nodes.Projects
             object[][] introMessages = { 
                                            new string[] { "p39260", "p07522", "p30264", "p07043" }, 
                                            new object[] { null, 2, null, null } };
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "\\A3NPSET001.png", 
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "\\A3NPSET001.png", 
                 introPath + "\\A3NP1MN001.png", introMessages, 214));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.DesignProjectStep(
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
                 this, designPath + "\\A3NP1STEP1.png", "p30090",  designPath + "\\A3NP1TP1L1.png", 1));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 2));
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 2));
         }
 
         public override Bitmap[] GenerateProjectOutput()
@@ -190,7 +190,7 @@ namespace SELBEZO.Nodes.Projects
     }
 }
 
-namespace SELBEZO.Nodes.MenuComponents
+namespace DACS.Nodes.MenuComponents
 {
     public sealed class DinoProjectsMenu : Menu
     {
@@ -488,7 +488,7 @@ namespace SELBEZO.Nodes.MenuComponents
 
         void BookClick()
         {
-            SELBEZO.Nodes.Projects.BookProject book = new SELBEZO.Nodes.Projects.BookProject(World.theWorld);
+            DACS.Nodes.Projects.BookProject book = new DACS.Nodes.Projects.BookProject(World.theWorld);
 
             World.theWorld.StartProject(book);
             World.theWorld.StartMenu(new CreateABookMenu(World.theWorld, book));
@@ -518,7 +518,7 @@ namespace SELBEZO.Nodes.MenuComponents
     }
 }
 
-namespace SELBEZO.Nodes.Projects
+namespace DACS.Nodes.Projects
 {
     [AccessoryProject(Node.AcsID.AcsPritevio)]
     public sealed class PritevioProjectsChecklist : Project
@@ -532,11 +532,11 @@ namespace SELBEZO.Nodes.Projects
             object[][] introMessages = { 
                                            new string[] { "p50120", "p07522", "p07043" }, 
                                            new object[] { null, 2, null } };
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "\\A4NPSET001.png",
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "\\A4NPSET001.png",
                 introPath + "\\A4NP3MN001.png", introMessages, -1));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.DesignProjectStep(
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
                 this, designPath + "\\A4NP3STEP1.png", "p50270", designPath + "\\A4NP3TP1L2.png", 1));
-            AddStep(new SELBEZO.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 2));
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 2));
         }
 
         public override Bitmap[] GenerateProjectOutput()

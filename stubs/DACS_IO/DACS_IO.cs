@@ -125,6 +125,11 @@ namespace DACS_IO
 			return previous;
 		}
 
+		// The LED behind a button: the stand-in has no lights.
+		public void LightButton(ConsoleButtonID button, bool on)
+		{
+		}
+
 		public bool isDrawerEnabled()
 		{
 			return m_drawerOpen && m_drawerSoftSwitch;

@@ -17,6 +17,7 @@ namespace DACS {
         private static Regex accessoryNumberRegex = new Regex(@"^[kK](\d+)");
         private const int digitsInSeqNumber = 6;
         private const string separator = @"\";
+        public const float ARROW_PUSHDOWN_PIXELS = 3.0f;  // offsetY of pushed-down arrow buttons
 
         ////////// GENERAL FILE PATHS //////////
         public static readonly string WindowsProgramFiles;

@@ -4,6 +4,8 @@ using DACS.Images;
 
 namespace DACS.Nodes
 {
+	public delegate void AnimationFinishedEventHandler();
+
 	public sealed class AnimationSequence2D : Node
 	{
 		public int m_animationID = -1;
@@ -39,7 +41,7 @@ namespace DACS.Nodes
 			return cell;
 		}
 
-		public static TextureImage[] RetrieveAnimationCells(float width, float height, string[] fileList)
+		public static TextureImage[] RetrieveAnimationCells(float width, float height, params string[] fileList)
 		{
 			TextureImage[] cell = new TextureImage[fileList.Length];
 			for (int i = 0; i < fileList.Length; i++)

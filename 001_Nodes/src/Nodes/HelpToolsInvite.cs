@@ -1,15 +1,12 @@
 #region Using Directives
 
 using Microsoft.DirectX;
-using Microsoft.DirectX.AudioVideoPlayback;
 using Microsoft.DirectX.Direct3D;
-using SELBEZO.Collections;
-using SELBEZO.Images;
-using SELBEZO.Input;
+using DACS.Images;
 
 #endregion Using Directives
 
-namespace SELBEZO.Nodes
+namespace DACS.Nodes
 {
 	public class HelpToolsInvite : Node
 	{

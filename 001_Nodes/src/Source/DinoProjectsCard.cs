@@ -1,7 +1,6 @@
 using System.Drawing;
 
 using DACS.Nodes.Projects.ProjectSteps;
-using DACS.Nodes.Content;
 using DACS.Nodes.MenuComponents.Buttons;
 
 using DACSEnvironment;

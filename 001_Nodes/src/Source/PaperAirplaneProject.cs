@@ -1,12 +1,10 @@
-namespace SELBEZO.Nodes.Projects
+namespace DACS.Nodes.Projects
 {
     using System.Drawing;
 
-    using SELBEZO.Nodes;
-    using SELBEZO.ObjectModel;
-    using SELBEZO.SELBEZOEnvironment;
-    using SELBEZO.Nodes.Projects;
-    using SELBEZO.Nodes.Projects.ProjectSteps;
+    using DACS.Nodes;
+    using DACS.Nodes.Projects;
+    using DACS.Nodes.Projects.ProjectSteps;
 
     /// <summary>
     /// A craft project.
@@ -57,7 +55,7 @@ namespace SELBEZO.Nodes.Projects
             PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(410, 765),new Rectangle(220, 385, 585, 230), 2.04f);
             PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(410, 35), new Rectangle(220, 150, 585, 230), 2.04f);
 
-            string ver = SELBEZO.SELBEZOEnvironment.SELBEZORegistry.getBaseVersion();
+            string ver = DACSEnvironment.DACSRegistry.getBaseVersion();
             ver = ver.Substring(0, 3);
             if (ver == "1.1")
             {                

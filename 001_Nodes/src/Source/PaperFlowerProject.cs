@@ -1,12 +1,10 @@
-namespace SELBEZO.Nodes.Projects
+namespace DACS.Nodes.Projects
 {
     using System.Drawing;
 
-    using SELBEZO.ObjectModel;
-    using SELBEZO.SELBEZOEnvironment;
-    using SELBEZO.Nodes;
-    using SELBEZO.Nodes.Projects;
-    using SELBEZO.Nodes.Projects.ProjectSteps;
+    using DACS.Nodes;
+    using DACS.Nodes.Projects;
+    using DACS.Nodes.Projects.ProjectSteps;
 
     /// <summary>
     /// A craft project.
@@ -60,7 +58,7 @@ namespace SELBEZO.Nodes.Projects
             PrintUtilities.CopyRectangleSubregion(menu, menu, new Point(442, 103),new Rectangle(215, 515, 30, 30));
             PrintUtilities.CopyRectangleSubregion(menu, menu, new Point(457, 259),new Rectangle(215, 515, 30, 30));
 
-            string ver = SELBEZO.SELBEZOEnvironment.SELBEZORegistry.getBaseVersion();
+            string ver = DACSEnvironment.DACSRegistry.getBaseVersion();
             ver = ver.Substring(0, 3);
             if (ver == "1.1")
             {

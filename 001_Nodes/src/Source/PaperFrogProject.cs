@@ -1,12 +1,10 @@
-namespace SELBEZO.Nodes.Projects
+namespace DACS.Nodes.Projects
 {
     using System.Drawing;
 
-    using SELBEZO.ObjectModel;
-    using SELBEZO.SELBEZOEnvironment;
-    using SELBEZO.Nodes;
-    using SELBEZO.Nodes.Projects;
-    using SELBEZO.Nodes.Projects.ProjectSteps;
+    using DACS.Nodes;
+    using DACS.Nodes.Projects;
+    using DACS.Nodes.Projects.ProjectSteps;
 
     /// <summary>
     /// A craft project.
@@ -67,7 +65,7 @@ namespace SELBEZO.Nodes.Projects
             PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(973,  340),new Rectangle(43, 260, 288, 145));
 
 
-            string ver = SELBEZO.SELBEZOEnvironment.SELBEZORegistry.getBaseVersion();
+            string ver = DACSEnvironment.DACSRegistry.getBaseVersion();
             ver = ver.Substring(0, 3);
             if (ver == "1.1")
             {

@@ -1,12 +1,10 @@
-namespace SELBEZO.Nodes.Projects
+namespace DACS.Nodes.Projects
 {
     using System.Drawing;
 
-    using SELBEZO.ObjectModel;
-    using SELBEZO.SELBEZOEnvironment;
-    using SELBEZO.Nodes;
-    using SELBEZO.Nodes.Projects;
-    using SELBEZO.Nodes.Projects.ProjectSteps;
+    using DACS.Nodes;
+    using DACS.Nodes.Projects;
+    using DACS.Nodes.Projects.ProjectSteps;
 
     /// <summary>
     /// A craft project.

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.DirectX.Direct3D;
-using DACS.Files;
 using DACS.Images;
 using DACS.Nodes;
 namespace DACS.Nodes.PaintingTools

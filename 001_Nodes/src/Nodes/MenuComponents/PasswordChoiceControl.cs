@@ -1,4 +1,4 @@
-namespace SELBEZO.Nodes.MenuComponents 
+namespace DACS.Nodes.MenuComponents 
 {
 	using Microsoft.DirectX.Direct3D;
 	using Microsoft.DirectX;
@@ -76,7 +76,7 @@ namespace SELBEZO.Nodes.MenuComponents
 			float privateUnMaxY = 168;
 			float privateUnMinY = 188;
 
-			if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Spanish)
+			if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish)
 			{
 				noMoreUxMaxX = 484;
 				noMoreUxMinX = 504;
@@ -86,7 +86,7 @@ namespace SELBEZO.Nodes.MenuComponents
 				privateUnMinY = 176;
 			}
 
-			if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Greek)
+			if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek)
 			{
 				noMoreUxMaxX = 484;
 				noMoreUxMinX = 514;
@@ -140,11 +140,11 @@ namespace SELBEZO.Nodes.MenuComponents
 				switch (m_currState)
 				{
 					case State.PasswordSetOff:
-						if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Spanish)
+						if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish)
 						{
 							m_checkImage.SafeRender(520, 209);
 						}
-						else if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Greek)
+						else if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek)
 						{
 							m_checkImage.SafeRender(534, 205);
 						}
@@ -154,11 +154,11 @@ namespace SELBEZO.Nodes.MenuComponents
 						}
 						break;
 					case State.PasswordSetOn:
-						if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Spanish)
+						if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish)
 						{
 							m_checkImage.SafeRender(416, 207);
 						}
-						else if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Greek)
+						else if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek)
 						{
 							m_checkImage.SafeRender(410, 205);
 						}
@@ -175,7 +175,7 @@ namespace SELBEZO.Nodes.MenuComponents
 				switch (m_currState)
 				{
 					case State.PasswordSetOff:
-						if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Spanish)
+						if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish)
 						{
 							m_checkImage.SafeRender(185, 312);
 						}
@@ -185,7 +185,7 @@ namespace SELBEZO.Nodes.MenuComponents
 						}
 						break;
 					case State.PasswordSetOn:
-						if(SELBEZOEnvironment.SELBEZOLanguage.GetLanguage() == SELBEZOEnvironment.SELBEZOLanguage.Language.Spanish)
+						if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish)
 						{
 							m_checkImage.SafeRender(185, 272);
 						}

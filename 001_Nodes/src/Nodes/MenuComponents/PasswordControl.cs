@@ -1,13 +1,13 @@
-namespace SELBEZO.Nodes.MenuComponents
+namespace DACS.Nodes.MenuComponents
 {
 	using System;
 	using Microsoft.DirectX;
 	using Microsoft.DirectX.Direct3D;
-	using SELBEZO;
+	using DACS;
 	using System.Drawing;
-	using SELBEZO.Images;
-	using SELBEZO.Nodes.MenuComponents;
-	using SELBEZO.Nodes.MenuComponents.Buttons;
+	using DACS.Images;
+	using DACS.Nodes.MenuComponents;
+	using DACS.Nodes.MenuComponents.Buttons;
 
 	/// <summary>
 	/// A Menu which allows the user to set/change the password

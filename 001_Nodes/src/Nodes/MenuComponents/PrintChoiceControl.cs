@@ -1,4 +1,4 @@
-namespace SELBEZO.Nodes.MenuComponents 
+namespace DACS.Nodes.MenuComponents 
 {
 	using Microsoft.DirectX.Direct3D;
 	using Microsoft.DirectX;

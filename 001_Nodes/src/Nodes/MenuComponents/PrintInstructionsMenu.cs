@@ -1,13 +1,13 @@
-namespace SELBEZO.Nodes.MenuComponents
+namespace DACS.Nodes.MenuComponents
 {
 	using System.Drawing;
 	using Microsoft.DirectX.Direct3D;
 	using Microsoft.DirectX;
 
-	using SELBEZO.Images;
-	using SELBEZO.Nodes;
-	using SELBEZO.Nodes.MenuComponents.Buttons;
-	using SELBEZO.Nodes.Projects;
+	using DACS.Images;
+	using DACS.Nodes;
+	using DACS.Nodes.MenuComponents.Buttons;
+	using DACS.Nodes.Projects;
 
 	/// <summary>
 	/// This class contains the menu where users will set some instrution wether they want
@@ -71,7 +71,7 @@ namespace SELBEZO.Nodes.MenuComponents
 				inst.RotateFlip(RotateFlipType.Rotate270FlipNone);
 			}
 
-			SELBEZOPrint.Print(m_instructions);
+			DACSPrint.Print(m_instructions);
 			PrintUtilities.DisposeAll(m_instructions);
 			World.theWorld.StartMenu(new SaveProjectMenu(World.theWorld, m_project, 
 				new MenuDoneCallback(World.theWorld.StartProjectStudioMenu)));

@@ -1,4 +1,3 @@
-using ZenneVio.StateMachine;
 using Microsoft.DirectX.Direct3D;
 
 namespace DACS.Nodes.PaintingTools

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.DirectX.Direct3D;
-using ZenneVio.StateMachine;
 
 namespace DACS.Nodes.PaintingTools
 {

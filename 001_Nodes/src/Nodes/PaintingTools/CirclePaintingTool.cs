@@ -1,6 +1,5 @@
 using System;
 using Microsoft.DirectX.Direct3D;
-using ZenneVio.StateMachine;
 
 namespace DACS.Nodes.PaintingTools
 {

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using ZenneVio.StateMachine;
 using Microsoft.DirectX.Direct3D;
 
 namespace DACS.Nodes.PaintingTools

@@ -1,5 +1,4 @@
 using Microsoft.DirectX.Direct3D;
-using ZenneVio.StateMachine;
 
 namespace DACS.Nodes.PaintingTools
 {

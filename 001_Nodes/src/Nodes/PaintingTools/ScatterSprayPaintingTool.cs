@@ -1,6 +1,5 @@
 using System;
 
-using ZenneVio;
 using DACS.Images;
 
 namespace DACS.Nodes.PaintingTools

@@ -1,4 +1,3 @@
-using ZenneVio;
 using DACS.Images;
 
 namespace DACS.Nodes.PaintingTools

@@ -1,6 +1,5 @@
 using System;
 using DACS.Images;
-using DirectX_Utilities;
 
 namespace DACS.Nodes.Projects.ProjectSteps
 {

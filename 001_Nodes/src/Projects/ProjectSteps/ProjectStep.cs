@@ -1,5 +1,4 @@
 using DACS.Images;
-using DirectX_Utilities;
 
 namespace DACS.Nodes.Projects.ProjectSteps
 {

@@ -3,7 +3,7 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using Font = System.Drawing.Font;
 using Color = System.Drawing.Color;
-namespace SELBEZO.Images 
+namespace DACS.Images 
 {
 	public sealed class ComputedThumbnailImage : ThumbnailImage 
 	{

@@ -2,7 +2,7 @@ using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
-namespace SELBEZO.Images 
+namespace DACS.Images 
 {
 	public sealed class StoredThumbnailImage : ThumbnailImage 
 	{
@@ -57,7 +57,7 @@ namespace SELBEZO.Images
 			}
 
 			uint[,] bits = (uint[,])this.m_highlightTexture.LockRectangle(typeof(uint),0,LockFlags.None,new int[] { this.Height(), this.Width() });
-			bool r = (bits[y,x] > this.m_CLEAR_FOREGROUND_COLOR);
+			bool r = (bits[y,x] > m_CLEAR_FOREGROUND_COLOR);
 			this.m_highlightTexture.UnlockRectangle(0);
 			return r;
 		}

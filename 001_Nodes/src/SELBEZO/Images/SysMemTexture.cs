@@ -2,7 +2,7 @@ using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
-namespace SELBEZO.Images
+namespace DACS.Images
 {
 	public class SysMemTexture : VideoCardAware, IDisposable 
 	{

@@ -2,7 +2,7 @@ using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 
-namespace SELBEZO.Images 
+namespace DACS.Images 
 {
 	public sealed class TextureImage: Image 
 	{
@@ -24,6 +24,129 @@ namespace SELBEZO.Images
 		
 		public TextureImage(Texture tex):base(tex) 
 		{
+		}
+
+		// Recolours the paint medium: every opaque texel takes the RGB of argb
+		// and keeps its own alpha (so soft edges stay soft).
+		public void ReplaceOpaqueTexels(uint argb) 
+		{
+			uint rgb = argb & 0x00ffffff;
+			uint[,] texels = this.LockSurface();
+			try 
+			{
+				int rows = texels.GetLength(0);
+				int cols = texels.GetLength(1);
+				for(int r = 0; r < rows; r++) 
+				{
+					for(int c = 0; c < cols; c++) 
+					{
+						uint t = texels[r,c];
+						if(t > VideoCardAware.m_CLEAR_FOREGROUND_COLOR) 
+						{
+							texels[r,c] = (t & 0xff000000) | rgb;
+						}
+					}
+				}
+			}
+			finally 
+			{
+				this.UnlockSurface();
+			}
+		}
+
+		// Recolours the texels marked in hasOpacity (the map from GetOpacityMap(),
+		// one bool per texel, row-major), which stays valid after RandomizeOpacity
+		// has hidden some of them: they all become argb.
+		public void ReplaceOpaqueTexels(uint argb, bool[] hasOpacity) 
+		{
+			if(hasOpacity == null) 
+			{
+				ReplaceOpaqueTexels(argb);
+				return;
+			}
+			uint[,] texels = this.LockSurface();
+			try 
+			{
+				int rows = texels.GetLength(0);
+				int cols = texels.GetLength(1);
+				for(int r = 0, i = 0; r < rows; r++) 
+				{
+					for(int c = 0; c < cols; c++, i++) 
+					{
+						if(i < hasOpacity.Length && hasOpacity[i]) 
+						{
+							texels[r,c] = argb;
+						}
+					}
+				}
+			}
+			finally 
+			{
+				this.UnlockSurface();
+			}
+		}
+
+		// Tints a textured paint medium: each opaque texel keeps its alpha and its
+		// brightness, and takes the hue of argb (channel = colour * luminance / 255).
+		public void ColorizeTexels(uint argb) 
+		{
+			uint cr = (argb >> 16) & 0xff;
+			uint cg = (argb >> 8) & 0xff;
+			uint cb = argb & 0xff;
+			uint[,] texels = this.LockSurface();
+			try 
+			{
+				int rows = texels.GetLength(0);
+				int cols = texels.GetLength(1);
+				for(int r = 0; r < rows; r++) 
+				{
+					for(int c = 0; c < cols; c++) 
+					{
+						uint t = texels[r,c];
+						if(t > VideoCardAware.m_CLEAR_FOREGROUND_COLOR) 
+						{
+							uint lum = (((t >> 16) & 0xff) * 299 + ((t >> 8) & 0xff) * 587 + (t & 0xff) * 114) / 1000;
+							texels[r,c] = (t & 0xff000000) | ((cr * lum / 255) << 16) | ((cg * lum / 255) << 8) | (cb * lum / 255);
+						}
+					}
+				}
+			}
+			finally 
+			{
+				this.UnlockSurface();
+			}
+		}
+
+		// Reveal spray: of the texels marked in hasOpacity (see above), shows a
+		// random fraction and hides the rest (alpha 0, colour kept), so that each
+		// frame paints only a sparse random subset of the medium.
+		public void RandomizeOpacity(bool[] hasOpacity, double fraction, System.Random rng) 
+		{
+			if(hasOpacity == null || rng == null) 
+			{
+				return;
+			}
+			uint[,] texels = this.LockSurface();
+			try 
+			{
+				int rows = texels.GetLength(0);
+				int cols = texels.GetLength(1);
+				for(int r = 0, i = 0; r < rows; r++) 
+				{
+					for(int c = 0; c < cols; c++, i++) 
+					{
+						if(i < hasOpacity.Length && hasOpacity[i]) 
+						{
+							uint rgb = texels[r,c] & 0x00ffffff;
+							texels[r,c] = (rng.NextDouble() < fraction) ? (0xff000000 | rgb) : rgb;
+						}
+					}
+				}
+			}
+			finally 
+			{
+				this.UnlockSurface();
+			}
 		}
 
 		public void SafeRender() 

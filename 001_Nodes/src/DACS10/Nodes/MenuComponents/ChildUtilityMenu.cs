@@ -2,7 +2,6 @@ namespace DACS.Nodes.MenuComponents
 {
 	using System;
 	using DACS;
-	using DACS.Math;
 	using DACS.Images;
 	using DACS.Nodes.MenuComponents.Buttons;
 

@@ -1,7 +1,6 @@
 namespace DACS.Nodes.MenuComponents
 {
 	using DACS;
-	using DACS.Math;
 	using DACS.Images;
 	using DACS.Nodes.MenuComponents.Buttons;
 	using DACS.Nodes.MenuComponents.SubMenuComponents;
@@ -35,7 +34,7 @@ namespace DACS.Nodes.MenuComponents
 			if (Node.m_AcsActive == DACS.Nodes.Node.AcsID.AcsBase)
 			{
 				// Make the ColorPage menu background image.
-				this.m_menuImage = new TextureImage(this.m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A1CLMEN001.png");
 			
 				canvasX = 20;
@@ -54,7 +53,7 @@ namespace DACS.Nodes.MenuComponents
 				MP_CLMEN += @"\";
 
 				// Make menus
-				this.m_menuImage = new TextureImage(this.m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A2CLMEN001.png");
 			
 				canvasX = 12;
@@ -73,7 +72,7 @@ namespace DACS.Nodes.MenuComponents
 				MP_CLMEN += @"\";
 
 				// Make Bg
-				this.m_menuImage = new TextureImage(this.m_CANVAS_WIDTH, m_CANVAS_HEIGHT, 
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, 
 					MP_CLMEN + "A5CLMEN001.png");
 			
 				canvasX = 0;
@@ -91,7 +90,7 @@ namespace DACS.Nodes.MenuComponents
 				MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.DinoColoringPages, "Menu");
 				MP_CLMEN += @"\";
 
-				m_menuImage = new TextureImage(this.m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
+				m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A3CLMEN001.png");
 			
 				canvasX = 0;
@@ -110,7 +109,7 @@ namespace DACS.Nodes.MenuComponents
 				MP_CLMEN += @"\";
 
 				// Make Bg
-				m_menuImage = new TextureImage(this.m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
+				m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A4CLMEN001.png");
 			
 				canvasX = 0;

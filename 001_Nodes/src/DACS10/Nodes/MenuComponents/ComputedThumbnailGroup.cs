@@ -2,7 +2,6 @@ namespace DACS.Nodes.MenuComponents
 {
 	using DACS;
 	using DACS.Images;
-	using DACS.Math;
 	using DACS.Nodes.MenuComponents.SubMenuComponents;
 
 	public sealed class ComputedThumbnailGroup : ThumbnailGroup

@@ -3,7 +3,6 @@ namespace DACS.Nodes.MenuComponents
 	using System;
 	using DACS;
 	using DACS.Images;
-	using DACS.Math;
 	using DACS.Nodes.MenuComponents.SubMenuComponents;
 	using System.IO;
 

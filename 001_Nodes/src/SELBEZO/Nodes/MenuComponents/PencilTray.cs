@@ -1,15 +1,15 @@
-using SELBEZO.Nodes;
-using SELBEZO.Nodes.MenuComponents;
-using SELBEZO.Nodes.MenuComponents.Buttons;
-using SELBEZO.Nodes.MenuComponents.SubMenuComponents;
+using DACS.Nodes;
+using DACS.Nodes.MenuComponents;
+using DACS.Nodes.MenuComponents.Buttons;
+using DACS.Nodes.MenuComponents.SubMenuComponents;
 
 
-using SELBEZO.Nodes.PaintingTools;
-using SELBEZO.Images;
+using DACS.Nodes.PaintingTools;
+using DACS.Images;
 
 
 
-namespace SELBEZO.Nodes.MenuComponents
+namespace DACS.Nodes.MenuComponents
 {
     public sealed class PencilTray : Tray
     {

@@ -1,9 +1,9 @@
-using SELBEZO.Nodes;
-using SELBEZO.Nodes.MenuComponents;
-using SELBEZO.Nodes.MenuComponents.Buttons;
-using SELBEZO.Images;
+using DACS.Nodes;
+using DACS.Nodes.MenuComponents;
+using DACS.Nodes.MenuComponents.Buttons;
+using DACS.Images;
 
-namespace SELBEZO.Nodes.MenuComponents
+namespace DACS.Nodes.MenuComponents
 {
     public sealed class SpecialEffectsTray : Tray
     {

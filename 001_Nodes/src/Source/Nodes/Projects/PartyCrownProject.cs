@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DACS.Nodes.Dialogs;
 using DACS.Nodes.Projects.ProjectSteps;
-using DACSEnvironment;
 
 namespace DACS.Nodes.Projects
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DACS.Nodes.Dialogs;
 using DACS.Nodes.Projects.ProjectSteps;
 using DACSEnvironment;
 

@@ -1,7 +1,5 @@
 using System.Drawing;
-using DACS.Nodes.Dialogs;
 using DACS.Nodes.Projects.ProjectSteps;
-using DACSEnvironment;
 
 namespace DACS.Nodes.Projects
 {

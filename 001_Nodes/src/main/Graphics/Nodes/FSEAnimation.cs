@@ -142,19 +142,19 @@ namespace DACS.Nodes
 
 			#region Finished event handling
 			
-			animation8.Finished += new AnimationFinishedEventHandler(DACS.World.theWorld.RemoveAnimation);
+			animation8.Finished += new AnimationFinishedEventHandler(DACS.Nodes.World.theWorld.RemoveAnimation);
 			
 			#endregion
 
 			// Add nodes to the DrawingTools world node
-			DACS.World.theWorld.m_childNode.Add(animation1);
-			DACS.World.theWorld.m_childNode.Add(animation2);
-			DACS.World.theWorld.m_childNode.Add(animation3);
-			DACS.World.theWorld.m_childNode.Add(animation4);
-			DACS.World.theWorld.m_childNode.Add(animation5);
-			DACS.World.theWorld.m_childNode.Add(animation6);
-			DACS.World.theWorld.m_childNode.Add(animation7);
-			DACS.World.theWorld.m_childNode.Add(animation8);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation2);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation3);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation4);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation5);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation6);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation7);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animation8);
 			 
 			//Run the animations
 			animation1.StartAnimation();
@@ -229,8 +229,8 @@ namespace DACS.Nodes
 			animationStaticSrc1.m_keyFrame.Add(StaticFrame1[1]);
 			animationStaticSrc1.m_isRenderPermanent = true;
 			
-			DACS.World.theWorld.m_childNode.Add(animationStaticSrc1);
-			DACS.World.theWorld.m_childNode.Add(animationStaticSrc3);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationStaticSrc1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationStaticSrc3);
 
 
 
@@ -261,8 +261,8 @@ namespace DACS.Nodes
 			animationReverseSrc1.m_keyFrame.Add(rMoveFrame1[2]);
 			animationReverseSrc1.m_isRenderPermanent = true;
 
-			DACS.World.theWorld.m_childNode.Add(animationReverseSrc1);
-			DACS.World.theWorld.m_childNode.Add(animationSrc1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationReverseSrc1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationSrc1);
 			
 			AnimationSequence2D.KeyFrame[] movingFrame = new AnimationSequence2D.KeyFrame[6];
 			movingFrame[0] = new AnimationSequence2D.KeyFrame(null, 0, -128, 0, 1, 1);
@@ -282,7 +282,7 @@ namespace DACS.Nodes
 
 			#region Finished event handling
 			
-			animationSrc3.Finished += new AnimationFinishedEventHandler(DACS.World.theWorld.RemoveAnimation);
+			animationSrc3.Finished += new AnimationFinishedEventHandler(DACS.Nodes.World.theWorld.RemoveAnimation);
 			
 			#endregion
 
@@ -297,8 +297,8 @@ namespace DACS.Nodes
 			animationReverseSrc2.m_keyFrame.Add(rMovingFrame2[2]);
 			animationReverseSrc2.m_isRenderPermanent = true;
 
-			DACS.World.theWorld.m_childNode.Add(animationReverseSrc2);
-			DACS.World.theWorld.m_childNode.Add(animationSrc3);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationReverseSrc2);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationSrc3);
 			#endregion
 
 			#region Animations
@@ -380,8 +380,8 @@ namespace DACS.Nodes
 			animationStaticSrc1.m_keyFrame.Add(StaticFrame1[1]);
 			animationStaticSrc1.m_isRenderPermanent = true;
 			
-			DACS.World.theWorld.m_childNode.Add(animationStaticSrc1);
-			DACS.World.theWorld.m_childNode.Add(animationStaticSrc3);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationStaticSrc1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationStaticSrc3);
 
 
 
@@ -403,7 +403,7 @@ namespace DACS.Nodes
 
 			#region Finished Event
 
-			animationSrc1.Finished += new AnimationFinishedEventHandler(DACS.World.theWorld.RemoveAnimation);
+			animationSrc1.Finished += new AnimationFinishedEventHandler(DACS.Nodes.World.theWorld.RemoveAnimation);
 			
 			#endregion
 
@@ -419,8 +419,8 @@ namespace DACS.Nodes
 			animationReverseSrc1.m_keyFrame.Add(rMoveFrame1[2]);
 			animationReverseSrc1.m_isRenderPermanent = true;
 
-			DACS.World.theWorld.m_childNode.Add(animationReverseSrc1);
-			DACS.World.theWorld.m_childNode.Add(animationSrc1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationReverseSrc1);
+			DACS.Nodes.World.theWorld.m_childNode.Add(animationSrc1);
 
 			#endregion
 			 

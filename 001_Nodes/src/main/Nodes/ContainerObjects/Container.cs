@@ -3,8 +3,6 @@ using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
 using DACS.Nodes;
 using System.Windows.Forms;
-using DACS.Graphics;
-using CYRIVEL.Graphics;
 using DACS.Images;
 
 namespace DACS.Nodes

@@ -10,9 +10,8 @@ namespace DACS.Nodes
     using Microsoft.DirectX;
     using DACS;
     using DACS.Images;
-	using DACSBase;
-	using DACSInput;
     using DACS.Nodes.Projects;
+    using Image = System.Drawing.Image;
 
 	public abstract class Node : VideoCardAware, System.IDisposable, IComparable
 	{
@@ -42,6 +41,9 @@ namespace DACS.Nodes
 			Nothing
 		}
 		
+		public enum ToolTypes { Pencil, Brush, SprayPaint, Stamp, PaintBucket = 4, Eraser }
+		public enum ZOOM_SIZE { small = 0, medium = 1, large = 2 }
+
 		public enum PaintedLayers
 		{
 			Background,

@@ -6,7 +6,6 @@ using DACS.Images;
 using DACS.Nodes;
 using DACS.Nodes.MenuComponents.Buttons;
 using DACS.Nodes.PaintingTools;
-using DACS.IO;
 using DACS;
 
 namespace DACS.Nodes.MenuComponents
@@ -37,6 +36,16 @@ namespace DACS.Nodes.MenuComponents
 		private char m_PasswordChar;
 		private int m_maxCharacters;
 		public bool insertionPoint;
+
+		public TextBox(Node parentNode, float localTopLeftX, float localTopLeftY, float width, float height,
+			Microsoft.DirectX.Direct3D.Font font, int maxCharacters) : base(parentNode, localTopLeftX, localTopLeftY)
+		{
+			m_drawRect = new Rectangle((int)localTopLeftX, (int)localTopLeftY, (int)width, (int)height);
+			m_dxFont = font;
+			m_maxCharacters = maxCharacters;
+			m_text = "";
+			insertionPoint = true;
+		}
 		
 		//
 		// Coping Mechanism

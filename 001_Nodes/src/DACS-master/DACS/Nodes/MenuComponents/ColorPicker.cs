@@ -75,7 +75,7 @@ namespace DACS.Nodes.MenuComponents
             if (value == true)
             {
                // If the color picker is entering the screen, bring it forward.
-               Tray drawers = DACS.World.theWorld.GetCurrentTray();
+               Tray drawers = DACS.Nodes.World.theWorld.GetCurrentTray();
 
                // Set a pointer to store whether c.p. was activated when the tray was not closed
                if (!m_isOnScreen)  // Entered the screen

@@ -248,7 +248,7 @@ namespace DACS.Nodes.MenuComponents
 		public KeyboardSupport()
 		{
 			int defaultLanguageID = 1033;
-			m_languageID = (int)DACS.DACSEnvironment.DACSLanguage.GetLanguage();
+			m_languageID = (int)DACSEnvironment.DACSLanguage.GetLanguage();
 			m_languageIndex = Array.IndexOf(languageIDsSupported, m_languageID);
 			if (m_languageIndex < 0)
 			{

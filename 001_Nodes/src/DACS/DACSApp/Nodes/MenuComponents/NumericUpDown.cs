@@ -3,8 +3,26 @@ using Microsoft.DirectX.Direct3D;
 using DACS.Images;
 
 namespace DACS.Nodes.MenuComponents {
+    public delegate void NumberChangedEventHandler(int value);
+
     public sealed class NumericUpDown : MenuComponent {
         public event NumberChangedEventHandler ChangeNumber;
+
+        public NumericUpDown(Node parentNode, float localTopLeftX, float localTopLeftY, string baseImageFile, int fontSize, int lowerBound, int upperBound) : base(parentNode, localTopLeftX, localTopLeftY) {
+            m_baseImage = new TextureImage(baseImageFile);
+
+            System.Drawing.Font f;
+            try { f = new System.Drawing.Font("Times New Roman", fontSize, FontStyle.Bold); }
+            catch { f = System.Windows.Forms.SystemInformation.MenuFont; }
+            m_dxFont = new Microsoft.DirectX.Direct3D.Font(VideoCardAware.m_videoCard, f);
+
+            m_drawRect = new Rectangle((int)(WorldCoordTopLeftX() + 0.5f), (int)(WorldCoordTopLeftY() + 0.5f), m_baseImage.Width(), m_baseImage.Height());
+
+            m_lowerBound = lowerBound;
+            m_upperBound = upperBound;
+            m_numberAsInteger = lowerBound;
+            m_numberAsString = m_numberAsInteger.ToString();
+        }
 
         public override void Dispose() {
             if (m_dxFont != null) {

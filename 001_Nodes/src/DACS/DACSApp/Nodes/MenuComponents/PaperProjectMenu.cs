@@ -121,32 +121,32 @@ DACS.Sound.say(new object[][] { new string[] { "p03821", "p03831" },
         //Click handlers
         private void CardClick() {
             DACS.Sound.Sfx("Select");
-            DACS.World.theWorld.StartProject(new GreetingCardProject(DACS.World.theWorld));
+            DACS.Nodes.World.theWorld.StartProject(new GreetingCardProject(DACS.Nodes.World.theWorld));
         }
 
         private void EnvelopeClick() {
             DACS.Sound.Sfx("Select");
-            DACS.World.theWorld.StartProject(new EnvelopeProject(DACS.World.theWorld));
+            DACS.Nodes.World.theWorld.StartProject(new EnvelopeProject(DACS.Nodes.World.theWorld));
         }
 
         private void NotepaperClick() {
             DACS.Sound.Sfx("Select");
-            DACS.World.theWorld.StartProject(new NotepaperProject(DACS.World.theWorld));
+            DACS.Nodes.World.theWorld.StartProject(new NotepaperProject(DACS.Nodes.World.theWorld));
         }
 
         private void CertificateClick() {
             DACS.Sound.Sfx("Select");
-            DACS.World.theWorld.StartProject(new CertificateProject(DACS.World.theWorld));
+            DACS.Nodes.World.theWorld.StartProject(new CertificateProject(DACS.Nodes.World.theWorld));
         }
 
         private void CalendarClick() {
             DACS.Sound.Sfx("Select");
-            DACS.World.theWorld.StartProject(new CalendarProject(DACS.World.theWorld));
+            DACS.Nodes.World.theWorld.StartProject(new CalendarProject(DACS.Nodes.World.theWorld));
         }
 
         private void InstructionsClick() {
             DACS.Sound.Sfx("Select");
-            DACS.World.theWorld.StartProject(new InstructionFolderProject(DACS.World.theWorld));
+            DACS.Nodes.World.theWorld.StartProject(new InstructionFolderProject(DACS.Nodes.World.theWorld));
         }
     } //PaperProjectMenu
 } //namespace

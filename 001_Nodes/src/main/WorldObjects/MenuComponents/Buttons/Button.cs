@@ -3,12 +3,15 @@ using Microsoft.DirectX.Direct3D;
 using DACS.Images;
 using DACS.Nodes;
 
-using CYRIVEL.Core;
 using DACS.Nodes.MenuComponents;
 
 
 namespace DACS.Nodes.MenuComponents.Buttons
 {
+	public delegate void ButtonClickEventHandler();
+	public delegate void ButtonRolloverEventHandler();
+	public delegate void ButtonRolloutEventHandler();
+
 	/// <summary>
 	/// Abstract class to describe a menu button based component
 	/// </summary>

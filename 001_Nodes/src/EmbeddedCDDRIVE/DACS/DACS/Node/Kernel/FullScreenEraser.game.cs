@@ -3,6 +3,8 @@ using Microsoft.DirectX;
 using DACS.Images;
 
 namespace DACS.Nodes {
+    public delegate void FSEFinishedEventHandler();
+
     public sealed class FullScreenEraser : Node {
         public enum EraserType {
             Spiral,

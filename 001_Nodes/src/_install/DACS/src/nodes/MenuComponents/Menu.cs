@@ -1,5 +1,7 @@
 namespace DACS.Nodes.MenuComponents
 {
+	public delegate void MenuDoneCallback();
+
 	public abstract class Menu : Container
 	{
 		protected DACS.Images.TextureImage m_menuImage;

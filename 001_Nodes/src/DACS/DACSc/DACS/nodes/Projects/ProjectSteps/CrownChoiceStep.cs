@@ -1,6 +1,5 @@
 using System.IO;
 using DACS.Nodes;
-using DACS.Nodes.Input;
 using DACS.Nodes.MenuComponents;
 using DACS.Nodes.MenuComponents.Buttons;
 

@@ -1,5 +1,4 @@
 using DACS.Nodes;
-using DACS.Nodes.Input;
 using DACS.Nodes.MenuComponents.Buttons;
 using DACS.Images;
 

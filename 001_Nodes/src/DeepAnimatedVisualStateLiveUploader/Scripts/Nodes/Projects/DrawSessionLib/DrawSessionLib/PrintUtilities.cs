@@ -29,6 +29,11 @@ namespace DACS.Nodes.Projects
 				sourceRect.X, sourceRect.Y, sourceRect.Width, sourceRect.Height, GraphicsUnit.Pixel, MASK_ATTRS);
 		}
 
+		public static void CopyRectangleSubregion(Bitmap dest, Image source, Point destPoint, Rectangle sourceRect)
+		{
+			CopyRectangleSubregion(dest, source, destPoint, sourceRect, 1f);
+		}
+
 		public static void CopyPolygonSubregion(Bitmap dest, Image source, Point destPoint, Point[] sourcePolygon, 
 			float scale)
 		{
