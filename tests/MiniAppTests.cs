@@ -1,3 +1,4 @@
+extern alias MiniAppExe;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -6,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
-using DACSMiniApp;
+using MiniAppExe::DACSMiniApp;
 using DACSEnvironment;
 
 namespace DACS.Tests

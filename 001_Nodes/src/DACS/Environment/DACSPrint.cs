@@ -22,10 +22,10 @@ namespace DACS
 		} // IsPrintLimitReached()
 
 		/// <summary>
-		/// Prints one page per bitmap, each scaled to fit the page's margins and turned to landscape
-		/// when wider than tall. Pages past the print limit are not printed. Returns when the job has
-		/// been handed to the printer, so the caller may dispose the bitmaps. A printing error (no
-		/// printer) is logged, not thrown.
+		/// Prints one page per bitmap on the default printer, each scaled to fit the page's margins,
+		/// keeping its aspect, and printed landscape (along the paper) when wider than tall. Pages past
+		/// the print limit are not printed. Returns when the job has been handed to the printer, so the
+		/// caller may dispose the bitmaps. A printing error (no printer) is logged, not thrown.
 		/// </summary>
 		public static void Print(Bitmap[] pages)
 		{
@@ -77,7 +77,6 @@ namespace DACS
 					return;
 				} // if
 
-				document.QueryPageSettings += new QueryPageSettingsEventHandler(job.OnQueryPageSettings);
 				document.PrintPage += new PrintPageEventHandler(job.OnPrintPage);
 				document.Print();
 			}
@@ -134,29 +133,33 @@ namespace DACS
 				get { return m_pagesPrinted; }
 			} // PagesPrinted
 
-			public void OnQueryPageSettings(object sender, QueryPageSettingsEventArgs e)
-			{
-				if ( m_pageIndex < m_pages.Length )
-				{
-					Bitmap page = m_pages[m_pageIndex];
-					e.PageSettings.Landscape = ( page.Width > page.Height );
-				} // if
-			} // OnQueryPageSettings()
-
 			public void OnPrintPage(object sender, PrintPageEventArgs e)
 			{
 				Bitmap page = m_pages[m_pageIndex];
 				Rectangle bounds = e.MarginBounds;
 
+				// A picture wider than tall is printed along the length of the paper, and the
+				// other way round: turned a quarter (its top to the left) when its shape and the
+				// paper's differ. The printer's own landscape setting is not relied on, as not
+				// every platform's printing honours it.
+				bool turn = ( page.Width > page.Height ) != ( bounds.Width > bounds.Height );
+				float boxWidth = turn ? bounds.Height : bounds.Width;
+				float boxHeight = turn ? bounds.Width : bounds.Height;
+
 				// scale to fit the margins, keeping the aspect, and centre
-				float scale = Math.Min((float)bounds.Width / page.Width, (float)bounds.Height / page.Height);
+				float scale = Math.Min(boxWidth / page.Width, boxHeight / page.Height);
 				float width = page.Width * scale;
 				float height = page.Height * scale;
-				float left = bounds.Left + ( bounds.Width - width ) / 2f;
-				float top = bounds.Top + ( bounds.Height - height ) / 2f;
 
+				GraphicsState state = e.Graphics.Save();
 				e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-				e.Graphics.DrawImage(page, left, top, width, height);
+				e.Graphics.TranslateTransform(bounds.Left + bounds.Width / 2f, bounds.Top + bounds.Height / 2f);
+				if ( turn )
+				{
+					e.Graphics.RotateTransform(-90f);
+				} // if
+				e.Graphics.DrawImage(page, -width / 2f, -height / 2f, width, height);
+				e.Graphics.Restore(state);
 
 				m_pageIndex++;
 				m_pagesPrinted++;

@@ -18,6 +18,7 @@ namespace DACS
 
 		private static ArrayList m_prompts = new ArrayList();	// of Prompts, the first is in use
 		private static System.Windows.Forms.Timer m_timer = null;
+		private static bool m_noTimer = false;
 		private static int m_quietSince = 0;
 
 		// the stylus when last looked at
@@ -65,17 +66,31 @@ namespace DACS
 			m_quietSince = Environment.TickCount;
 			StylusMoved();
 
-			if ( m_prompts.Count == 0 )
+			if ( m_prompts.Count == 0 || m_noTimer )
 			{
 				return;
 			} // if
-			if ( m_timer == null )
+			try
 			{
-				m_timer = new System.Windows.Forms.Timer();
-				m_timer.Interval = m_TICK_MS;
-				m_timer.Tick += new EventHandler(OnTick);
-			} // if
-			m_timer.Start();
+				if ( m_timer == null )
+				{
+					m_timer = new System.Windows.Forms.Timer();
+					m_timer.Interval = m_TICK_MS;
+					m_timer.Tick += new EventHandler(OnTick);
+				} // if
+				m_timer.Start();
+			}
+			catch (Exception e)
+			{
+				// no windowing system: no idle help
+				if ( m_timer != null )
+				{
+					GC.SuppressFinalize(m_timer);	// its clean-up would fail the same way
+				} // if
+				m_noTimer = true;
+				m_timer = null;
+				LogFile.Log("Inactivity: no timer, idle help is off: " + e.Message);
+			}
 		} // Restart()
 
 		private static void OnTick(object sender, EventArgs e)

@@ -165,6 +165,7 @@ namespace DACS
 		} // AddPhrase()
 
 		// A clip id or a pause, with what goes with it (a pause after it, or the number it announces).
+		// When the clip is not found, the pause after it is left out too.
 		private static void AddWord(ArrayList files, string word, object extra)
 		{
 			if ( word == null )
@@ -189,10 +190,11 @@ namespace DACS
 				{
 					clip = FindFile(folders, word);
 				} // if
-				if ( clip != null )
+				if ( clip == null )
 				{
-					files.Add(clip);
+					return;
 				} // if
+				files.Add(clip);
 			} // else
 
 			if ( extra is string )
