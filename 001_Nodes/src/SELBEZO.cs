@@ -17,19 +17,19 @@ namespace DACS.Nodes.Projects
             object[][] designMessages = { new string[] { "p30120", "p30122" }, new object[2] };
 
             AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, 
-                introPath + "\\A3NPSET001.png", introPath + "\\A3NP5MN001.png", introMessages, 206));
+                introPath + "/A3NPSET001.png", introPath + "/A3NP5MN001.png", introMessages, 206));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
-                this, designPath + "\\A3NP5STEP1.png", designMessages, designPath + "\\A3NP5TP1L1.png", 1));
+                this, designPath + "/A3NP5STEP1.png", designMessages, designPath + "/A3NP5TP1L1.png", 1));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
-                this, designPath + "\\A3NP5STEP2.png", "p30160", designPath + "\\A3NP5TP2L1.png", 2));
+                this, designPath + "/A3NP5STEP2.png", "p30160", designPath + "/A3NP5TP2L1.png", 2));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
-                this, designPath + "\\A3NP5STEP3.png", "p30150", designPath + "\\A3NP5TP3L1.png", 3));
+                this, designPath + "/A3NP5STEP3.png", "p30150", designPath + "/A3NP5TP3L1.png", 3));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 4));
         }
 
         public override Bitmap[] GenerateProjectOutput()
         {
-            string bgPath = FilePaths.DinoProjectsGlider + "\\A3NP5TP4L1.png";
+            string bgPath = FilePaths.DinoProjectsGlider + "/A3NP5TP4L1.png";
 
             System.Drawing.Bitmap returnBmp = new System.Drawing.Bitmap(1575, 1215, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
@@ -134,8 +134,8 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] returnValue = new Bitmap[2];
-            returnValue[0] = new Bitmap(FilePaths.DinoProjectsGlider + "\\A3NP5INST1.png");
-            returnValue[1] = new Bitmap(FilePaths.DinoProjectsGlider + "\\A3NP5INST2.png");
+            returnValue[0] = new Bitmap(FilePaths.DinoProjectsGlider + "/A3NP5INST1.png");
+            returnValue[1] = new Bitmap(FilePaths.DinoProjectsGlider + "/A3NP5INST2.png");
             return returnValue;
         }
     }
@@ -152,16 +152,16 @@ namespace DACS.Nodes.Projects
             object[][] introMessages = { 
                                            new string[] { "p39260", "p07522", "p30264", "p07043" }, 
                                            new object[] { null, 2, null, null } };
-            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "\\A3NPSET001.png", 
-                introPath + "\\A3NP1MN001.png", introMessages, 214));
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "/A3NPSET001.png", 
+                introPath + "/A3NP1MN001.png", introMessages, 214));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
-                this, designPath + "\\A3NP1STEP1.png", "p30090",  designPath + "\\A3NP1TP1L1.png", 1));
+                this, designPath + "/A3NP1STEP1.png", "p30090",  designPath + "/A3NP1TP1L1.png", 1));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 2));
         }
 
         public override Bitmap[] GenerateProjectOutput()
         {
-            string bgPath = FilePaths.DinoProjectsMask + "\\A3NP1TP2L1.png";
+            string bgPath = FilePaths.DinoProjectsMask + "/A3NP1TP2L1.png";
 
             System.Drawing.Bitmap returnBmp = new System.Drawing.Bitmap(792, 612);
             System.Drawing.Graphics returnBmpGfx = System.Drawing.Graphics.FromImage(returnBmp);
@@ -184,7 +184,7 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] returnValue = new Bitmap[1];
-            returnValue[0] = new Bitmap(FilePaths.DinoProjectsMask + "\\A3NP1INST1.png");
+            returnValue[0] = new Bitmap(FilePaths.DinoProjectsMask + "/A3NP1INST1.png");
             return returnValue;
         }
     }
@@ -197,7 +197,7 @@ namespace DACS.Nodes.MenuComponents
         public DinoProjectsMenu(Node parentNode)
             : base(parentNode)
         {
-            string menuFolderPath = FilePaths.DinoProjectsMenu + "\\";
+            string menuFolderPath = FilePaths.DinoProjectsMenu + "/";
 
             string highlightPath = menuFolderPath + "A3NPMEN007.png";
 
@@ -316,9 +316,9 @@ namespace DACS.Nodes.MenuComponents
         public DinoProjectStudioMenu(Node parentNode)
             : base(parentNode)
         {
-            string menuFolderPath = FilePaths.DinoProjectStudioMenu + "\\";
+            string menuFolderPath = FilePaths.DinoProjectStudioMenu + "/";
 
-            string galleryFolderPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") + "\\";
+            string galleryFolderPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") + "/";
 
             m_menuImage = new Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuFolderPath + "A3PSMEN001.png");
 
@@ -532,16 +532,16 @@ namespace DACS.Nodes.Projects
             object[][] introMessages = { 
                                            new string[] { "p50120", "p07522", "p07043" }, 
                                            new object[] { null, 2, null } };
-            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "\\A4NPSET001.png",
-                introPath + "\\A4NP3MN001.png", introMessages, -1));
+            AddStep(new DACS.Nodes.Projects.ProjectSteps.IntroProjectStep(this, introPath + "/A4NPSET001.png",
+                introPath + "/A4NP3MN001.png", introMessages, -1));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.DesignProjectStep(
-                this, designPath + "\\A4NP3STEP1.png", "p50270", designPath + "\\A4NP3TP1L2.png", 1));
+                this, designPath + "/A4NP3STEP1.png", "p50270", designPath + "/A4NP3TP1L2.png", 1));
             AddStep(new DACS.Nodes.Projects.ProjectSteps.PrintProjectStep(this, 2));
         }
 
         public override Bitmap[] GenerateProjectOutput()
         {
-            string bgPath = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+            string bgPath = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
             System.Drawing.Bitmap returnBmp = new System.Drawing.Bitmap(792, 612);
             System.Drawing.Graphics returnBmpGfx = System.Drawing.Graphics.FromImage(returnBmp);

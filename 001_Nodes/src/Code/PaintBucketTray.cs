@@ -22,7 +22,7 @@ namespace DACS.Nodes.MenuComponents
         public PaintBucketTray(Node parentNode, int totalTimeInTenthsSeconds):
 			base(parentNode, totalTimeInTenthsSeconds)
         {
-            string myFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsPaintBucket, "*ToolMenu*") + "\\";
+            string myFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsPaintBucket, "*ToolMenu*") + "/";
 
             m_trayImage = new TextureImage(myFolder + "A1TLPBK001.png");
 

@@ -16,7 +16,7 @@ namespace DACS {
 
         private static Regex accessoryNumberRegex = new Regex(@"^[kK](\d+)");
         private const int digitsInSeqNumber = 6;
-        private const string separator = @"\";
+        private static readonly string separator = Path.DirectorySeparatorChar.ToString();
         public const float ARROW_PUSHDOWN_PIXELS = 3.0f;  // offsetY of pushed-down arrow buttons
 
         ////////// GENERAL FILE PATHS //////////
@@ -1397,6 +1397,7 @@ namespace DACS {
             ////////// GENERAL FILE PATHS //////////
             FilePaths.WindowsProgramFiles =
             System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
+            if (String.IsNullOrEmpty(FilePaths.WindowsProgramFiles)) FilePaths.WindowsProgramFiles = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar); // no Program Files (Mono on Linux): the program's own folder
             FilePaths.WindowsCommonApplicationData =
             System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
             FilePaths.WindowsThisUserApplicationData =
@@ -1432,7 +1433,7 @@ namespace DACS {
             if (FilePaths.BaseArtResources != null) {
                 ////////// BASE INTRO FILE PATHS //////////
                 //parent's portion of art-assets directory:
-                FilePaths.BaseArt = FilePaths.BaseArtResources + @"\Art";
+                FilePaths.BaseArt = FilePaths.BaseArtResources + @"/Art";
 
                 //menu screen files:
                 FilePaths.BaseIntro = getSingleFolderPath(FilePaths.BaseArt, "*00_*");
@@ -1586,15 +1587,15 @@ namespace DACS {
                 FilePaths.BaseBuddyAnimation = getSingleFolderPath(FilePaths.BaseArt, "*04_*");
 
                 //////////AUDIO FILE PATHS //////////               
-                FilePaths.BaseAudio = FilePaths.BaseArtResources + @"\Audio";
+                FilePaths.BaseAudio = FilePaths.BaseArtResources + @"/Audio";
                 FilePaths.BaseAudioBuild = getSingleFolderPath(FilePaths.BaseAudio, "*BASE Audio Build*");
                 FilePaths.BaseSpeech = getSingleFolderPath(FilePaths.BaseAudioBuild, "*speech*");
-                FilePaths.BaseSpeechFiles = FilePaths.BaseSpeech + @"\CHILDS";
+                FilePaths.BaseSpeechFiles = FilePaths.BaseSpeech + @"/CHILDS";
                 FilePaths.BaseMusic = getSingleFolderPath(FilePaths.BaseAudioBuild, "*music*");
-                FilePaths.BaseMusicFiles = FilePaths.BaseMusic + @"\CHILDS";
+                FilePaths.BaseMusicFiles = FilePaths.BaseMusic + @"/CHILDS";
                 FilePaths.BaseSfx = getSingleFolderPath(FilePaths.BaseAudioBuild, "*sfx*");
-                FilePaths.BaseSfxFiles = FilePaths.BaseSfx + @"\CHILDS";
-                FilePaths.BaseSilence = FilePaths.BaseAudio + @"\Silence";
+                FilePaths.BaseSfxFiles = FilePaths.BaseSfx + @"/CHILDS";
+                FilePaths.BaseSilence = FilePaths.BaseAudio + @"/Silence";
             }
 
             FilePaths.RalvovikArtResources = getSingleFolderPath(FilePaths.DACSProgramFilesArtAssets, "Accessory - Ralvovik");
@@ -1602,7 +1603,7 @@ namespace DACS {
             if (FilePaths.RalvovikArtResources != null) {
                 ////////// RALVOVIK INTRO FILE PATHS //////////
                 //parent's portion of art-assets directory:
-                FilePaths.RalvovikArt = FilePaths.RalvovikArtResources + @"\Art";
+                FilePaths.RalvovikArt = FilePaths.RalvovikArtResources + @"/Art";
 
                 //menu screen files:
                 FilePaths.RalvovikIntro = getSingleFolderPath(FilePaths.RalvovikArt, "*00_*");
@@ -1668,14 +1669,14 @@ namespace DACS {
                 FilePaths.RalvovikBuddyAnimation = getSingleFolderPath(FilePaths.RalvovikArt, "*04_*");
 
                 //////////RALVOVIK AUDIO FILE PATHS //////////               
-                FilePaths.RalvovikAudio = FilePaths.RalvovikArtResources + @"\Audio";
+                FilePaths.RalvovikAudio = FilePaths.RalvovikArtResources + @"/Audio";
                 FilePaths.RalvovikAudioBuild = getSingleFolderPath(FilePaths.RalvovikAudio, "*RALVOVIK Audio Build*");
                 FilePaths.RalvovikSpeech = getSingleFolderPath(FilePaths.RalvovikAudioBuild, "*speech*");
-                FilePaths.RalvovikSpeechFiles = FilePaths.RalvovikSpeech + @"\CHILDS";
+                FilePaths.RalvovikSpeechFiles = FilePaths.RalvovikSpeech + @"/CHILDS";
                 FilePaths.RalvovikMusic = getSingleFolderPath(FilePaths.RalvovikAudioBuild, "*music*");
-                FilePaths.RalvovikMusicFiles = FilePaths.RalvovikMusic + @"\CHILDS";
+                FilePaths.RalvovikMusicFiles = FilePaths.RalvovikMusic + @"/CHILDS";
                 FilePaths.RalvovikSfx = getSingleFolderPath(FilePaths.RalvovikAudioBuild, "*sfx*");
-                FilePaths.RalvovikSfxFiles = FilePaths.RalvovikSfx + @"\CHILDS";                
+                FilePaths.RalvovikSfxFiles = FilePaths.RalvovikSfx + @"/CHILDS";                
             }                         
 
             FilePaths.TalrefenArtResources = getSingleFolderPath(FilePaths.DACSProgramFilesArtAssets, "Accessory - Talrefen");
@@ -1683,7 +1684,7 @@ namespace DACS {
             if (FilePaths.TalrefenArtResources != null) {
                 ////////// TALREFEN INTRO FILE PATHS //////////
                 //parent's portion of art-assets directory:
-                FilePaths.TalrefenArt = FilePaths.TalrefenArtResources + @"\Art";
+                FilePaths.TalrefenArt = FilePaths.TalrefenArtResources + @"/Art";
 
                 //menu screen files:
                 FilePaths.TalrefenIntro = getSingleFolderPath(FilePaths.TalrefenArt, "*00_*");
@@ -1752,14 +1753,14 @@ namespace DACS {
                 FilePaths.TalrefenBuddyAnimation = getSingleFolderPath(FilePaths.TalrefenArt, "*04_*");
 
                 //////////TALREFEN AUDIO FILE PATHS //////////               
-                FilePaths.TalrefenAudio = FilePaths.TalrefenArtResources + @"\Audio";
+                FilePaths.TalrefenAudio = FilePaths.TalrefenArtResources + @"/Audio";
                 FilePaths.TalrefenAudioBuild = getSingleFolderPath(FilePaths.TalrefenAudio, "*TALREFEN Audio Build*");
                 FilePaths.TalrefenSpeech = getSingleFolderPath(FilePaths.TalrefenAudioBuild, "*speech*");
-                FilePaths.TalrefenSpeechFiles = FilePaths.TalrefenSpeech + @"\CHILDS";
+                FilePaths.TalrefenSpeechFiles = FilePaths.TalrefenSpeech + @"/CHILDS";
                 FilePaths.TalrefenMusic = getSingleFolderPath(FilePaths.TalrefenAudioBuild, "*music*");
-                FilePaths.TalrefenMusicFiles = FilePaths.TalrefenMusic + @"\CHILDS";
+                FilePaths.TalrefenMusicFiles = FilePaths.TalrefenMusic + @"/CHILDS";
                 FilePaths.TalrefenSfx = getSingleFolderPath(FilePaths.TalrefenAudioBuild, "*sfx*");
-                FilePaths.TalrefenSfxFiles = FilePaths.TalrefenSfx + @"\CHILDS";
+                FilePaths.TalrefenSfxFiles = FilePaths.TalrefenSfx + @"/CHILDS";
             }
 
             FilePaths.DinoArtResources = getSingleFolderPath(FilePaths.DACSProgramFilesArtAssets, "Accessory - Dino");
@@ -1767,7 +1768,7 @@ namespace DACS {
             if (FilePaths.DinoArtResources != null) {
                 ////////// DINO INTRO FILE PATHS //////////
                 //parent's portion of art-assets directory:
-                FilePaths.DinoArt = FilePaths.DinoArtResources + @"\Art";
+                FilePaths.DinoArt = FilePaths.DinoArtResources + @"/Art";
 
                 //menu screen files:
                 FilePaths.DinoIntro = getSingleFolderPath(FilePaths.DinoArt, "*00_*");
@@ -1835,14 +1836,14 @@ namespace DACS {
                 FilePaths.DinoBuddyAnimation = getSingleFolderPath(FilePaths.DinoArt, "*04_*");
 
                 //////////DINO AUDIO FILE PATHS //////////               
-                FilePaths.DinoAudio = FilePaths.DinoArtResources + @"\Audio";
+                FilePaths.DinoAudio = FilePaths.DinoArtResources + @"/Audio";
                 FilePaths.DinoAudioBuild = getSingleFolderPath(FilePaths.DinoAudio, "*DINO Audio Build*");
                 FilePaths.DinoSpeech = getSingleFolderPath(FilePaths.DinoAudioBuild, "*speech*");
-                FilePaths.DinoSpeechFiles = FilePaths.DinoSpeech + @"\CHILDS";
+                FilePaths.DinoSpeechFiles = FilePaths.DinoSpeech + @"/CHILDS";
                 FilePaths.DinoMusic = getSingleFolderPath(FilePaths.DinoAudioBuild, "*music*");
-                FilePaths.DinoMusicFiles = FilePaths.DinoMusic + @"\CHILDS";
+                FilePaths.DinoMusicFiles = FilePaths.DinoMusic + @"/CHILDS";
                 FilePaths.DinoSfx = getSingleFolderPath(FilePaths.DinoAudioBuild, "*sfx*");
-                FilePaths.DinoSfxFiles = FilePaths.DinoSfx + @"\CHILDS";                
+                FilePaths.DinoSfxFiles = FilePaths.DinoSfx + @"/CHILDS";                
             }
 
             FilePaths.PritevioArtResources = getSingleFolderPath(FilePaths.DACSProgramFilesArtAssets, "Accessory - Pritevio");
@@ -1850,7 +1851,7 @@ namespace DACS {
             if (FilePaths.PritevioArtResources != null) {
                 ////////// PRITEVIO INTRO FILE PATHS //////////
                 //parent's portion of art-assets directory:
-                FilePaths.PritevioArt = FilePaths.PritevioArtResources + @"\Art";
+                FilePaths.PritevioArt = FilePaths.PritevioArtResources + @"/Art";
 
                 //menu screen files:
                 FilePaths.PritevioIntro = getSingleFolderPath(FilePaths.PritevioArt, "*00_*");
@@ -1919,50 +1920,49 @@ namespace DACS {
                 FilePaths.PritevioBuddyAnimation = getSingleFolderPath(FilePaths.PritevioArt, "*04_*");
 
                 //////////PRITEVIO AUDIO FILE PATHS //////////               
-                FilePaths.PritevioAudio = FilePaths.PritevioArtResources + @"\Audio";
+                FilePaths.PritevioAudio = FilePaths.PritevioArtResources + @"/Audio";
                 FilePaths.PritevioAudioBuild = getSingleFolderPath(FilePaths.PritevioAudio, "*PRITEVIO Audio Build*");
                 FilePaths.PritevioSpeech = getSingleFolderPath(FilePaths.PritevioAudioBuild, "*speech*");
-                FilePaths.PritevioSpeechFiles = FilePaths.PritevioSpeech + @"\CHILDS";
+                FilePaths.PritevioSpeechFiles = FilePaths.PritevioSpeech + @"/CHILDS";
                 FilePaths.PritevioMusic = getSingleFolderPath(FilePaths.PritevioAudioBuild, "*music*");
-                FilePaths.PritevioMusicFiles = FilePaths.PritevioMusic + @"\CHILDS";
+                FilePaths.PritevioMusicFiles = FilePaths.PritevioMusic + @"/CHILDS";
                 FilePaths.PritevioSfx = getSingleFolderPath(FilePaths.PritevioAudioBuild, "*sfx*");
-                FilePaths.PritevioSfxFiles = FilePaths.PritevioSfx + @"\CHILDS";                
+                FilePaths.PritevioSfxFiles = FilePaths.PritevioSfx + @"/CHILDS";                
             }
 
             ////////// THISUSER USER FILE PATHS //////////
 
             //user's portion of DACS's private operational user data directory:
-            FilePaths.DACSThisUserTemp = FilePaths.DACSThisUserApplicationData + @"\Temp";
+            FilePaths.DACSThisUserTemp = FilePaths.DACSThisUserApplicationData + @"/Temp";
 
             //user's portion of DACS's private pictures directory:
-            FilePaths.DACSThisUserProjects = FilePaths.DACSThisUserMyPictures + @"\Projects";
-            FilePaths.DACSThisUserGallery = FilePaths.DACSThisUserMyPictures + @"\Gallery";
-            FilePaths.DACSThisUserBooks = FilePaths.DACSThisUserMyPictures + @"\Books";
+            FilePaths.DACSThisUserProjects = FilePaths.DACSThisUserMyPictures + @"/Projects";
+            FilePaths.DACSThisUserGallery = FilePaths.DACSThisUserMyPictures + @"/Gallery";
+            FilePaths.DACSThisUserBooks = FilePaths.DACSThisUserMyPictures + @"/Books";
 
             //userShare directory:
-            string DACSThisUserShareBase = FilePaths.DACSThisUserMyPictures + @"\ImportShare";
+            string DACSThisUserShareBase = FilePaths.DACSThisUserMyPictures + @"/ImportShare";
             if (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.French) {
-                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"\Partager";
-                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"\Ajouter images";
+                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"/Partager";
+                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"/Ajouter images";
             } else if (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish) {
-                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"\Compartir";
-                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"\Agregar dibujos";
+                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"/Compartir";
+                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"/Agregar dibujos";
             } else if (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Dutch) {
-                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"\Delen";
-                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"\Tekeningen toevoegen";
+                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"/Delen";
+                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"/Tekeningen toevoegen";
             } else if (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.German) {
-                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"\Teilen";
-                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"\Bilder hinzufügen";
+                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"/Teilen";
+                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"/Bilder hinzufügen";
             } else if (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek) {
-                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"\Προβολή";
-                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"\Προσθήκη Εικόνων";
+                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"/Προβολή";
+                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"/Προσθήκη Εικόνων";
             } else {
                 //english and all other languages                
-                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"\Share";
-                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"\Add Pictures";
+                FilePaths.DACSThisUserShare = DACSThisUserShareBase + @"/Share";
+                FilePaths.DACSThisUserAddPictures = DACSThisUserShareBase + @"/Add Pictures";
             }
             try {
-                System.IO.Directory.CreateDirectory(FilePaths.DACSCommonApplicationData);
                 System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserApplicationData);
                 System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserTemp);
                 System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserMyPictures);
@@ -1971,6 +1971,7 @@ namespace DACS {
                 System.IO.Directory.CreateDirectory(DACSThisUserShareBase);
                 System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserAddPictures);
                 System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserShare);
+                System.IO.Directory.CreateDirectory(FilePaths.DACSCommonApplicationData); // last: not writable for users on Linux (/usr/share)
             } catch (Exception e) {
                 DACSForm.HandleException(MethodBase.GetCurrentMethod().ToString(), e);
             }
@@ -2032,7 +2033,7 @@ namespace DACS {
         public static string[] getFolderPaths(string folderPathPrefix, string searchPattern) {
             string[] results = null;
             if (folderPathPrefix != null && Directory.Exists(folderPathPrefix)) {
-                results = Directory.GetDirectories(folderPathPrefix, searchPattern);
+                results = Directory.GetDirectories(folderPathPrefix, searchPattern.TrimEnd()); // Windows ignores trailing spaces; Mono does not
             }
             return results;
         }
@@ -2048,7 +2049,7 @@ namespace DACS {
         public static string[] getFilePaths(string folderPath, string searchPattern) {
             string[] paths = null;
             if (folderPath != null && Directory.Exists(folderPath)) {
-                paths = Directory.GetFiles(folderPath, searchPattern);
+                paths = Directory.GetFiles(folderPath, searchPattern.TrimEnd());
             }
             return paths;
         }

@@ -17,8 +17,8 @@ namespace DACS.Nodes.MenuComponents {
         public TalrefenProjectStudioMenu(Node parentNode)
             : base(parentNode) {
 
-            string path = FilePaths.TalrefenProjectStudioMenu + @"\";
-            string galleryPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") + @"\";
+            string path = FilePaths.TalrefenProjectStudioMenu + @"/";
+            string galleryPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") + @"/";
 
             this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, path + @"A5PSMEN001.png");
 

@@ -15,11 +15,11 @@ namespace DACS.Nodes
 		public float startX = 800f, startY = 200f;
 		public HelpToolsInvite(Node parentNode, int animation) : base(parentNode) {
 			m_animationID = animation;	
-			string[] buddyFilePaths = { FilePaths.BaseBuddyAnimation + @"\A1BA22\" + "A1BA22F001.png",
-										FilePaths.BaseBuddyAnimation + @"\A1BA22\" + "A1BA22F006.png",
-										FilePaths.BaseBuddyAnimation + @"\A1BA22\" + "A1BA22F007.png",
-										FilePaths.BaseBuddyAnimation + @"\A1BA22\" + "A1BA22F008.png" };
-			string filePaths = FilePaths.BaseBuddyAnimation + @"\A1BA22\" + @"Tool_icons";
+			string[] buddyFilePaths = { FilePaths.BaseBuddyAnimation + @"/A1BA22/" + "A1BA22F001.png",
+										FilePaths.BaseBuddyAnimation + @"/A1BA22/" + "A1BA22F006.png",
+										FilePaths.BaseBuddyAnimation + @"/A1BA22/" + "A1BA22F007.png",
+										FilePaths.BaseBuddyAnimation + @"/A1BA22/" + "A1BA22F008.png" };
+			string filePaths = FilePaths.BaseBuddyAnimation + @"/A1BA22/" + @"Tool_icons";
 			
 			m_animationID = 101;
 			TextureImage[] a = AnimationSequence2D.RetrieveAnimationCells(FilePaths.getFilePaths(filePaths, 

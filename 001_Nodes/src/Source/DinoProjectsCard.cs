@@ -32,10 +32,10 @@ namespace DACS.Nodes.Projects {
                 new string[] {"p30100", "p30102"},
                 new object[] {null, null}
             };
-            AddStep(new IntroProjectStep(this, introPath + @"\A3NPSET001.png", introPath + @"\A3NP2MN001.png", summaryText, 210));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP2STEP1.png", t2text, path + @"\A3NP2TP1L1.png", 1));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP2STEP2.png", "p04000", path + @"\A3NP2TP2L1.png", 2));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP2STEP3.png", "p04130", path + @"\A3NP2TP3L1.png", 3));
+            AddStep(new IntroProjectStep(this, introPath + @"/A3NPSET001.png", introPath + @"/A3NP2MN001.png", summaryText, 210));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP2STEP1.png", t2text, path + @"/A3NP2TP1L1.png", 1));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP2STEP2.png", "p04000", path + @"/A3NP2TP2L1.png", 2));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP2STEP3.png", "p04130", path + @"/A3NP2TP3L1.png", 3));
             AddStep(new PrintProjectStep(this, 4));
         }
 
@@ -45,8 +45,8 @@ namespace DACS.Nodes.Projects {
         /// </summary>
         /// <returns>a list of printable images</returns>
         public override Bitmap[] GenerateProjectOutput() {
-            string letterTopPath = FilePaths.DinoProjectsCard + @"\A3NP2TP4L2.png";
-            string letterBotPath = FilePaths.DinoProjectsCard + @"\A3NP2TP4L3.png";
+            string letterTopPath = FilePaths.DinoProjectsCard + @"/A3NP2TP4L2.png";
+            string letterBotPath = FilePaths.DinoProjectsCard + @"/A3NP2TP4L3.png";
             Bitmap cards1 = new Bitmap(792, 612);
             Bitmap cards2 = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(cards1);
@@ -110,8 +110,8 @@ namespace DACS.Nodes.Projects {
         public override Bitmap[] ObtainProjectInstructions() {
 
             Bitmap[] instructions = new Bitmap[2];
-            instructions[0] = new Bitmap(FilePaths.DinoProjectsCard + @"\A3NP2INST1.png");
-            instructions[1] = new Bitmap(FilePaths.DinoProjectsCard + @"\A3NP2INST2.png");
+            instructions[0] = new Bitmap(FilePaths.DinoProjectsCard + @"/A3NP2INST1.png");
+            instructions[1] = new Bitmap(FilePaths.DinoProjectsCard + @"/A3NP2INST2.png");
 
             return instructions;
         }

@@ -25,8 +25,8 @@ namespace DACS.Nodes.Projects {
                 new object[] {null, 2, null, null}
             };
             m_numberSteps = 2;
-            AddStep(new IntroProjectStep(this, introPath + @"\A3NPSET001.png", introPath + @"\A3NP3MN001.png", summaryText, 208));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP3STEP1.png", "p30080", path + @"\A3NP3TP1L1.png", 1));
+            AddStep(new IntroProjectStep(this, introPath + @"/A3NPSET001.png", introPath + @"/A3NP3MN001.png", summaryText, 208));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP3STEP1.png", "p30080", path + @"/A3NP3TP1L1.png", 1));
             AddStep(new PrintProjectStep(this, 2));
         }
         /// <summary>
@@ -34,7 +34,7 @@ namespace DACS.Nodes.Projects {
         /// </summary>
         /// <returns></returns>
         public override Bitmap[] GenerateProjectOutput() {
-            string puppetsPath = FilePaths.DinoProjectsFingerPuppets + @"\A3NP3TP2L1.png";
+            string puppetsPath = FilePaths.DinoProjectsFingerPuppets + @"/A3NP3TP2L1.png";
             Bitmap puppets = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(puppets);
             Image holographsTop = Image.FromFile(puppetsPath);
@@ -58,7 +58,7 @@ namespace DACS.Nodes.Projects {
         public override Bitmap[] ObtainProjectInstructions() {
 
             Bitmap[] instructions = new Bitmap[1];
-            instructions[0] = new Bitmap(FilePaths.DinoProjectsFingerPuppets + @"\A3NP3INST1.png");
+            instructions[0] = new Bitmap(FilePaths.DinoProjectsFingerPuppets + @"/A3NP3INST1.png");
 
             return instructions;
         }

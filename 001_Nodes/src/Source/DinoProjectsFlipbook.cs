@@ -24,10 +24,10 @@ namespace DACS.Nodes.Projects {
                 new string[] {"p39290", "p07522", "p30294", "p07043"},
                 new object[] {null, 4, null, null}
             };
-            AddStep(new IntroProjectStep(this, introPath + @"\A3NPSET001.png", introPath + @"\A3NP4MN001.png", summaryText, 212));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP4STEP1.png", "p30110", path + @"\A3NP4TP1L1.png", 1));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP4STEP2.png", "p30110", path + @"\A3NP4TP2L1.png", 2));
-            AddStep(new DesignProjectStep(this, path + @"\A3NP4STEP3.png", "p30110", path + @"\A3NP4TP3L1.png", 3));
+            AddStep(new IntroProjectStep(this, introPath + @"/A3NPSET001.png", introPath + @"/A3NP4MN001.png", summaryText, 212));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP4STEP1.png", "p30110", path + @"/A3NP4TP1L1.png", 1));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP4STEP2.png", "p30110", path + @"/A3NP4TP2L1.png", 2));
+            AddStep(new DesignProjectStep(this, path + @"/A3NP4STEP3.png", "p30110", path + @"/A3NP4TP3L1.png", 3));
             AddStep(new PrintProjectStep(this, 4));
         }
         /// <summary>
@@ -36,9 +36,9 @@ namespace DACS.Nodes.Projects {
         /// </summary>
         /// <returns></returns>
         public override Bitmap[] GenerateProjectOutput() {
-            string topPath = FilePaths.DinoProjectsFlipbook + @"\A3NP4TP4L1.png";
-            string topcenterPath = FilePaths.DinoProjectsFlipbook + @"\A3NP4TP4L1.png";
-            string centerPath = FilePaths.DinoProjectsFlipbook + @"\A3NP4TP4L1.png";
+            string topPath = FilePaths.DinoProjectsFlipbook + @"/A3NP4TP4L1.png";
+            string topcenterPath = FilePaths.DinoProjectsFlipbook + @"/A3NP4TP4L1.png";
+            string centerPath = FilePaths.DinoProjectsFlipbook + @"/A3NP4TP4L1.png";
             Bitmap pages1 = new Bitmap(792, 612);
             Bitmap pages2 = new Bitmap(792, 612);
             Bitmap pages3 = new Bitmap(792, 612);
@@ -138,7 +138,7 @@ namespace DACS.Nodes.Projects {
         public override Bitmap[] ObtainProjectInstructions() {
 
             Bitmap[] instructions = new Bitmap[1];
-            instructions[0] = new Bitmap(FilePaths.DinoProjectsFlipbook + @"\A3NP4INST1.png");
+            instructions[0] = new Bitmap(FilePaths.DinoProjectsFlipbook + @"/A3NP4INST1.png");
 
             return instructions;
         }

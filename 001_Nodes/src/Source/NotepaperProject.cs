@@ -24,9 +24,9 @@ namespace DACS.Nodes.Projects
             //step 1
             object[][] step1Captions = new object[][] { new string[] { "p04830", "p04832" }, new object[] { null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1PPSET001.png", introLoc + "\\A1PP4MN001.png", introCaptions, -1);
-            DesignProjectStep step1 = new DesignProjectStep(this, loc + "\\A1PP3STEP1.png", step1Captions, loc + "\\A1PP3TP1L2.png", 1);
-            DesignProjectStep step2 = new DesignProjectStep(this, loc + "\\A1PP3STEP2.png", "p04940", loc + "\\A1PP3TP2L2.png", 2);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1PPSET001.png", introLoc + "/A1PP4MN001.png", introCaptions, -1);
+            DesignProjectStep step1 = new DesignProjectStep(this, loc + "/A1PP3STEP1.png", step1Captions, loc + "/A1PP3TP1L2.png", 1);
+            DesignProjectStep step2 = new DesignProjectStep(this, loc + "/A1PP3STEP2.png", "p04940", loc + "/A1PP3TP2L2.png", 2);
             PrintProjectStep step3 = new PrintProjectStep(this, 3);
             AddStep(step0);
             AddStep(step1);
@@ -39,7 +39,7 @@ namespace DACS.Nodes.Projects
         /// </summary>
         public override Bitmap[] GenerateProjectOutput()
         {
-            string baseImg = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+            string baseImg = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
             Bitmap menu = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(menu);
             Image background = Image.FromFile(baseImg);

@@ -24,9 +24,9 @@ namespace DACS.Nodes.Projects
 
             object[][] step1Captions = new object[][] { new string[] { "p07050", "p07052" }, new object[] { null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1CRSET001.png", introLoc + "\\A1CR3MN001.png", introCaptions, 208);
-            DesignProjectStep step1 = new DesignProjectStep(this, loc + "\\A1CR3STEP1.png", step1Captions, loc + "\\A1CR3TP1L2.png", 1);
-            DesignProjectStep step2 = new DesignProjectStep(this, loc + "\\A1CR3STEP2.png", "p07180", loc + "\\A1CR3TP2L2.png", 2);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1CRSET001.png", introLoc + "/A1CR3MN001.png", introCaptions, 208);
+            DesignProjectStep step1 = new DesignProjectStep(this, loc + "/A1CR3STEP1.png", step1Captions, loc + "/A1CR3TP1L2.png", 1);
+            DesignProjectStep step2 = new DesignProjectStep(this, loc + "/A1CR3STEP2.png", "p07180", loc + "/A1CR3TP2L2.png", 2);
             PrintProjectStep step3 = new PrintProjectStep(this, 3);
             AddStep(step0);
             AddStep(step1);
@@ -39,7 +39,7 @@ namespace DACS.Nodes.Projects
         /// </summary>
         public override Bitmap[] GenerateProjectOutput()
         {
-            string baseImg = FilePaths.BaseCraftsPaperAirplane + "\\A1CR3TP3L1.png";
+            string baseImg = FilePaths.BaseCraftsPaperAirplane + "/A1CR3TP3L1.png";
             Bitmap menu = new Bitmap(1650, 1275);
             Graphics g = Graphics.FromImage(menu);
             Image background = Image.FromFile(baseImg);
@@ -78,7 +78,7 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = new Bitmap(FilePaths.BaseCraftsPaperAirplane + "\\A1CR3INST1.png");
+            retVal[0] = new Bitmap(FilePaths.BaseCraftsPaperAirplane + "/A1CR3INST1.png");
             return retVal;
         }
     }

@@ -24,9 +24,9 @@ namespace DACS.Nodes.Projects
 
             object[][] step1Captions = new object[][] { new string[] { "p07530", "p11160" }, new object[] { null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1CRSET001.png", introLoc + "\\A1CR4MN001.png", introCaptions, 209);
-            DesignProjectStep step1 = new DesignProjectStep(this, loc + "\\A1CR4STEP1.png", step1Captions, loc + "\\A1CR4TP1L2.png", 1);
-            DesignProjectStep step2 = new DesignProjectStep(this, loc + "\\A1CR4STEP2.png", "p11170", loc + "\\A1CR4TP2L2.png", 2);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1CRSET001.png", introLoc + "/A1CR4MN001.png", introCaptions, 209);
+            DesignProjectStep step1 = new DesignProjectStep(this, loc + "/A1CR4STEP1.png", step1Captions, loc + "/A1CR4TP1L2.png", 1);
+            DesignProjectStep step2 = new DesignProjectStep(this, loc + "/A1CR4STEP2.png", "p11170", loc + "/A1CR4TP2L2.png", 2);
             PrintProjectStep step3 = new PrintProjectStep(this, 3);
             AddStep(step0);
             AddStep(step1);
@@ -39,7 +39,7 @@ namespace DACS.Nodes.Projects
         /// </summary>
         public override Bitmap[] GenerateProjectOutput()
         {
-            string baseImg = FilePaths.BaseCraftsPaperFlower + "\\A1CR4TP3L1.png";
+            string baseImg = FilePaths.BaseCraftsPaperFlower + "/A1CR4TP3L1.png";
             Bitmap menu = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(menu);
             Image background = Image.FromFile(baseImg);
@@ -102,7 +102,7 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = new Bitmap(FilePaths.BaseCraftsPaperFlower + "\\A1CR4INST1.png");
+            retVal[0] = new Bitmap(FilePaths.BaseCraftsPaperFlower + "/A1CR4INST1.png");
             return retVal;
         }
     }

@@ -24,9 +24,9 @@ namespace DACS.Nodes.Projects
 
             object[][] step1Captions = new object[][] { new string[] { "p08060", "p08062" }, new object[] { null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1CRSET001.png", introLoc + "\\A1CR6MN001.png", introCaptions, 208);
-            DesignProjectStep step1 = new DesignProjectStep(this, loc + "\\A1CR6STEP2.png", step1Captions, loc + "\\A1CR6TP1L2.png", 1);
-            DesignProjectStep step2 = new DesignProjectStep(this, loc + "\\A1CR6STEP1.png", "p08160", loc + "\\A1CR6TP2L2.png", 2);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1CRSET001.png", introLoc + "/A1CR6MN001.png", introCaptions, 208);
+            DesignProjectStep step1 = new DesignProjectStep(this, loc + "/A1CR6STEP2.png", step1Captions, loc + "/A1CR6TP1L2.png", 1);
+            DesignProjectStep step2 = new DesignProjectStep(this, loc + "/A1CR6STEP1.png", "p08160", loc + "/A1CR6TP2L2.png", 2);
            
             PrintProjectStep step3 = new PrintProjectStep(this, 3);
             AddStep(step0);
@@ -40,7 +40,7 @@ namespace DACS.Nodes.Projects
         /// </summary>
         public override Bitmap[] GenerateProjectOutput()
         {
-            string baseImg = FilePaths.BaseCraftsJumpingFrog + "\\A1CR6TP3L1.png";
+            string baseImg = FilePaths.BaseCraftsJumpingFrog + "/A1CR6TP3L1.png";
             Bitmap menu = new Bitmap(1650, 1275);
             Graphics g = Graphics.FromImage(menu);
             Image background = Image.FromFile(baseImg);
@@ -89,8 +89,8 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] retVal = new Bitmap[2];
-            retVal[0] = new Bitmap(FilePaths.BaseCraftsJumpingFrog + "\\A1CR6INST1.png");
-            retVal[1] = new Bitmap(FilePaths.BaseCraftsJumpingFrog + "\\A1CR6INST2.png");
+            retVal[0] = new Bitmap(FilePaths.BaseCraftsJumpingFrog + "/A1CR6INST1.png");
+            retVal[1] = new Bitmap(FilePaths.BaseCraftsJumpingFrog + "/A1CR6INST2.png");
             return retVal;
         }
     }

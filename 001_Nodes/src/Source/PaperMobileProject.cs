@@ -22,8 +22,8 @@ namespace DACS.Nodes.Projects
             // Introduction Step
             object[][] introCaptions = new object[][] { new string[] { "p08340", "p08342", "p08343", "p08344" }, new object[] { null, 2, null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1CRSET001.png", introLoc + "\\A1CR7MN001.png", introCaptions, 205);
-            DesignProjectStep step1 = new DesignProjectStep(this, loc + "\\A1CR7STEP1.png", "p08350", loc + "\\A1CR7TP1L2.png", 1);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1CRSET001.png", introLoc + "/A1CR7MN001.png", introCaptions, 205);
+            DesignProjectStep step1 = new DesignProjectStep(this, loc + "/A1CR7STEP1.png", "p08350", loc + "/A1CR7TP1L2.png", 1);
             PrintProjectStep step2 = new PrintProjectStep(this, 2);
             AddStep(step0);
             AddStep(step1);
@@ -35,8 +35,8 @@ namespace DACS.Nodes.Projects
         /// </summary>
         public override Bitmap[] GenerateProjectOutput()
         {
-            string baseImg = FilePaths.BaseCraftsMobile + "\\A1CR7TP2L1.png";
-            string baseImg2 = FilePaths.BaseCraftsMobile + "\\A1CR7TP2L2.png";
+            string baseImg = FilePaths.BaseCraftsMobile + "/A1CR7TP2L1.png";
+            string baseImg2 = FilePaths.BaseCraftsMobile + "/A1CR7TP2L2.png";
             Bitmap[] retVal = new Bitmap[2];
             retVal[0] = new Bitmap(792, 612);
             retVal[1] = new Bitmap(792, 612);
@@ -83,7 +83,7 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = new Bitmap(FilePaths.BaseCraftsMobile + "\\A1CR7INST1.png");
+            retVal[0] = new Bitmap(FilePaths.BaseCraftsMobile + "/A1CR7INST1.png");
             return retVal;
         }
     }

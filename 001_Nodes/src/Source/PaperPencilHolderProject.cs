@@ -22,8 +22,8 @@ namespace DACS.Nodes.Projects
             // Introduction Step
             object[][] introCaptions = new object[][] { new string[] { "p07870", "p07872", "p07873", "p07874" }, new object[] { null, 2, null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1CRSET001.png", introLoc + "\\A1CR5MN001.png", introCaptions, 204); 
-            DesignProjectStep step1 = new DesignProjectStep(this, loc + "\\A1CR5STEP1.png", "p07880", loc + "\\A1CR5TP1L2.png", 1);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1CRSET001.png", introLoc + "/A1CR5MN001.png", introCaptions, 204); 
+            DesignProjectStep step1 = new DesignProjectStep(this, loc + "/A1CR5STEP1.png", "p07880", loc + "/A1CR5TP1L2.png", 1);
             PrintProjectStep step2 = new PrintProjectStep(this, 2);
             AddStep(step0);
             AddStep(step1);
@@ -35,7 +35,7 @@ namespace DACS.Nodes.Projects
         /// </summary>
         public override Bitmap[] GenerateProjectOutput()
         {
-            string baseImg = FilePaths.BaseCraftsPencilHolder + "\\A1CR5TP2L1.png";
+            string baseImg = FilePaths.BaseCraftsPencilHolder + "/A1CR5TP2L1.png";
             Bitmap menu = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(menu);
             Image background = Image.FromFile(baseImg);
@@ -61,7 +61,7 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] ObtainProjectInstructions()
         {
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = new Bitmap(FilePaths.BaseCraftsPencilHolder + "\\A1CR5INST1.png");
+            retVal[0] = new Bitmap(FilePaths.BaseCraftsPencilHolder + "/A1CR5INST1.png");
             return retVal;
         }
     }

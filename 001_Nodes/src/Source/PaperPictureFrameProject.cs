@@ -18,7 +18,7 @@ namespace DACS.Nodes.Projects
         {
             string introLoc = FilePaths.BaseCraftsIntro;
             string loc = FilePaths.BaseCraftsPictureFrame;
-            string menuLoc = FilePaths.BaseCraftsPictureFrame + "\\00_Menu"; //this is the nodes subfolder where the menu img is kept
+            string menuLoc = FilePaths.BaseCraftsPictureFrame + "/00_Menu"; //this is the nodes subfolder where the menu img is kept
 
             // --- Define the captions for the steps
 
@@ -27,11 +27,11 @@ namespace DACS.Nodes.Projects
 
             object[][] step1Captions = new object[][] { new string[] { "p06440", "p06442" }, new object[] { null, null } };
 
-            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "\\A1CRSET001.png", introLoc + "\\A1CR1MN001.png", introCaptions, 203);
-            PictureFrameChoiceStep step1 = new PictureFrameChoiceStep(this, menuLoc + "\\A1CR1MEN01.png", step1Captions, 1);
-            DesignProjectStep step2 = new DesignProjectStep(this, loc + "\\A1CR1STEP1.png", "p06560", loc + "\\A1CR1TP1L2.png", 2);
-            DesignProjectStep step3 = new DesignProjectStep(this, loc + "\\A1CR1STEP2.png", "p06560", loc + "\\A1CR1TP2L2.png", 2);
-            DesignProjectStep step4 = new DesignProjectStep(this, loc + "\\A1CR1STEP3.png", "p06560", loc + "\\A1CR1TP3L2.png", 2);
+            IntroProjectStep step0 = new IntroProjectStep(this, introLoc + "/A1CRSET001.png", introLoc + "/A1CR1MN001.png", introCaptions, 203);
+            PictureFrameChoiceStep step1 = new PictureFrameChoiceStep(this, menuLoc + "/A1CR1MEN01.png", step1Captions, 1);
+            DesignProjectStep step2 = new DesignProjectStep(this, loc + "/A1CR1STEP1.png", "p06560", loc + "/A1CR1TP1L2.png", 2);
+            DesignProjectStep step3 = new DesignProjectStep(this, loc + "/A1CR1STEP2.png", "p06560", loc + "/A1CR1TP2L2.png", 2);
+            DesignProjectStep step4 = new DesignProjectStep(this, loc + "/A1CR1STEP3.png", "p06560", loc + "/A1CR1TP3L2.png", 2);
             PrintProjectStep step5 = new PrintProjectStep(this, 3);
             AddStep(step0);
             AddStep(step1);
@@ -72,7 +72,7 @@ namespace DACS.Nodes.Projects
 
             if (choice == 1)
             {
-                string baseImg = FilePaths.BaseCraftsPictureFrame + "\\A1CR1TP1L3.png";
+                string baseImg = FilePaths.BaseCraftsPictureFrame + "/A1CR1TP1L3.png";
                 background = Image.FromFile(baseImg);
                 g.DrawImage(background, 0, 0, background.Width, background.Height);
                 img = this.GetPrintOutput(2);
@@ -82,7 +82,7 @@ namespace DACS.Nodes.Projects
             }
             else if (choice == 2)
             {
-                string baseImg2 = FilePaths.BaseCraftsPictureFrame + "\\A1CR1TP2L3.png";
+                string baseImg2 = FilePaths.BaseCraftsPictureFrame + "/A1CR1TP2L3.png";
                 background = Image.FromFile(baseImg2);
 
                 g.DrawImage(background, -4, 0, background.Width, background.Height);
@@ -92,7 +92,7 @@ namespace DACS.Nodes.Projects
             }
             else if (choice == 3)
             {
-                string baseImg = FilePaths.BaseCraftsPictureFrame + "\\A1CR1TP3L3.png";
+                string baseImg = FilePaths.BaseCraftsPictureFrame + "/A1CR1TP3L3.png";
                 background = Image.FromFile(baseImg);
 
                 g.DrawImage(background, -3, -3, background.Width, background.Height);
@@ -119,13 +119,13 @@ namespace DACS.Nodes.Projects
             if (this.GetFrameChoice() == 1)
             {
                 Bitmap[] retVal = new Bitmap[1];
-                retVal[0] = new Bitmap(FilePaths.BaseCraftsPictureFrame + "\\A1CR1INST1.png");
+                retVal[0] = new Bitmap(FilePaths.BaseCraftsPictureFrame + "/A1CR1INST1.png");
                 return retVal;
             }
             else
             {
                 Bitmap[] retVal = new Bitmap[1];
-                retVal[0] = new Bitmap(FilePaths.BaseCraftsPictureFrame + "\\A1CR1INST2.png");
+                retVal[0] = new Bitmap(FilePaths.BaseCraftsPictureFrame + "/A1CR1INST2.png");
                 return retVal;
             }
         }

@@ -9,7 +9,7 @@ namespace DACS.Nodes.MenuComponents {
     public sealed class TalrefenProjectsMenu : Menu {
         public TalrefenProjectsMenu(Node parentNode)
             : base(parentNode) {
-            string imagesPath = FilePaths.TalrefenProjectsMenu + @"\";
+            string imagesPath = FilePaths.TalrefenProjectsMenu + @"/";
             string menuHighlightPath = imagesPath + "A5NPMEN007.png";
             m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, imagesPath + "A5NPMEN001.png");
 

@@ -27,8 +27,8 @@ namespace DACS.Nodes.Projects {
                 new string[] {"p61010", "p07522", "p61025", "p07043"},
                 new object[] {null, 2, null, null}
             };
-            AddStep(new IntroProjectStep(this, introPath + @"\A5NPSET001.png", introPath + @"\A5NP4MN001.png", summaryText, 206));
-            AddStep(new DesignProjectStep(this, path + @"\A5NP4STEP1.png", "p61040", path + @"\A5NP4TP1L2.png", 1));
+            AddStep(new IntroProjectStep(this, introPath + @"/A5NPSET001.png", introPath + @"/A5NP4MN001.png", summaryText, 206));
+            AddStep(new DesignProjectStep(this, path + @"/A5NP4STEP1.png", "p61040", path + @"/A5NP4TP1L2.png", 1));
             AddStep(new PrintProjectStep(this, 2));
         }
 
@@ -38,7 +38,7 @@ namespace DACS.Nodes.Projects {
         /// </summary>
         /// <returns>an array of bitmap(s) of the printable output page(s)</returns>
         public override Bitmap[] GenerateProjectOutput() {
-            string path = FilePaths.TalrefenProjectsScope + @"\A5NP4TP1L3.png";
+            string path = FilePaths.TalrefenProjectsScope + @"/A5NP4TP1L3.png";
             Bitmap picture = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(picture);
 
@@ -91,7 +91,7 @@ namespace DACS.Nodes.Projects {
         public override Bitmap[] ObtainProjectInstructions() {
 
             Bitmap[] instructions = new Bitmap[1];
-            instructions[0] = new Bitmap(FilePaths.TalrefenProjectsScope + @"\A5NP4INST1.png");
+            instructions[0] = new Bitmap(FilePaths.TalrefenProjectsScope + @"/A5NP4INST1.png");
 
             return instructions;
         }

@@ -131,7 +131,7 @@ namespace DACS.Nodes
 
 		public void ExitHelpBuddy(float topLeftX, float topLeftY, int buddyActionIndex)
 		{
-			Images.TextureImage exitCell = new Images.TextureImage(FilePaths.BaseBuddyAnimation + "\\A1BA25\\A1BA25F001.png");
+			Images.TextureImage exitCell = new Images.TextureImage(FilePaths.BaseBuddyAnimation + "/A1BA25/A1BA25F001.png");
 
 			Nodes.MenuComponents.Buttons.KeyboardButton exitHelpBuddy = new Nodes.MenuComponents.Buttons.KeyboardButton(
 				this, topLeftX, topLeftY, 0.0f, 0.0f, ' ', exitCell, null);
@@ -156,12 +156,12 @@ namespace DACS.Nodes
 
 			 string newImage = (string)m_buddyLookupTable[buddyActionIndex];
 			
-			string fullPathToAnim = FilePaths.BaseBuddyAnimation + "\\";
+			string fullPathToAnim = FilePaths.BaseBuddyAnimation + "/";
 											  
 			if (m_AcsActive == AcsID.AcsRalvovik)
 			{
 				m_buddyLookupTable = m_buddyInitialization[1];
-				fullPathToAnim = FilePaths.RalvovikBuddyAnimation + "\\";
+				fullPathToAnim = FilePaths.RalvovikBuddyAnimation + "/";
 
 				newImage = (string)m_buddyLookupTable[buddyActionIndex];
 			}// if ...
@@ -169,7 +169,7 @@ namespace DACS.Nodes
 			 if (m_AcsActive == AcsID.AcsTalrefen)
 			{
 				m_buddyLookupTable = (string[])m_buddyInitialization[2];
-				fullPathToAnim = FilePaths.TalrefenBuddyAnimation + "\\";
+				fullPathToAnim = FilePaths.TalrefenBuddyAnimation + "/";
 
 				newImage = (string)m_buddyLookupTable[buddyActionIndex];
 			}// if ...
@@ -177,7 +177,7 @@ namespace DACS.Nodes
 			 if (m_AcsActive == AcsID.AcsDino)
 			{
 				m_buddyLookupTable = (string[])m_buddyInitialization[3];
-				fullPathToAnim = FilePaths.DinoBuddyAnimation + "\\";
+				fullPathToAnim = FilePaths.DinoBuddyAnimation + "/";
 
 				newImage = (string)m_buddyLookupTable[buddyActionIndex];
 			}// if ...
@@ -185,7 +185,7 @@ namespace DACS.Nodes
 			if (m_AcsActive == AcsID.AcsPritevio)
 			{
 				m_buddyLookupTable = (string[])m_buddyInitialization[4];
-				fullPathToAnim = FilePaths.PritevioBuddyAnimation + "\\";
+				fullPathToAnim = FilePaths.PritevioBuddyAnimation + "/";
 
 				newImage = (string)m_buddyLookupTable[buddyActionIndex];
 			}// if ...
@@ -851,7 +851,7 @@ namespace DACS.Nodes
 					Sound.Sfx("Pencil_button");
 			
 					Cursor c = GetCurrentCursor();
-					c.SetImage(FilePaths.BaseDrawingToolsPencil + "\\A1TLPENCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsPencil + "/A1TLPENCSR.png");
 
 					paintTool.SetCurrentPaintMedium(ti);
 					m_toolShape = 0;
@@ -874,7 +874,7 @@ namespace DACS.Nodes
 					Sound.say("p00270");
 					Sound.Sfx("Paintbrush_button");
 					Cursor c = GetCurrentCursor();
-					c.SetImage(FilePaths.BaseDrawingToolsPaintbrush + "\\A1TLPABCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsPaintbrush + "/A1TLPABCSR.png");
 
 					paintTool.SetCurrentPaintMedium(ti);
 					SetPaintingToolPaintMedium(0);
@@ -896,7 +896,7 @@ namespace DACS.Nodes
 					Sound.say("p00420");
 					Sound.Sfx("Spray_button");
 					Cursor c = GetCurrentCursor();
-					c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "\\A1TLSPRCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "/A1TLSPRCSR.png");
 
 					paintTool.SetCurrentPaintMedium(ti);
 					SetPaintingToolPaintMedium(0);
@@ -941,7 +941,7 @@ namespace DACS.Nodes
 					Sound.say("p02260");
 					Sound.Sfx("PaintBucket_button");
 					Cursor c = GetCurrentCursor();
-					c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "\\A1TLPBKCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "/A1TLPBKCSR.png");
 
 					paintTool.SetCurrentPaintMedium(ti);
 					SetPaintingToolPaintMedium(0);
@@ -964,7 +964,7 @@ namespace DACS.Nodes
 					Sound.say("p00490");
 					Sound.Sfx("Eraser_button");
 					Cursor c = GetCurrentCursor();
-					c.SetImage(FilePaths.BaseDrawingToolsEraser + "\\A1TLERSCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsEraser + "/A1TLERSCSR.png");
 
 					paintTool.SetCurrentPaintMedium(ti);
 					SetPaintingToolPaintMedium(0);
@@ -1041,7 +1041,7 @@ namespace DACS.Nodes
 					Sound.say("p00820");
 					Sound.Sfx("Type_button");
 					Cursor c = GetCurrentCursor();
-					c.SetImage(FilePaths.BaseDrawingTools + "\\A1TLCURSOR.png");
+					c.SetImage(FilePaths.BaseDrawingTools + "/A1TLCURSOR.png");
 					StartOnscreenKeyboard();
 				}
 				break;
@@ -1291,7 +1291,7 @@ namespace DACS.Nodes
 			} // if
 			
 			Cursor c = GetCurrentCursor();
-			c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "\\A1TLSPRCSR.png");
+			c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "/A1TLSPRCSR.png");
 
 			SetPaintingToolPaintMedium(0);
 			SetNewPencilTool( new Nodes.PaintingTools.RevealSprayPaintingTool(this));
@@ -1451,7 +1451,7 @@ namespace DACS.Nodes
 
 			m_visitProj[24] = 100;
 			Cursor c = GetCurrentCursor();
-			c.SetImage(FilePaths.BaseDrawingTools + "\\A1TLCURSOR.png");
+			c.SetImage(FilePaths.BaseDrawingTools + "/A1TLCURSOR.png");
 			Sound.say("p00820");
 			Sound.Sfx("Type_button");
 			InsertTray(new DACS.Nodes.MenuComponents.OnscreenKeyboard(this, 1));
@@ -1507,7 +1507,7 @@ namespace DACS.Nodes
 			m_childNode.Sort();
 
 			Cursor c = GetCurrentCursor();
-			c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "\\A1TLPBKCSR.png");
+			c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "/A1TLPBKCSR.png");
 
 			if ( m_visitProj[17] == 0 )
 			{
@@ -1552,7 +1552,7 @@ namespace DACS.Nodes
 			m_childNode.Add(currentTool);
 			m_childNode.Sort();
 
-			c.SetImage(FilePaths.BaseDrawingToolsStamper + "\\A1TLSTACSR.png");
+			c.SetImage(FilePaths.BaseDrawingToolsStamper + "/A1TLSTACSR.png");
 			m_curentCursor = 3;
 		} // SetStampToolPaintMedium()
 
@@ -1677,7 +1677,7 @@ namespace DACS.Nodes
 					image =  new Images.TextureImage(m_paintMediumTextureFileName[toolTypeindex][categoryIndex][paintIndex]);
 
 					soundMedium = m_pencilSound[paintIndex];
-					c.SetImage(FilePaths.BaseDrawingToolsPencil + "\\A1TLPENCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsPencil + "/A1TLPENCSR.png");
 					m_curentCursor = 0;
 					paintTool.SetCurrentPaintMedium(image);
 					m_visitProj[4] = 1;
@@ -1693,7 +1693,7 @@ namespace DACS.Nodes
 					paintTool = new Nodes.PaintingTools.BrushPaintingTool(this);
 					image =  new Images.TextureImage(m_paintMediumTextureFileName[toolTypeindex][categoryIndex][paintIndex]);
 					soundMedium = m_brushSound[paintIndex];
-					c.SetImage(FilePaths.BaseDrawingToolsPaintbrush + "\\A1TLPABCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsPaintbrush + "/A1TLPABCSR.png");
 					m_curentCursor = 1;
 					paintTool.SetCurrentPaintMedium(image);
 					m_visitProj[6] = 1;
@@ -1726,7 +1726,7 @@ namespace DACS.Nodes
 					m_visitProj[10] = 1;
 					m_childNode.Add(paintTool);
 
-					c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "\\A1TLSPRCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "/A1TLSPRCSR.png");
 					m_curentCursor = 2;
 					m_paintIndex = paintIndex;
 				}
@@ -1744,7 +1744,7 @@ namespace DACS.Nodes
 					m_visitProj[8] = 1;
 					m_childNode.Add(paintTool);
 
-					c.SetImage(FilePaths.BaseDrawingToolsEraser + "\\A1TLERSCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsEraser + "/A1TLERSCSR.png");
 					m_curentCursor = 5;
 				}
 					break;
@@ -1783,7 +1783,7 @@ namespace DACS.Nodes
 					paintTool.SetCurrentPaintMedium(image);
 					m_visitProj[19] = 1;
 					m_childNode.Add(paintTool);
-					c.SetImage(FilePaths.BaseDrawingToolsStamper + "\\A1TLSTACSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsStamper + "/A1TLSTACSR.png");
 					m_curentCursor = 3;
 				}
 					break;
@@ -1798,7 +1798,7 @@ namespace DACS.Nodes
 
 					paintTool.SetCurrentPaintMedium(image);
 					m_childNode.Add(paintTool);
-					c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "\\A1TLPBKCSR.png");
+					c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "/A1TLPBKCSR.png");
 					m_curentCursor = 4;
 					m_visitProj[34] = 1;
 					m_visitProj[16] = 1;
@@ -1945,39 +1945,39 @@ namespace DACS.Nodes
 																					  // These Arrays are switched into m_buddyLookupTable
 																					  // according to the active character.
 																						  // Base
-																						  new string[] {"A1BA01\\", "A1BA02\\", "A1BA03\\", "A1BA04\\", "A1BA05\\",
-																							  "A1BA06\\", "A1BA07\\", "A1BA08\\", "A1BA11\\", "A1BA12\\",
-																							  "A1BA13\\", "A1BA14\\", "A1BA15\\", "A1BA16\\", "A1BA17\\",
-																							  "A1BA18\\", "A1BA19\\", "A1BA20\\", "A1BA21\\", "A1BA22\\",
-																							  "A1BA23\\", "A1BA24\\"},
+																						  new string[] {"A1BA01/", "A1BA02/", "A1BA03/", "A1BA04/", "A1BA05/",
+																							  "A1BA06/", "A1BA07/", "A1BA08/", "A1BA11/", "A1BA12/",
+																							  "A1BA13/", "A1BA14/", "A1BA15/", "A1BA16/", "A1BA17/",
+																							  "A1BA18/", "A1BA19/", "A1BA20/", "A1BA21/", "A1BA22/",
+																							  "A1BA23/", "A1BA24/"},
 
 																						  // Ralvovik
-																						  new string[] {"A2BA01\\", "A2BA02\\", "A2BA03\\", "A2BA04\\", "A2BA05\\",
-																							  "A2BA06\\", "A2BA07\\", "A2BA08\\", "A2BA11\\", "A2BA12\\",
-																							  "A2BA13\\", "A2BA14\\", "A2BA15\\", "A2BA16\\", "A2BA17\\",
-																							  "A2BA18\\", "A2BA19\\", "A2BA20\\", "A2BA21\\", "A2BA22\\",
-																							  "A2BA23\\", "A2BA24\\"},
+																						  new string[] {"A2BA01/", "A2BA02/", "A2BA03/", "A2BA04/", "A2BA05/",
+																							  "A2BA06/", "A2BA07/", "A2BA08/", "A2BA11/", "A2BA12/",
+																							  "A2BA13/", "A2BA14/", "A2BA15/", "A2BA16/", "A2BA17/",
+																							  "A2BA18/", "A2BA19/", "A2BA20/", "A2BA21/", "A2BA22/",
+																							  "A2BA23/", "A2BA24/"},
 
 																						  // Talrefen
-																						  new string[] {"A5BA01\\", "A5BA02\\", "A5BA03\\", "A5BA04\\", "A5BA05\\",
-																							  "A5BA06\\", "A5BA07\\", "A5BA08\\", "A5BA11\\", "A5BA12\\", 
-																							  "A5BA13\\", "A5BA14\\", "A5BA15\\", "A5BA16\\", "A5BA17\\",
-																							  "A5BA18\\", "A5BA19\\", "A5BA20\\", "A5BA21\\", "A5BA22\\",
-																							  "A5BA23\\", "A5BA24\\"},
+																						  new string[] {"A5BA01/", "A5BA02/", "A5BA03/", "A5BA04/", "A5BA05/",
+																							  "A5BA06/", "A5BA07/", "A5BA08/", "A5BA11/", "A5BA12/", 
+																							  "A5BA13/", "A5BA14/", "A5BA15/", "A5BA16/", "A5BA17/",
+																							  "A5BA18/", "A5BA19/", "A5BA20/", "A5BA21/", "A5BA22/",
+																							  "A5BA23/", "A5BA24/"},
 
 																						  // Dino
-																						  new string[] {"A3BA01\\", "A3BA02\\", "A3BA03\\", "A3BA04\\", "A3BA05\\",
-																							  "A3BA06\\", "A3BA07\\", "A3BA08\\", "A3BA11\\", "A3BA12\\",
-																							  "A3BA13\\", "A3BA14\\", "A3BA15\\", "A3BA16\\", "A3BA17\\",
-																							  "A3BA18\\", "A3BA19\\", "A3BA20\\", "A3BA21\\", "A3BA22\\",
-																							  "A3BA23\\", "A3BA24\\"},
+																						  new string[] {"A3BA01/", "A3BA02/", "A3BA03/", "A3BA04/", "A3BA05/",
+																							  "A3BA06/", "A3BA07/", "A3BA08/", "A3BA11/", "A3BA12/",
+																							  "A3BA13/", "A3BA14/", "A3BA15/", "A3BA16/", "A3BA17/",
+																							  "A3BA18/", "A3BA19/", "A3BA20/", "A3BA21/", "A3BA22/",
+																							  "A3BA23/", "A3BA24/"},
 
 																						  // Pritevio
-																						  new string[] {"A4BA01\\", "A4BA02\\", "A4BA03\\", "A4BA04\\", "A4BA05\\",
-																							  "A4BA06\\", "A4BA07\\", "A4BA08\\", "A4BA11\\", "A4BA12\\",
-																							  "A4BA13\\", "A4BA14\\", "A4BA15\\", "A4BA16\\", "A4BA17\\",
-																							  "A4BA18\\", "A4BA19\\", "A4BA20\\", "A4BA21\\", "A4BA22\\",
-																							  "A4BA23\\", "A4BA24\\"}
+																						  new string[] {"A4BA01/", "A4BA02/", "A4BA03/", "A4BA04/", "A4BA05/",
+																							  "A4BA06/", "A4BA07/", "A4BA08/", "A4BA11/", "A4BA12/",
+																							  "A4BA13/", "A4BA14/", "A4BA15/", "A4BA16/", "A4BA17/",
+																							  "A4BA18/", "A4BA19/", "A4BA20/", "A4BA21/", "A4BA22/",
+																							  "A4BA23/", "A4BA24/"}
 																				  };
 
 	static string[] m_buddyLookupTable;

@@ -97,7 +97,7 @@ namespace DACS.Nodes.MenuComponents
 		public OnscreenKeyboard(Node parentNode, int totalTimeInTenthsSeconds):
 			base(parentNode, totalTimeInTenthsSeconds)
 		{
-            string toolTypeFolder = FilePaths.BaseDrawingToolsType + "\\";
+            string toolTypeFolder = FilePaths.BaseDrawingToolsType + "/";
             
             m_trayImage = new TextureImage(toolTypeFolder + "A1TLTYP001.png");
 
@@ -112,8 +112,8 @@ namespace DACS.Nodes.MenuComponents
             OffsetButton btSizeMedium = new OffsetButton(this, 104.0f, 357.0f, 0.0f, 0.0f, toolTypeFolder + "A1TLTYP013.png", toolTypeFolder + "A1TLTYP016.png");
             OffsetButton btSizeLarge = new OffsetButton(this, 104.0f, 404.0f, 0.0f, 0.0f, toolTypeFolder + "A1TLTYP014.png", toolTypeFolder + "A1TLTYP017.png");
 
-            TextureImage BackspaceButtonImage = new TextureImage(toolTypeFolder + "\\A1TLTYP005.png");
-            TextureImage DeleteButtonImage = new TextureImage(toolTypeFolder + "\\A1TLTYP006.png");
+            TextureImage BackspaceButtonImage = new TextureImage(toolTypeFolder + "/A1TLTYP005.png");
+            TextureImage DeleteButtonImage = new TextureImage(toolTypeFolder + "/A1TLTYP006.png");
 
             System.Drawing.Font displayFont;
             try
@@ -165,7 +165,7 @@ namespace DACS.Nodes.MenuComponents
                     this,
                     keyXY[i][0], keyXY[i][1], 0.0f, 3.0f,
                     KeyboardSupport.toUpper(standardKeyboardLetters[i]),
-                    toolTypeFolder + "\\A1TLTYP003.png"
+                    toolTypeFolder + "/A1TLTYP003.png"
                     );
             #endregion
 
@@ -176,8 +176,8 @@ namespace DACS.Nodes.MenuComponents
                this, 778.0f, KEYS_ROW_0_Y_POS, 0.0f, 3.0f, (char)8/*backspace*/,
                DeleteButtonImage, null);
             HighlightedButton okButton = new HighlightedButton(this, 700.0f, 380.0f,
-                toolTypeFolder + "\\A1TLTYP008.png",
-                FilePaths.BaseUtilitiesParent + "\\A1UTPAR003.png");
+                toolTypeFolder + "/A1TLTYP008.png",
+                FilePaths.BaseUtilitiesParent + "/A1UTPAR003.png");
 
             #endregion
 

@@ -35,7 +35,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_PENCIL_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsPencil, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsPencil, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(39, 530,
                             folder + "A1TLPEN021.png", folder + "A1TLPEN022.png");
@@ -45,7 +45,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_PENCIL_ORANGE:
                    {   
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsPencil, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsPencil, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(432, 530,
                             folder + "A1TLPEN023.png", folder + "A1TLPEN024.png");
@@ -55,7 +55,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_PENCIL_BLACK:
                    {   
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsPencil, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsPencil, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(451, 530,
                             folder + "A1TLPEN025.png", folder + "A1TLPEN025.png");
@@ -66,7 +66,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_PAINTBRUSH_TOOLBAR:
                    {   
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsPaintbrush, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsPaintbrush, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(193, 528,
                             folder + "A1TLPAB011.png", folder + "A1TLPAB012.png");
@@ -77,7 +77,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_PAINTBRUSH_PURPLE:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsPaintbrush, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsPaintbrush, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(615, 529,
                             folder + "A1TLPAB013.png", folder + "A1TLPAB014.png");
@@ -88,7 +88,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_SPRAYPAINT_TOOLBAR:
                     {   
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsSprayPaint, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsSprayPaint, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(193, 528,
                             folder + "A1TLSPR011.png", folder + "A1TLSPR012.png");
@@ -99,7 +99,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_SPRAYPAINT_GREEN:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsSprayPaint, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsSprayPaint, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(633, 527,
                             folder + "A1TLSPR013.png", folder + "A1TLSPR014.png");
@@ -110,7 +110,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_ERASER_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsEraser, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsEraser, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(191, 528,
                             folder + "A1TLERS011.png", folder + "A1TLERS012.png");
@@ -121,7 +121,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_ERASER_PURPLE:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsEraser, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsEraser, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(615, 529,
                             folder + "A1TLERS013.png", folder + "A1TLERS014.png");
@@ -132,7 +132,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_SPECIALEFFECTS_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsFSE, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsFSE, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(3, 530,
                             folder + "A1TLFSE009.png", folder + "A1TLFSE010.png");
@@ -143,7 +143,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_BACKGROUND_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsBackground, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsBackground, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(167, 528,
                             folder + "A1TLBKD025.png", folder + "A1TLBKD026.png");
@@ -154,7 +154,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_BACKGROUND_CATEGORIES:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsBackground, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsBackground, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(68, 531,
                             folder + "A1TLBKD027.png", folder + "A1TLBKD028.png");
@@ -165,7 +165,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_PAINTBUCKET_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsPaintBucket, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsPaintBucket, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(-5, 532,
                             folder + "A1TLPBK009.png", folder + "A1TLPBK010.png");
@@ -177,7 +177,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_STAMPER_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(142, 530,
                             folder + "A1TLSTA024.png", folder + "A1TLSTA025.png");
@@ -188,7 +188,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_STAMPER_CATEGORIES:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(18, 531,
                             folder + "A1TLSTA026.png", folder + "A1TLSTA027.png");
@@ -199,7 +199,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_STAMPER_ITEMS:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(764, 510,
                             folder + "A1TLSTA028.png", folder + "A1TLSTA029.png");
@@ -210,7 +210,7 @@ namespace DACS.Nodes
                 case HelpRequestAnimator.FLASH_SPE_TOOLBAR:
                     {
                         string folder = FilePaths.getSingleFolderPath(
-                            FilePaths.BaseDrawingToolsSpecialEffects, "*ToolMenu*") + "\\";
+                            FilePaths.BaseDrawingToolsSpecialEffects, "*ToolMenu*") + "/";
 
                         CreateFlashAnimation(0, 531,
                             folder + "A1TLSPE009.png", folder + "A1TLSPE010.png");
@@ -220,7 +220,7 @@ namespace DACS.Nodes
                 // Base PS
                 case HelpRequestAnimator.FLASH_PS_CHARACTERS:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 276,
                             folder + "A1PSMEN009.png", folder + "A1PSMEN002.png");
@@ -228,7 +228,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PS_LOCATIONS:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 66,
                             folder + "A1PSMEN010.png", folder + "A1PSMEN003.png");
@@ -236,7 +236,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PS_STAMPS:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 66,
                             folder + "A1PSMEN011.png", folder + "A1PSMEN004.png");
@@ -244,7 +244,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PS_PLAY_BUTTON:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 265,
                             folder + "A1PSMEN013.png", folder + "A1PSMEN006.png");
@@ -252,7 +252,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PS_RECORD:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 265,
                             folder + "A1PSMEN015.png", folder + "A1PSMEN008.png");
@@ -260,7 +260,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PS_SCRAPBOOK:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(90, 444,
                             folder + "A1PSMEN014.png", folder + "A1PSMEN007.png");
@@ -268,7 +268,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PS_SONGS:
                     {
-                        string folder = FilePaths.BaseProjectStudioMenu + "\\";
+                        string folder = FilePaths.BaseProjectStudioMenu + "/";
 
                         CreateFlashAnimation(450, 444,
                             folder + "A1PSMEN012.png", folder + "A1PSMEN005.png");
@@ -278,7 +278,7 @@ namespace DACS.Nodes
                 //Ralvovik's PS
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_CHARACTERS: 
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 276,
                             folder + "A2PSMEN009.png", folder + "A2PSMEN002.png");
@@ -286,7 +286,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_LOCATIONS:
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 66,
                             folder + "A2PSMEN010.png", folder + "A2PSMEN003.png");
@@ -294,7 +294,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_STAMPS:
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 66,
                             folder + "A2PSMEN011.png", folder + "A2PSMEN004.png");
@@ -302,7 +302,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_SONGS:
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(450, 444,
                             folder + "A2PSMEN012.png", folder + "A2PSMEN005.png");
@@ -310,7 +310,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_PLAY_BUTTON:
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 265,
                             folder + "A2PSMEN013.png", folder + "A2PSMEN006.png");
@@ -318,7 +318,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_RENAME:
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(90, 444,
                             folder + "A2PSMEN017.png", folder + "A2PSMEN016.png");
@@ -326,7 +326,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_RALVOVIK_PS_RECORD:
                     {
-                        string folder = FilePaths.RalvovikProjectStudioMenu + "\\";
+                        string folder = FilePaths.RalvovikProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 265,
                             folder + "A2PSMEN015.png", folder + "A2PSMEN008.png");
@@ -336,7 +336,7 @@ namespace DACS.Nodes
                 //Talrefen's PS
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_CHARACTERS:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 276,
                             folder + "A5PSMEN009.png", folder + "A5PSMEN002.png");
@@ -344,7 +344,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_LOCATIONS:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 66,
                             folder + "A5PSMEN010.png", folder + "A5PSMEN003.png");
@@ -352,7 +352,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_STAMPS:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 66,
                             folder + "A5PSMEN011.png", folder + "A5PSMEN004.png");
@@ -360,7 +360,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_SONGS:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 444,
                             folder + "A5PSMEN012.png", folder + "A5PSMEN005.png");
@@ -368,7 +368,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_PLAY_BUTTON:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 265,
                             folder + "A5PSMEN013.png", folder + "A5PSMEN006.png");
@@ -376,7 +376,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_RECORD:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 265,
                             folder + "A5PSMEN015.png", folder + "A5PSMEN008.png");
@@ -384,7 +384,7 @@ namespace DACS.Nodes
                     }
                     case HelpRequestAnimator.FLASH_TALREFEN_PS_RENAME:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 444,
                             folder + "A5PSMEN017.png", folder + "A5PSMEN016.png");
@@ -392,7 +392,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_TALREFEN_PS_SCRAPBOOK:
                     {
-                        string folder = FilePaths.TalrefenProjectStudioMenu + "\\";
+                        string folder = FilePaths.TalrefenProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 444,
                             folder + "A5PSMEN014.png", folder + "A5PSMEN007.png");
@@ -402,7 +402,7 @@ namespace DACS.Nodes
                 //Pritevio's PS
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_CHARACTERS:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 276,
                             folder + "A4PSMEN009.png", folder + "A4PSMEN002.png");
@@ -410,7 +410,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_LOCATIONS:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 66,
                             folder + "A4PSMEN010.png", folder + "A4PSMEN003.png");
@@ -418,7 +418,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_STAMPS:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 66,
                             folder + "A4PSMEN011.png", folder + "A4PSMEN004.png");
@@ -426,7 +426,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_RECORD:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 444,
                             folder + "A4PSMEN017.png", folder + "A4PSMEN016.png");
@@ -434,7 +434,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_PLAY_BUTTON:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 265,
                             folder + "A4PSMEN013.png", folder + "A4PSMEN006.png");
@@ -442,7 +442,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_SCRAPBOOK:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 444,
                             folder + "A4PSMEN014.png", folder + "A4PSMEN007.png");
@@ -450,7 +450,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_RENAME:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 265,
                             folder + "A4PSMEN015.png", folder + "A4PSMEN008.png");
@@ -458,7 +458,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_PRITEVIO_PS_SONGS:
                     {
-                        string folder = FilePaths.PritevioProjectStudioMenu + "\\";
+                        string folder = FilePaths.PritevioProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 444,
                             folder + "A4PSMEN012.png", folder + "A4PSMEN005.png");
@@ -468,7 +468,7 @@ namespace DACS.Nodes
                 //Dino's PS
                 case HelpRequestAnimator.FLASH_DINO_PS_CHARACTERS:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 276,
                             folder + "A3PSMEN009.png", folder + "A3PSMEN002.png");
@@ -476,7 +476,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_LOCATIONS:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 66,
                             folder + "A3PSMEN010.png", folder + "A3PSMEN003.png");
@@ -484,7 +484,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_STAMPS:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 66,
                             folder + "A3PSMEN011.png", folder + "A3PSMEN004.png");
@@ -492,7 +492,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_RECORD:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 444,
                             folder + "A3PSMEN015.png", folder + "A3PSMEN008.png");
@@ -500,7 +500,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_SONGS:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 265,
                             folder + "A3PSMEN012.png", folder + "A3PSMEN005.png");
@@ -508,7 +508,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_SCRAPBOOK:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(0, 444,
                             folder + "A3PSMEN014.png", folder + "A3PSMEN007.png");
@@ -516,7 +516,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_RENAME:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(520, 265,
                             folder + "A3PSMEN013.png", folder + "A3PSMEN006.png");
@@ -524,7 +524,7 @@ namespace DACS.Nodes
                     }
                 case HelpRequestAnimator.FLASH_DINO_PS_PLAY_BUTTON:
                     {
-                        string folder = FilePaths.DinoProjectStudioMenu + "\\";
+                        string folder = FilePaths.DinoProjectStudioMenu + "/";
 
                         CreateFlashAnimation(250, 444,
                             folder + "A3PSMEN017.png", folder + "A3PSMEN016.png");

@@ -18,7 +18,7 @@ namespace DACS.Nodes.MenuComponents
         public PritevioProjectsMenu(Node parentNode)
             : base(parentNode)
         {
-            string basePath = FilePaths.PritevioProjectsMenu + "\\";
+            string basePath = FilePaths.PritevioProjectsMenu + "/";
             string glowPath = basePath + "A4NPMEN007.png";
 
             m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,

@@ -23,9 +23,9 @@ namespace DACS.Nodes.MenuComponents
             : base(parentNode)
         {
             // setup
-            string paintingNavPath = FilePaths.PritevioProjectStudioMenu + @"\";
+            string paintingNavPath = FilePaths.PritevioProjectStudioMenu + @"/";
             string extrasNavPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, 
-                "Gallery") + @"\";
+                "Gallery") + @"/";
             m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
                                                 paintingNavPath + "A4PSMEN001.png");
 

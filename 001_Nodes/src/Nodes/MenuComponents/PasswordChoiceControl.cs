@@ -43,7 +43,7 @@ namespace DACS.Nodes.MenuComponents
 			m_currState = State.PasswordSetOff;
 			m_menuNumber = menuNum;
 
-			m_checkImage = new Images.TextureImage(FilePaths.BaseUtilitiesParentPrintControls + "\\A1UTPARA06.png");
+			m_checkImage = new Images.TextureImage(FilePaths.BaseUtilitiesParentPrintControls + "/A1UTPARA06.png");
 		}
 
 		public void setPasswordOff()

@@ -58,7 +58,7 @@ namespace DACS.Nodes.MenuComponents
 
 		private void CreateBackground()
 		{
-			string backgroundFilePath = FilePaths.BaseEnterPassword + @"\A1UTPARB50.png";
+			string backgroundFilePath = FilePaths.BaseEnterPassword + @"/A1UTPARB50.png";
 			m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, backgroundFilePath);
 		}
 
@@ -66,7 +66,7 @@ namespace DACS.Nodes.MenuComponents
 		{
 			int hintType = int.Parse(PersistentData.getValueOf("HintQuestionIndex")) + 1;
 
-			m_hintImage = new TextureImage(FilePaths.BaseEnterPassword + @"\A1UTPARB5" + hintType + ".png");
+			m_hintImage = new TextureImage(FilePaths.BaseEnterPassword + @"/A1UTPARB5" + hintType + ".png");
 		}
 
 		private void CreatePasswordBox()
@@ -97,7 +97,7 @@ namespace DACS.Nodes.MenuComponents
 		private void CreateKeyboard()
 		{
 			TextureImage imageWidget = new TextureImage(FilePaths.BaseUtilitiesParentPasswordSet +
-				@"\A1UTPARB15.png");
+				@"/A1UTPARB15.png");
 
 			KeyboardButton backspaceButton = new KeyboardButton(this, 
 				220, NUMBER_KEYS_Y_POS, 3, 3, '\b', imageWidget, null);
@@ -116,8 +116,8 @@ namespace DACS.Nodes.MenuComponents
 		private void CreateBackButton()
 		{
 			HighlightedButton back = new HighlightedButton(this, 100, 515,
-				FilePaths.BaseEnterPassword + @"\A1UTPARB55.png",
-				FilePaths.BaseEnterPassword + @"\A1UTPARB56.png");
+				FilePaths.BaseEnterPassword + @"/A1UTPARB55.png",
+				FilePaths.BaseEnterPassword + @"/A1UTPARB56.png");
 
 			back.Rollover += new ButtonRolloverEventHandler(RolloverBack);
 			back.Click += new ButtonClickEventHandler(OnClickBack);
@@ -128,8 +128,8 @@ namespace DACS.Nodes.MenuComponents
 		private void CreateOKButton()
 		{
 			HighlightedButton ok = new HighlightedButton(this, 645, 515,
-				FilePaths.BaseEnterPassword + @"\A1UTPARB57.png",
-				FilePaths.BaseEnterPassword + @"\A1UTPARB58.png");
+				FilePaths.BaseEnterPassword + @"/A1UTPARB57.png",
+				FilePaths.BaseEnterPassword + @"/A1UTPARB58.png");
 			ok.Rollover += new ButtonRolloverEventHandler(RolloverOK);
 			ok.Click += new ButtonClickEventHandler(OnClickOK);
 
@@ -240,7 +240,7 @@ namespace DACS.Nodes.MenuComponents
 									KEY_XY[i][0], KEY_XY[i][1],
 									0, 3,
 									KeyboardSupport.toUpper(keyboardSequence[i]),
-									FilePaths.BaseUtilitiesParentPasswordSet + @"\A1UTPARB13.png");
+									FilePaths.BaseUtilitiesParentPasswordSet + @"/A1UTPARB13.png");
 			}
 
 			return buttons;

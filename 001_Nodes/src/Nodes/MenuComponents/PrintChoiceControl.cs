@@ -48,8 +48,8 @@ namespace DACS.Nodes.MenuComponents
 			LimitPrint = null;
 			m_currState = State.UnlimitedPrints;
 
-			m_baseImage = new Images.TextureImage(FilePaths.BaseUtilitiesParentPrintControls + "\\A1UTPARA02.png");
-			m_checkImage = new Images.TextureImage(FilePaths.BaseUtilitiesParentPrintControls + "\\A1UTPARA06.png");
+			m_baseImage = new Images.TextureImage(FilePaths.BaseUtilitiesParentPrintControls + "/A1UTPARA02.png");
+			m_checkImage = new Images.TextureImage(FilePaths.BaseUtilitiesParentPrintControls + "/A1UTPARA06.png");
 		}
 
 		public void setUnlimitedPrints()

@@ -23,7 +23,7 @@ namespace DACS.Nodes.MenuComponents
 		{
 			m_project = project;
 			m_instructions = instructions;
-			string baseFile = FilePaths.BaseInstructionsDialog + "\\";
+			string baseFile = FilePaths.BaseInstructionsDialog + "/";
 
 			// Create menu background.
 			m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,

@@ -11,7 +11,7 @@ namespace DACS.Nodes.MenuComponents
 	{
 		public RalvovikCraftMenu(Node parentNode) : base(parentNode)
 		{
-            string menuPath = FilePaths.RalvovikCraftsMenu + @"\";
+            string menuPath = FilePaths.RalvovikCraftsMenu + @"/";
 
             string highlightImagePath = menuPath + "A2CRMEN003.png";
 

@@ -10,7 +10,7 @@ namespace DACS.Nodes.MenuComponents
 		public RalvovikPaperProjectMenu(Node parentNode) : base(parentNode)
 		{
 			//create the button to reference
-			string path=FilePaths.RalvovikPaperProjectsMenu+"\\";
+			string path=FilePaths.RalvovikPaperProjectsMenu+"/";
 
 			string projectHighlightedButtonNormalGraphic = path + "A2PPMEN003.png";
 

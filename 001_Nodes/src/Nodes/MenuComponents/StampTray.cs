@@ -18,7 +18,7 @@ namespace DACS.Nodes.MenuComponents
 		public float TOP_Y;
 		public StampTray(Node parentNode, int totalTimeInTenthsSeconds) : base(parentNode, totalTimeInTenthsSeconds)
 		{
-			string foo = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "\\";
+			string foo = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
 			string trayTextureFileName = foo + "A1TLSTA010.png";
 
 			m_trayImage = new Images.TextureImage(foo + "A1TLSTA001.png");
@@ -210,7 +210,7 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			int size;
 			int numPatterns;
 
-			string foo = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "\\";
+			string foo = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
 
 			numPatterns = Node.m_paintMediumTextureFileName[3][categoryIndex].Length;
 			numPatterns -= 2;

@@ -20,11 +20,11 @@ namespace DACS.Nodes.Projects {
 
 		// default masks for each page type
 		protected string[] m_maskByPageType = {	
-				FilePaths.BaseCreateABookTitlePage + "\\A1CB1TP1L2.png",
-				FilePaths.BaseCreateABookPictureTypePage + "\\A1CB2TP1L2.png",
-				FilePaths.BaseCreateABookTypePage + "\\A1CB3TP1L2.png",
-				FilePaths.BaseCreateABookComicPage + "\\A1CB4TP1L2.png",
-				FilePaths.BaseCreateABookBlankPage + "\\A1CB5TP1L2.png"
+				FilePaths.BaseCreateABookTitlePage + "/A1CB1TP1L2.png",
+				FilePaths.BaseCreateABookPictureTypePage + "/A1CB2TP1L2.png",
+				FilePaths.BaseCreateABookTypePage + "/A1CB3TP1L2.png",
+				FilePaths.BaseCreateABookComicPage + "/A1CB4TP1L2.png",
+				FilePaths.BaseCreateABookBlankPage + "/A1CB5TP1L2.png"
 		};
 
 		// index of blank page type identifier
@@ -175,7 +175,7 @@ namespace DACS.Nodes.Projects {
 		// returns a bitmap array containing project instruction images if any
 		public override Bitmap[] ObtainProjectInstructions() {
 			Bitmap[] instructionImages = new Bitmap[1];
-			instructionImages[0] = new Bitmap( FilePaths.BaseCreateABook + "\\A1CB1INST1.png" );
+			instructionImages[0] = new Bitmap( FilePaths.BaseCreateABook + "/A1CB1INST1.png" );
 			return instructionImages;
 		}
 

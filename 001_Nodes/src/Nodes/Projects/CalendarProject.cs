@@ -32,7 +32,7 @@ namespace DACS.Nodes.Projects
 
 			string introDirectory = FilePaths.BasePaperProjectsIntro;
 			string projectDirectory = FilePaths.BasePaperProjectsCalendar;
-			string menuDirectory = FilePaths.BasePaperProjectsCalendar + "\\00_Menu";
+			string menuDirectory = FilePaths.BasePaperProjectsCalendar + "/00_Menu";
 			
 			object[][] introSpeech = {
 				new string[] { "p05600", "p05602", "p05603" },	// msg 1, msg 2, ask 1
@@ -41,16 +41,16 @@ namespace DACS.Nodes.Projects
 		
 			// subfunctional project steps
 			CalendarOrientationStep orientationStep 
-				= new CalendarOrientationStep( this, menuDirectory+"\\01_Style\\A1PP5MEN01.png", "p05612", 1 );
+				= new CalendarOrientationStep( this, menuDirectory+"/01_Style/A1PP5MEN01.png", "p05612", 1 );
 			CalendarMonthYearStep dateStep
-				= new CalendarMonthYearStep( this, menuDirectory+"\\02_Date\\A1PP5MEN07.png",  "p05613", 2 );
+				= new CalendarMonthYearStep( this, menuDirectory+"/02_Date/A1PP5MEN07.png",  "p05613", 2 );
 			
 			// define project header, style, and dates step functionality
 			AddStep(
 				new IntroProjectStep( 
 					this, 
-					introDirectory+"\\A1PPSET001.png",		// set frame
-					introDirectory+"\\A1PP5MN001.png",	    // background
+					introDirectory+"/A1PPSET001.png",		// set frame
+					introDirectory+"/A1PP5MN001.png",	    // background
 					introSpeech, 							// speech
 					-1
 				)
@@ -62,9 +62,9 @@ namespace DACS.Nodes.Projects
 			AddStep(
 				new CalendarPageStep(
 					this,
-					projectDirectory + "\\A1PP5STEP3.png", 
+					projectDirectory + "/A1PP5STEP3.png", 
 					"p05870", 
-					projectDirectory + "\\A1PP5TP1L2.png",
+					projectDirectory + "/A1PP5TP1L2.png",
 					3, 
 					orientationStep,
 					dateStep					
@@ -73,18 +73,18 @@ namespace DACS.Nodes.Projects
 			AddStep(
 				new DesignProjectStep(
 					this,
-					projectDirectory + "\\A1PP5STEP1.png",
+					projectDirectory + "/A1PP5STEP1.png",
 					"p05871",
-					projectDirectory + "\\A1PP5TP2L2.png",
+					projectDirectory + "/A1PP5TP2L2.png",
 					3
 				)
 			);
 			AddStep(
 				new CalendarPageStep(
 					this,
-					projectDirectory + "\\A1PP5STEP2.png",
+					projectDirectory + "/A1PP5STEP2.png",
 					"p05872",
-					projectDirectory + "\\A1PP5TP3L2.png",
+					projectDirectory + "/A1PP5TP3L2.png",
 					3,
 					orientationStep,
 					dateStep
@@ -109,7 +109,7 @@ namespace DACS.Nodes.Projects
 			int orientation = GetOrientation();
 
 			// grab our background mask
-			string maskBackground = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+			string maskBackground = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
 			// create output project bitmap
 			Bitmap output = new Bitmap(792,612);
@@ -178,7 +178,7 @@ namespace DACS.Nodes.Projects
 		// returns a bitmap array containing project instruction images if any
 		public override Bitmap[] ObtainProjectInstructions() {
 			Bitmap[] instructionImages = new Bitmap[1];
-			instructionImages[0] = new Bitmap( FilePaths.BasePaperProjectsCalendar + "\\A1PP5INST1.png" );
+			instructionImages[0] = new Bitmap( FilePaths.BasePaperProjectsCalendar + "/A1PP5INST1.png" );
 			return instructionImages;
 		}
 

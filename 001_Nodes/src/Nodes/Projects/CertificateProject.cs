@@ -33,18 +33,18 @@ namespace DACS.Nodes.Projects {
 			AddStep(
 				new IntroProjectStep( 
 					this, 
-					introDirectory+"\\A1PPSET001.png",		// set frame
-					introDirectory+"\\A1PP3MN001.png",	    // background
+					introDirectory+"/A1PPSET001.png",		// set frame
+					introDirectory+"/A1PP3MN001.png",	    // background
 					introSpeech, 							// speech
 					-1
 				)
 			);
 		
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP4STEP1.png", editSpeech, projectDirectory+"\\A1PP4TP1L2.png", 1) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP4STEP1.png", "p05160", projectDirectory+"\\A1PP4TP1L2.png", 2) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP4STEP1.png", "p05240", projectDirectory+"\\A1PP4TP1L2.png", 3) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP4STEP1.png", "p05310", projectDirectory+"\\A1PP4TP1L2.png", 4) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP4STEP1.png", "p05440", projectDirectory+"\\A1PP4TP1L2.png", 5) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP4STEP1.png", editSpeech, projectDirectory+"/A1PP4TP1L2.png", 1) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP4STEP1.png", "p05160", projectDirectory+"/A1PP4TP1L2.png", 2) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP4STEP1.png", "p05240", projectDirectory+"/A1PP4TP1L2.png", 3) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP4STEP1.png", "p05310", projectDirectory+"/A1PP4TP1L2.png", 4) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP4STEP1.png", "p05440", projectDirectory+"/A1PP4TP1L2.png", 5) ); 
 			AddStep( new PrintProjectStep( this, 6) );
 		}
 
@@ -79,7 +79,7 @@ namespace DACS.Nodes.Projects {
 		// generates the final project output
 		public override Bitmap[] GenerateProjectOutput() {
 			// grab our background mask
-			string maskBackground = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+			string maskBackground = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
 			// create output project bitmap
 			Bitmap output = new Bitmap( 792, 612 );

@@ -34,24 +34,24 @@ namespace DACS.Nodes.Projects
 			AddStep(
 				new IntroProjectStep( 
 					this, 
-					introDirectory+"\\A1PPSET001.png",		// set frame
-					introDirectory+"\\A1PP2MN001.png",	    // background
+					introDirectory+"/A1PPSET001.png",		// set frame
+					introDirectory+"/A1PP2MN001.png",	    // background
 					introSpeech, 							// speech
 					201
 				)
 			);
 		
 			// define project editing steps
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP2STEP1.png", editSpeech, projectDirectory+"\\A1PP2TP1L2.png", 1) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP2STEP2.png", "p04480", projectDirectory+"\\A1PP2TP2L2.png", 2) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP2STEP3.png", "p04610", projectDirectory+"\\A1PP2TP3L2.png", 3) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP2STEP1.png", editSpeech, projectDirectory+"/A1PP2TP1L2.png", 1) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP2STEP2.png", "p04480", projectDirectory+"/A1PP2TP2L2.png", 2) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP2STEP3.png", "p04610", projectDirectory+"/A1PP2TP3L2.png", 3) ); 
 			AddStep( new PrintProjectStep( this, 4) );
 		}
 
 		// generates the final project output
 		public override Bitmap[] GenerateProjectOutput() {
 			// grab our background mask
-			string maskBackground = FilePaths.BasePaperProjectsEnvelope + "\\A1PP2TP4L1.png";
+			string maskBackground = FilePaths.BasePaperProjectsEnvelope + "/A1PP2TP4L1.png";
 
 			// create output project bitmap
 			Bitmap output = new Bitmap(792,612);
@@ -118,7 +118,7 @@ namespace DACS.Nodes.Projects
 		// returns a bitmap array containing project instruction images if any
 		public override Bitmap[] ObtainProjectInstructions() {
 			Bitmap[] instructionImages = new Bitmap[1];
-			instructionImages[0] = new Bitmap( FilePaths.BasePaperProjectsEnvelope + "\\A1PP2INST1.png" );
+			instructionImages[0] = new Bitmap( FilePaths.BasePaperProjectsEnvelope + "/A1PP2INST1.png" );
 			return instructionImages;
 		}
 

@@ -34,24 +34,24 @@ namespace DACS.Nodes.Projects
 			AddStep(
 				new IntroProjectStep( 
 					this, 
-					introDirectory+"\\A1PPSET001.png",		// set frame
-					introDirectory+"\\A1PP1MN001.png",	    // background
+					introDirectory+"/A1PPSET001.png",		// set frame
+					introDirectory+"/A1PP1MN001.png",	    // background
 					introSpeech, 							// speech
 					-1
 				)
 			);
 		
 			// define project editing steps
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP1STEP1.png", editSpeech, projectDirectory+"\\A1PP1TP1L2.png", 1) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP1STEP2.png", "p04000", projectDirectory+"\\A1PP1TP2L2.png", 2) ); 
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP1STEP3.png", "p04130", projectDirectory+"\\A1PP1TP1L2.png", 3) ); // full card image
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP1STEP1.png", editSpeech, projectDirectory+"/A1PP1TP1L2.png", 1) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP1STEP2.png", "p04000", projectDirectory+"/A1PP1TP2L2.png", 2) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP1STEP3.png", "p04130", projectDirectory+"/A1PP1TP1L2.png", 3) ); // full card image
 			AddStep( new PrintProjectStep( this, 4) );
 		}
 
 		// generates the final project output
 		public override Bitmap[] GenerateProjectOutput() {
 			// grab our background mask
-			string maskBackground = FilePaths.BasePaperProjectsGreetingCard + "\\A1PP1TP3L1.png";
+			string maskBackground = FilePaths.BasePaperProjectsGreetingCard + "/A1PP1TP3L1.png";
 
 			// create output project bitmap
 			Bitmap output = new Bitmap(792,612);
@@ -119,7 +119,7 @@ namespace DACS.Nodes.Projects
 		// returns a bitmap array containing project instruction images if any
 		public override Bitmap[] ObtainProjectInstructions() {
 			Bitmap[] instructionImages = new Bitmap[1];
-			instructionImages[0] = new Bitmap( FilePaths.BasePaperProjectsGreetingCard + "\\A1PP1INST1.png" );
+			instructionImages[0] = new Bitmap( FilePaths.BasePaperProjectsGreetingCard + "/A1PP1INST1.png" );
 			return instructionImages;
 		}
 

@@ -29,22 +29,22 @@ namespace DACS.Nodes.Projects
 			AddStep(
 				new IntroProjectStep( 
 					this, 
-					introDirectory+"\\A1PPSET001.png",		// set frame
-					introDirectory+"\\A1PP6MN001.png",	    // background
+					introDirectory+"/A1PPSET001.png",		// set frame
+					introDirectory+"/A1PP6MN001.png",	    // background
 					introSpeech, 							// speech
 					202
 				)
 			);
 		
 			// define project editing sub-steps
-			AddStep( new DesignProjectStep( this, projectDirectory+"\\A1PP6STEP1.png", "p06041", projectDirectory+"\\A1PP6TP1L1.png", null, 1, 0.0f, 0.0f, -90.0f) ); 
+			AddStep( new DesignProjectStep( this, projectDirectory+"/A1PP6STEP1.png", "p06041", projectDirectory+"/A1PP6TP1L1.png", null, 1, 0.0f, 0.0f, -90.0f) ); 
 			AddStep( new PrintProjectStep( this, 2) );
 		}
 
 		// generates the final project output
 		public override Bitmap[] GenerateProjectOutput() {
 			// grab our background mask
-			string maskBackground = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+			string maskBackground = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
 			// create output project bitmap
 			Bitmap output = new Bitmap(792,612);

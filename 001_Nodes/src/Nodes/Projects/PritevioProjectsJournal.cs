@@ -7,11 +7,11 @@ namespace DACS.Nodes.Projects {
 
 		// journal page masks
 		private string[] m_journalMasks = {	
-				FilePaths.PritevioProjectsJournal + "\\A4NP5TP2L2.png",
-				FilePaths.PritevioProjectsJournal + "\\A4NP5TP1L2.png",
-				FilePaths.PritevioProjectsJournal + "\\A4NP5TP3L2.png",
-				FilePaths.PritevioProjectsJournal + "\\A4NP5TP4L2.png",
-				FilePaths.BaseCreateABookBlankPage + "\\A1CB5TP1L2.png"
+				FilePaths.PritevioProjectsJournal + "/A4NP5TP2L2.png",
+				FilePaths.PritevioProjectsJournal + "/A4NP5TP1L2.png",
+				FilePaths.PritevioProjectsJournal + "/A4NP5TP3L2.png",
+				FilePaths.PritevioProjectsJournal + "/A4NP5TP4L2.png",
+				FilePaths.BaseCreateABookBlankPage + "/A1CB5TP1L2.png"
 		};
 
 		public PritevioProjectsJournal( Node parentNode )

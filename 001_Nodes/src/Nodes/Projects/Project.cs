@@ -50,7 +50,7 @@ namespace DACS.Nodes.Projects
 
 		private void CreateStepButtons()
 		{
-			string path = FilePaths.BaseCraftsIntro + "\\";
+			string path = FilePaths.BaseCraftsIntro + "/";
 
 			string prevButtonGraphic = path + "A1CRSET003.png";
 			string nextButtonGraphic = path + "A1CRSET002.png";
@@ -308,7 +308,7 @@ namespace DACS.Nodes.Projects
 				
 				if (step is DesignProjectStep && !foundValidThumbnail)
 				{
-					string thumbPath=FilePaths.DACSThisUserGallery + "\\" + m_projectId + "_T.png";
+					string thumbPath=FilePaths.DACSThisUserGallery + "/" + m_projectId + "_T.png";
 					System.Drawing.Bitmap thumb=((DesignProjectStep) step).GenerateThumbnail();
 					thumb.Save(thumbPath, ImageFormat.Png);
 
@@ -400,10 +400,10 @@ namespace DACS.Nodes.Projects
 			if (m_projectId==null)
 			{
 				m_projectId = FilePaths.nextFolderName(FilePaths.DACSThisUserProjects, "PRJ."+GetType().Name+".");
-				System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserProjects + "\\" + m_projectId);
+				System.IO.Directory.CreateDirectory(FilePaths.DACSThisUserProjects + "/" + m_projectId);
 			}
 
-			return FilePaths.DACSThisUserProjects + "\\" + m_projectId + "\\"; 
+			return FilePaths.DACSThisUserProjects + "/" + m_projectId + "/"; 
 		}
 
 		/**

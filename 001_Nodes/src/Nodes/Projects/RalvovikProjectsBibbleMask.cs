@@ -20,8 +20,8 @@ namespace DACS.Nodes.Projects
 			    new object[] { null, 2, null, null }
 			};
 
-			AddStep(new IntroProjectStep(this, ralvovikProjectIntroIC + "\\A2NPSET001.png", ralvovikProjectIntroIC + "\\A2NP3MN001.png", transitionTxtFiles, 214));
-			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "\\A2NP3STEP1.png", "p40160", ralvovikDollsIC + "\\A2NP3TP1L2.png", 1));
+			AddStep(new IntroProjectStep(this, ralvovikProjectIntroIC + "/A2NPSET001.png", ralvovikProjectIntroIC + "/A2NP3MN001.png", transitionTxtFiles, 214));
+			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "/A2NP3STEP1.png", "p40160", ralvovikDollsIC + "/A2NP3TP1L2.png", 1));
 			AddStep(new PrintProjectStep(this, 2)); //Print 
 		}
 
@@ -30,7 +30,7 @@ namespace DACS.Nodes.Projects
 		 */                            
 		public override Bitmap[] GenerateProjectOutput()
 		{
-			string frameFileName=FilePaths.RalvovikProjectsBibbleMask + "\\A2NP3TP2L1.png";
+			string frameFileName=FilePaths.RalvovikProjectsBibbleMask + "/A2NP3TP2L1.png";
 			Bitmap output = new Bitmap(792, 612);
 
 			Graphics g=Graphics.FromImage(output);
@@ -56,7 +56,7 @@ namespace DACS.Nodes.Projects
 		{
 			return new Bitmap[]
 			{
-				new Bitmap(FilePaths.RalvovikProjectsBibbleMask + "\\A2NP3INST1.png")
+				new Bitmap(FilePaths.RalvovikProjectsBibbleMask + "/A2NP3INST1.png")
 			};
 		}
 	}

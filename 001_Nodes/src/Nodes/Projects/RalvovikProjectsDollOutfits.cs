@@ -20,9 +20,9 @@ namespace DACS.Nodes.Projects
 			    new object[] { null, 3, null, null }
 			};
 
-			AddStep(new IntroProjectStep(this, ralvovikProjectIntroIC+"\\A2NPSET001.png", ralvovikProjectIntroIC+"\\A2NP2MN001.png", transitionTextFiles, 208));
-			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "\\A2NP2STEP1.png", "p40185", ralvovikDollsIC + "\\A2NP2TP1L1.png", 1));
-			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "\\A2NP2STEP2.png", "p40185", ralvovikDollsIC + "\\A2NP2TP2L1.png", ralvovikDollsIC + "\\A2NP2TP2L2.png", 2));
+			AddStep(new IntroProjectStep(this, ralvovikProjectIntroIC+"/A2NPSET001.png", ralvovikProjectIntroIC+"/A2NP2MN001.png", transitionTextFiles, 208));
+			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "/A2NP2STEP1.png", "p40185", ralvovikDollsIC + "/A2NP2TP1L1.png", 1));
+			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "/A2NP2STEP2.png", "p40185", ralvovikDollsIC + "/A2NP2TP2L1.png", ralvovikDollsIC + "/A2NP2TP2L2.png", 2));
 			AddStep(new PrintProjectStep(this, 3)); //Print 
 		}
 
@@ -31,8 +31,8 @@ namespace DACS.Nodes.Projects
 		 */
 		public override Bitmap[] GenerateProjectOutput()
 		{
-			string frameFileName=FilePaths.RalvovikProjectsDollOutfits + "\\A2NP2TP3L1.png";
-			string frameFileName2 = FilePaths.RalvovikProjectsDollOutfits + "\\A2NP2TP3L2.png";
+			string frameFileName=FilePaths.RalvovikProjectsDollOutfits + "/A2NP2TP3L1.png";
+			string frameFileName2 = FilePaths.RalvovikProjectsDollOutfits + "/A2NP2TP3L2.png";
 
 			Bitmap output = new Bitmap(792, 612);
 			Bitmap output2 = new Bitmap(792, 612);
@@ -78,7 +78,7 @@ namespace DACS.Nodes.Projects
 		{
 			return new Bitmap[]
 			{
-				new Bitmap(FilePaths.RalvovikProjectsDollOutfits + "\\A2NP2INST1.png")
+				new Bitmap(FilePaths.RalvovikProjectsDollOutfits + "/A2NP2INST1.png")
 			};
 		}
 	}

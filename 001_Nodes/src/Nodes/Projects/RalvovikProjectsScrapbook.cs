@@ -7,11 +7,11 @@ namespace DACS.Nodes.Projects {
 
 		// 	scrapbook page masks
 		private string[] m_scrapbookMasks = {	
-				FilePaths.RalvovikProjectsScrapbook + "\\A2NP5TP1L2.png",
-				FilePaths.RalvovikProjectsScrapbook + "\\A2NP5TP2L2.png",
-				FilePaths.RalvovikProjectsScrapbook + "\\A2NP5TP3L2.png",
-				FilePaths.RalvovikProjectsScrapbook + "\\A2NP5TP4L2.png",
-				FilePaths.RalvovikProjectsScrapbook + "\\A2NP5TP5L2.png"
+				FilePaths.RalvovikProjectsScrapbook + "/A2NP5TP1L2.png",
+				FilePaths.RalvovikProjectsScrapbook + "/A2NP5TP2L2.png",
+				FilePaths.RalvovikProjectsScrapbook + "/A2NP5TP3L2.png",
+				FilePaths.RalvovikProjectsScrapbook + "/A2NP5TP4L2.png",
+				FilePaths.RalvovikProjectsScrapbook + "/A2NP5TP5L2.png"
 		};
 
 		public RalvovikProjectsScrapbook( Node parentNode )

@@ -7,11 +7,11 @@ namespace DACS.Nodes.Projects {
 		
 		// album page masks
 		private string[] m_albumMasks = {	
-				FilePaths.TalrefenProjectsAlbum + "\\A5NP5TP2L2.png",
-				FilePaths.TalrefenProjectsAlbum + "\\A5NP5TP1L2.png",
-				FilePaths.TalrefenProjectsAlbum + "\\A5NP5TP3L2.png",
-				FilePaths.TalrefenProjectsAlbum + "\\A5NP5TP4L2.png",
-				FilePaths.BaseCreateABookBlankPage + "\\A1CB5TP1L2.png"
+				FilePaths.TalrefenProjectsAlbum + "/A5NP5TP2L2.png",
+				FilePaths.TalrefenProjectsAlbum + "/A5NP5TP1L2.png",
+				FilePaths.TalrefenProjectsAlbum + "/A5NP5TP3L2.png",
+				FilePaths.TalrefenProjectsAlbum + "/A5NP5TP4L2.png",
+				FilePaths.BaseCreateABookBlankPage + "/A1CB5TP1L2.png"
 		};
 
 		public TalrefenProjectsAlbum( Node parentNode )

@@ -30,12 +30,12 @@ namespace DACS.Nodes.Projects
             object[][] STEPSET_wear_me = new Object[][]
                                          {new string[] { "p50290", "p50300" }, new Object[] { null, null }};
            
-            AddStep(new IntroProjectStep(this, templatesFile + "\\A4NPSET001.png", templatesFile + "\\A4NP4MN001.png", INTRO_may_I,
+            AddStep(new IntroProjectStep(this, templatesFile + "/A4NPSET001.png", templatesFile + "/A4NP4MN001.png", INTRO_may_I,
                 206));
-            AddStep(new DesignProjectStep(this, projectFile + "\\A4NP4STEP1.png",
-                STEPSET_wear_me, projectFile + "\\A4NP4TP1L2.png", 1));
-            AddStep(new DesignProjectStep(this, projectFile + "\\A4NP4STEP2.png",
-                "p50305", projectFile + "\\A4NP4TP1L4.png", 2));
+            AddStep(new DesignProjectStep(this, projectFile + "/A4NP4STEP1.png",
+                STEPSET_wear_me, projectFile + "/A4NP4TP1L2.png", 1));
+            AddStep(new DesignProjectStep(this, projectFile + "/A4NP4STEP2.png",
+                "p50305", projectFile + "/A4NP4TP1L4.png", 2));
             AddStep(new PrintProjectStep(this, 3));
         }
 
@@ -45,8 +45,8 @@ namespace DACS.Nodes.Projects
         /// <returns>The fully generated project.</returns>
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string backgroundFile = FilePaths.PritevioProjectsExplorerHat + "\\A4NP4TP1L6.png";
-            string borderFile = FilePaths.PritevioProjectsExplorerHat + "\\A4NP4TP1L5.png";
+            string backgroundFile = FilePaths.PritevioProjectsExplorerHat + "/A4NP4TP1L6.png";
+            string borderFile = FilePaths.PritevioProjectsExplorerHat + "/A4NP4TP1L5.png";
 
             // generate hat from background, images, and border
             System.Drawing.Bitmap val = new System.Drawing.Bitmap(792, 612);
@@ -100,8 +100,8 @@ namespace DACS.Nodes.Projects
             string projectFile = FilePaths.PritevioProjectsExplorerHat;
             return new Bitmap[]
                        {
-                           new Bitmap(projectFile + "\\A4NP4INST1.png"),
-                           new Bitmap(projectFile + "\\A4NP4INST2.png")                     
+                           new Bitmap(projectFile + "/A4NP4INST1.png"),
+                           new Bitmap(projectFile + "/A4NP4INST2.png")                     
                        };
         }
     }

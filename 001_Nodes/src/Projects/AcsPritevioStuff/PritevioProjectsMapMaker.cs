@@ -29,10 +29,10 @@ namespace DACS.Nodes.Projects
             // projects
             string projectFile = FilePaths.PritevioProjectsMapMaker;
            
-            AddStep(new IntroProjectStep(this, templatesFile + "\\A4NPSET001.png", templatesFile + "\\A4NP2MN001.png", INTRO_may_I,
+            AddStep(new IntroProjectStep(this, templatesFile + "/A4NPSET001.png", templatesFile + "/A4NP2MN001.png", INTRO_may_I,
                 -1));
-            AddStep(new DesignProjectStep(this, projectFile + "\\A4NP2STEP1.png",
-                "p50260", projectFile + "\\A4NP2TP1L2.png", 1));
+            AddStep(new DesignProjectStep(this, projectFile + "/A4NP2STEP1.png",
+                "p50260", projectFile + "/A4NP2TP1L2.png", 1));
             AddStep(new PrintProjectStep(this, 2));
         }
 
@@ -42,7 +42,7 @@ namespace DACS.Nodes.Projects
         /// <returns>The fully generated project.</returns>
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string backgroundFile = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+            string backgroundFile = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
             // generate map from background and image
             System.Drawing.Bitmap val = new System.Drawing.Bitmap(792, 612);

@@ -28,12 +28,12 @@ namespace DACS.Nodes.Projects
             // projects
             string projectFile = FilePaths.PritevioProjectsStarPocket;
 
-            AddStep(new IntroProjectStep(this, templatesFile + "\\A4NPSET001.png", templatesFile + "\\A4NP1MN001.png", INTRO_may_I,
+            AddStep(new IntroProjectStep(this, templatesFile + "/A4NPSET001.png", templatesFile + "/A4NP1MN001.png", INTRO_may_I,
                 206));
-            AddStep(new DesignProjectStep(this, projectFile + "\\A4NP1STEP2.png",
-                "p50250", projectFile + "\\A4NP1TP2L4.png", 1));
-            AddStep(new DesignProjectStep(this, projectFile + "\\A4NP1STEP1.png",
-                "p50350", projectFile + "\\A4NP1TP2L2.png", 2));
+            AddStep(new DesignProjectStep(this, projectFile + "/A4NP1STEP2.png",
+                "p50250", projectFile + "/A4NP1TP2L4.png", 1));
+            AddStep(new DesignProjectStep(this, projectFile + "/A4NP1STEP1.png",
+                "p50350", projectFile + "/A4NP1TP2L2.png", 2));
             AddStep(new PrintProjectStep(this, 3));
         }
 
@@ -43,7 +43,7 @@ namespace DACS.Nodes.Projects
         /// <returns>The fully generated project.</returns>
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string backgroundFile = FilePaths.PritevioProjectsStarPocket + "\\A4NP1TP2L5.png";
+            string backgroundFile = FilePaths.PritevioProjectsStarPocket + "/A4NP1TP2L5.png";
 
             // generate star pocket from background and images
             System.Drawing.Bitmap val = new System.Drawing.Bitmap(792, 612);
@@ -90,7 +90,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
                        {
-                           new Bitmap(FilePaths.PritevioProjectsStarPocket + "\\A4NP1INST1.png")                            
+                           new Bitmap(FilePaths.PritevioProjectsStarPocket + "/A4NP1INST1.png")                            
                        };
         }
     }

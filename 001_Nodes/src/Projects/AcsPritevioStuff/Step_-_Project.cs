@@ -23,7 +23,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
             m_phrase = phrase;
             m_animation = animation;
             m_bkgImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
-                FilePaths.BaseProjectStudio + "\\A1MENUBKD1.png");
+                FilePaths.BaseProjectStudio + "/A1MENUBKD1.png");
             m_baseImage = baseImageName != null && baseImageName != "" ? new TextureImage(baseImageName) : null;
             m_iconImage = iconImageName != null && iconImageName != "" ? new TextureImage(iconImageName) : null;
         }

@@ -50,11 +50,11 @@ namespace DACS.Nodes.Projects.ProjectSteps
             m_stepId = stepId;
 
             // setup file paths
-            String basePath = FilePaths.BasePaperProjectsCalendar + "\\00_Menu\\02_Date";
-            m_MonthYearBox = new TextureImage(basePath + "\\A1PP5MEN08.png");
+            String basePath = FilePaths.BasePaperProjectsCalendar + "/00_Menu/02_Date";
+            m_MonthYearBox = new TextureImage(basePath + "/A1PP5MEN08.png");
 
             // month artwork directory
-            string artRootPath = FilePaths.BaseDrawingToolsStamper + "\\A1TLSTAM";
+            string artRootPath = FilePaths.BaseDrawingToolsStamper + "/A1TLSTAM";
             m_MonthFiles = FilePaths.buildPaths(artRootPath, new String[] {
                 "A1TLSTAM37.png", "A1TLSTAM38.png", "A1TLSTAM39.png", "A1TLSTAM40.png",
                 "A1TLSTAM41.png", "A1TLSTAM42.png", "A1TLSTAM43.png", "A1TLSTAM44.png", 
@@ -65,20 +65,20 @@ namespace DACS.Nodes.Projects.ProjectSteps
 
             // month buttons
             OffsetButton monthUpButton = new OffsetButton(this, 480, 184, 0, FilePaths.ARROW_PUSHDOWN_PIXELS,
-                basePath + "\\A1PP5MEN09.png");
+                basePath + "/A1PP5MEN09.png");
             monthUpButton.Click += new ButtonClickEventHandler(this.SelectNextMonth);
 
             OffsetButton monthDnButton = new OffsetButton(this, 480, 332, 0, FilePaths.ARROW_PUSHDOWN_PIXELS,
-                basePath + "\\A1PP5MEN10.png");
+                basePath + "/A1PP5MEN10.png");
             monthDnButton.Click += new ButtonClickEventHandler(this.SelectPrevMonth);
 
             // year buttons
             OffsetButton yearUpButton = new OffsetButton(this, 480, 388, 0, FilePaths.ARROW_PUSHDOWN_PIXELS,
-                basePath + "\\A1PP5MEN09.png");
+                basePath + "/A1PP5MEN09.png");
             yearUpButton.Click += new ButtonClickEventHandler(this.SelectNextYear);
 
             OffsetButton yearDnButton = new OffsetButton(this, 480, 536, 0, FilePaths.ARROW_PUSHDOWN_PIXELS,
-                basePath + "\\A1PP5MEN10.png");
+                basePath + "/A1PP5MEN10.png");
             yearDnButton.Click += new ButtonClickEventHandler(this.SelectPrevYear);
 
             // font for year

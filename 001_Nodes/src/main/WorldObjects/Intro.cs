@@ -16,7 +16,7 @@ namespace DACS.Nodes
 		/// <param name="parentNode"></param>
 		public DACSIntroSequence(Node parentNode) : base(parentNode)
 		{
-			string imgBaseFolder	= FilePaths.BaseIntro + @"\";
+			string imgBaseFolder	= FilePaths.BaseIntro + @"/";
 
 			// Create array of KeyFrame objects, one for each frame of animation
 			TextureImage[] img_black					= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_CANVAS_HEIGHT, FilePaths.getFilePaths(FilePaths.BaseIntro, "A1STFRM001.png"));

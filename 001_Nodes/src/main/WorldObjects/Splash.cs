@@ -16,7 +16,7 @@ namespace DACS.Nodes
 		/// <param name="parentNode"></param>
 		public DACSSplash(Node parentNode) : base(parentNode)
 		{
-			string imgBaseFolder	= FilePaths.BaseIntro + @"\A1FPST\";
+			string imgBaseFolder	= FilePaths.BaseIntro + @"/A1FPST/";
 			string[] imgPath		= {
 										imgBaseFolder + @"A1FPSTFRM1.png", 
 										imgBaseFolder + @"A1FPSTFRM2.png",

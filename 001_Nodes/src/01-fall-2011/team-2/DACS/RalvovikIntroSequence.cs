@@ -9,7 +9,7 @@ namespace DACS.Nodes
         public RalvovikIntroSequence(Node parentNode)
             : base(parentNode)
         {
-            String filePath = FilePaths.RalvovikIntro + "\\";
+            String filePath = FilePaths.RalvovikIntro + "/";
             m_RalvovikIntroTextureFileName = new String[9];
             m_RalvovikIntroTextureFileName[0] = filePath + "A2STFRM03.png";
             m_RalvovikIntroTextureFileName[1] = filePath + "A2STFRM04.png";

@@ -9,7 +9,7 @@ namespace DACS.Nodes
         public TalrefenIntroSequence(Node parentNode)
             : base(parentNode)
         {
-            String filePath = FilePaths.TalrefenIntro + "\\";
+            String filePath = FilePaths.TalrefenIntro + "/";
             m_TalrefenIntroTextureFileName = new string[25];
             m_TalrefenIntroTextureFileName[0] = filePath + "A5STFRM001.png";
             m_TalrefenIntroTextureFileName[1] = filePath + "A5STFRM002.png";

@@ -9,7 +9,7 @@ namespace DACS.Nodes.MenuComponents
 		public DeleteYesNo(Node parentNode, string galleryItem) : base(parentNode)
 		{
 			this.m_galleryItem = galleryItem;
-			string deleteYesNoLocation = FilePaths.BaseDeleteDialog+@"\";
+			string deleteYesNoLocation = FilePaths.BaseDeleteDialog+@"/";
 			this.m_menuImage = new TextureImage(m_CANVAS_WIDTH,m_CANVAS_HEIGHT,deleteYesNoLocation+"A1UTDLWN01.png");
 			HighlightedButton yes = new HighlightedButton(this, 346f, 340f, deleteYesNoLocation+"A1UTDLWN02.png", deleteYesNoLocation+"A1UTDLWN04.png");
 			HighlightedButton no = new HighlightedButton(this, 545f, 340f, deleteYesNoLocation+"A1UTDLWN03.png", deleteYesNoLocation+"A1UTDLWN04.png");

@@ -23,7 +23,7 @@ namespace DACS.Nodes.MenuComponents
 			string buttonImageNext = null;
 			string selectionHighlight = null;
 
-			thumbLocation = FilePaths.getSingleFolderPath(FilePaths.BaseDot2Dot,"Menu") + "\\";
+			thumbLocation = FilePaths.getSingleFolderPath(FilePaths.BaseDot2Dot,"Menu") + "/";
 			buttonImagePrev = thumbLocation + "A1DTMEN006.png";
 			buttonImageNext = thumbLocation + "A1DTMEN007.png";
 			selectionHighlight = thumbLocation + "A1DTMEN004.png";
@@ -45,7 +45,7 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsRalvovik)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.RalvovikDot2Dot,"Menu") + "\\";
+				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.RalvovikDot2Dot,"Menu") + "/";
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A2DTMEN001.png");
 				playSoundY = 12f;
 				sliderTop = 561f;
@@ -61,7 +61,7 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsTalrefen)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.TalrefenDot2Dot,"Menu") + "\\";
+				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.TalrefenDot2Dot,"Menu") + "/";
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A5DTMEN001.png");
 				playSoundY = 0f;
 				sliderTop = 561f;
@@ -77,7 +77,7 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsDino)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.DinoDot2Dot,"Menu") + "\\";
+				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.DinoDot2Dot,"Menu") + "/";
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A3DTMEN001.png");
 				playSoundY = 0f;
 				sliderTop = 561f;
@@ -93,7 +93,7 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsPritevio)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.PritevioDot2Dot,"Menu") + "\\";
+				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.PritevioDot2Dot,"Menu") + "/";
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A4DTMEN001.png");
 				playSoundY = 0f;
 				sliderTop = 561f;

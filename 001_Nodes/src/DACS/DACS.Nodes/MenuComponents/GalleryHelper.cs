@@ -11,13 +11,13 @@ namespace DACS.Nodes.MenuComponents
 
 			try
 			{
-				File.Delete(FilePaths.DACSThisUserGallery + "\\" + projectNameDotComputer + "_T.png");
+				File.Delete(FilePaths.DACSThisUserGallery + "/" + projectNameDotComputer + "_T.png");
 			}
 			catch(Exception) {}
 
 			try
 			{
-				Directory.Delete(FilePaths.DACSThisUserProjects + "\\" + projectNameDotComputer, true);
+				Directory.Delete(FilePaths.DACSThisUserProjects + "/" + projectNameDotComputer, true);
 			}
 			catch(Exception) {}
 		}

@@ -18,8 +18,8 @@ namespace DACS.Nodes.MenuComponents
 			float[] thumbWidth = new float[3] {170f, 170f, 170f};
 			float[] thumbHeight = new float[3] {130f, 130f, 130f};
 
-			string menuLocation = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") +"\\";
-			string menuLocation2 = FilePaths.BaseUtilitiesChild + "\\";
+			string menuLocation = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") +"/";
+			string menuLocation2 = FilePaths.BaseUtilitiesChild + "/";
 			string menuHighlight = menuLocation + "A1UTGAL012.png";
 			
 			this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuLocation + "A1UTGAL001.png");

@@ -11,8 +11,8 @@ namespace DACS.Nodes.MenuComponents
 	    // constructor
 	    public GlobalChoiceMenu(Node parentNode) : base(parentNode) 
 	    {
-            string menuHighlight = FilePaths.BaseIntro+ "\\A1STFRM044.png";
-            string menuHighlight2 = FilePaths.BaseIntro + "\\A1STFRM045.png";
+            string menuHighlight = FilePaths.BaseIntro+ "/A1STFRM044.png";
+            string menuHighlight2 = FilePaths.BaseIntro + "/A1STFRM045.png";
 
             OffsetButton prev = new OffsetButton(this, 0, 300f, 0, 3f, menuHighlight);
             prev.Click += new ButtonClickEventHandler(this.MoveToPrevAccessory);

@@ -28,25 +28,25 @@ namespace DACS.Nodes.Projects
       // add the intro step
       AddStep(
         new ProjectSteps.IntroProjectStep( this,
-        introFolder + @"\A2NPSET001.png",
-        introFolder + @"\A2NP1MN001.png",
+        introFolder + @"/A2NPSET001.png",
+        introFolder + @"/A2NP1MN001.png",
         introPrompts, 208 ) );
 
       // add the design step for the doll
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A2NP1STEP1.png",
+        projectFolder + @"/A2NP1STEP1.png",
         "p40130",
-        projectFolder + @"\A2NP1TP1L1.png",
-        projectFolder + @"\A2NP1TP1L2.png", 1 ) );
+        projectFolder + @"/A2NP1TP1L1.png",
+        projectFolder + @"/A2NP1TP1L2.png", 1 ) );
 
       // add the design step for the dress
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A2NP1STEP2.png",
+        projectFolder + @"/A2NP1STEP2.png",
         "p40270",
-        projectFolder + @"\A2NP1TP2L1.png",
-        projectFolder + @"\A2NP1TP2L2.png", 2 ) );
+        projectFolder + @"/A2NP1TP2L1.png",
+        projectFolder + @"/A2NP1TP2L2.png", 2 ) );
 
       // add the print step, there are three steps with print output 
       // so pass in a value of 3 for 3 pages of output
@@ -60,7 +60,7 @@ namespace DACS.Nodes.Projects
     /// <returns>One page of output for this project.</returns>
     public override Bitmap[] GenerateProjectOutput()
     {
-      string path = FilePaths.RalvovikProjectsDolls + @"\A2NP1TP3L1.png";
+      string path = FilePaths.RalvovikProjectsDolls + @"/A2NP1TP3L1.png";
 
       // Create a blank image the same size as a letter page:
       // arguments are pixel Width and pixel Height
@@ -100,7 +100,7 @@ namespace DACS.Nodes.Projects
     {
       // returns an instruction screen
       return new Bitmap[]{
-                           new Bitmap( FilePaths.RalvovikProjectsDolls + @"\A2NP1INST1.png" )
+                           new Bitmap( FilePaths.RalvovikProjectsDolls + @"/A2NP1INST1.png" )
                          };
     }
 

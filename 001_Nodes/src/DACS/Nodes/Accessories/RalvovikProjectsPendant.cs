@@ -35,23 +35,23 @@ namespace DACS.Nodes.Projects
       // add the intro step
       AddStep(
         new ProjectSteps.IntroProjectStep( this,
-        introFolder + @"\A2NPSET001.png",
-        introFolder + @"\A2NP4MN001.png",
+        introFolder + @"/A2NPSET001.png",
+        introFolder + @"/A2NP4MN001.png",
         introPrompts, 213 ) ); 
 
       // add the design step for the colour and pendant
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A2NP4STEP1.png",
+        projectFolder + @"/A2NP4STEP1.png",
         designPrompts,
-        projectFolder + @"\A2NP4TP1L2.png", 1 ) );
+        projectFolder + @"/A2NP4TP1L2.png", 1 ) );
 
       // add the design step for the chain
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A2NP4STEP2.png",
+        projectFolder + @"/A2NP4STEP2.png",
         "p40230",
-        projectFolder + @"\A2NP4TP2L2.png", 2 ) );
+        projectFolder + @"/A2NP4TP2L2.png", 2 ) );
 
       // add the print step, there are three steps with print output 
       // so pass in a value of 3 for 3 pages of output
@@ -65,7 +65,7 @@ namespace DACS.Nodes.Projects
     /// <returns>One page of output for this project.</returns>
     public override Bitmap[] GenerateProjectOutput()
     {
-      string path = FilePaths.RalvovikProjectsPendant + @"\A2NP4TP3L1.png";
+      string path = FilePaths.RalvovikProjectsPendant + @"/A2NP4TP3L1.png";
 
       // Create a blank image the same size as a letter page:
       // arguments are pixel Width and pixel Height
@@ -102,7 +102,7 @@ namespace DACS.Nodes.Projects
     {
       // returns an instruction screen
       return new Bitmap[]{
-                           new Bitmap( FilePaths.RalvovikProjectsPendant + @"\A2NP4INST1.png" )
+                           new Bitmap( FilePaths.RalvovikProjectsPendant + @"/A2NP4INST1.png" )
                          };
     }
 

@@ -30,23 +30,23 @@ namespace DACS.Nodes.Projects
       // add the intro step
       AddStep(
         new ProjectSteps.IntroProjectStep( this,
-        introFolder + @"\A5NPSET001.png",
-        introFolder + @"\A5NP1MN001.png",
+        introFolder + @"/A5NPSET001.png",
+        introFolder + @"/A5NP1MN001.png",
         introPrompts, 210 ) ); 
 
       // add the design step for the colour and body and face
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A5NP1STEP1.png",
+        projectFolder + @"/A5NP1STEP1.png",
         "p60890",
-        projectFolder + @"\A5NP1TP2L2.png", 1 ) );
+        projectFolder + @"/A5NP1TP2L2.png", 1 ) );
 
       // add the design step for the animal
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A5NP1STEP2.png",
+        projectFolder + @"/A5NP1STEP2.png",
         "p60890",
-        projectFolder + @"\A5NP1TP2L4.png", 2 ) );
+        projectFolder + @"/A5NP1TP2L4.png", 2 ) );
 
       // add the print step
       AddStep(
@@ -59,7 +59,7 @@ namespace DACS.Nodes.Projects
     /// <returns>Two pages of output for this project.</returns>
     public override Bitmap[] GenerateProjectOutput()
     {
-      string path = FilePaths.TalrefenProjectsAnimalFactsCard + @"\A5NP1TP2L5.png";
+      string path = FilePaths.TalrefenProjectsAnimalFactsCard + @"/A5NP1TP2L5.png";
 
       // Create a blank image the same size as a letter page:
       // arguments are pixel Width and pixel Height
@@ -101,7 +101,7 @@ namespace DACS.Nodes.Projects
     {
       // returns an instruction screen
       return new Bitmap[]{
-                           new Bitmap( FilePaths.TalrefenProjectsAnimalFactsCard + @"\A5NP1INST1.png" )
+                           new Bitmap( FilePaths.TalrefenProjectsAnimalFactsCard + @"/A5NP1INST1.png" )
                          };
     }
   }

@@ -30,17 +30,17 @@ namespace DACS.Nodes.Projects
       // add the intro step
       AddStep(
         new ProjectSteps.IntroProjectStep( this,
-        introFolder + @"\A5NPSET001.png",
-        introFolder + @"\A5NP3MN001.png",
+        introFolder + @"/A5NPSET001.png",
+        introFolder + @"/A5NP3MN001.png",
         introPrompts,
         208 ) );
 
       // add the design step for the color and body and face
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A5NP3STEP1.png",
+        projectFolder + @"/A5NP3STEP1.png",
         "p60960",
-        projectFolder + @"\A5NP3TP1L2.png", 1 ) );
+        projectFolder + @"/A5NP3TP1L2.png", 1 ) );
 
       AddStep(
         new ProjectSteps.PrintProjectStep( this, 2 ) );
@@ -53,7 +53,7 @@ namespace DACS.Nodes.Projects
     /// <returns>One page of output for this project.</returns>
     public override Bitmap[] GenerateProjectOutput()
     {
-      string basePath = FilePaths.BaseProjectStudio + @"\A1MENUBKD2.png";
+      string basePath = FilePaths.BaseProjectStudio + @"/A1MENUBKD2.png";
 
       // Create a blank image the same size as a letter page:
       // arguments are pixel Width and pixel Height
@@ -68,7 +68,7 @@ namespace DACS.Nodes.Projects
       PrintUtilities.CopyRectangleSubregion(projectOutput1, printOutput, 
         new Point(266, 152 ), new Rectangle( 384, 242, 256, 272 ), 1 );
 
-      Image gauss = Image.FromFile( FilePaths.TalrefenProjectsBadge + @"\A5NP3TP1L3.png" );
+      Image gauss = Image.FromFile( FilePaths.TalrefenProjectsBadge + @"/A5NP3TP1L3.png" );
       PrintUtilities.CopyRectangleSubregion( projectOutput1, gauss,
         new Point( 386, 424 ), new Rectangle( 379, 429, 29, 26 ), 1 );
 
@@ -90,7 +90,7 @@ namespace DACS.Nodes.Projects
     {
       // returns an instruction screen
       return new Bitmap[]{
-                           new Bitmap( FilePaths.TalrefenProjectsBadge + @"\A5NP3INST1.png" )
+                           new Bitmap( FilePaths.TalrefenProjectsBadge + @"/A5NP3INST1.png" )
                          };
     }
   }

@@ -29,23 +29,23 @@ namespace DACS.Nodes.Projects
       // add the intro step
       AddStep(
         new ProjectSteps.IntroProjectStep( this,
-        introFolder + @"\A5NPSET001.png",
-        introFolder + @"\A5NP2MN001.png",
+        introFolder + @"/A5NPSET001.png",
+        introFolder + @"/A5NP2MN001.png",
         introPrompts, 203 ) ); 
 
       // add the design step for the diorama and diorama colors
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A5NP2STEP1.png",
+        projectFolder + @"/A5NP2STEP1.png",
         "p61100",
-        projectFolder + @"\A5NP2TP1L2.png", 1 ) );
+        projectFolder + @"/A5NP2TP1L2.png", 1 ) );
 
       // add the design step for the inside pieces
       AddStep(
         new ProjectSteps.DesignProjectStep( this,
-        projectFolder + @"\A5NP2STEP2.png",
+        projectFolder + @"/A5NP2STEP2.png",
         "p61110",
-        projectFolder + @"\A5NP2TP1L4.png", 2 ) );
+        projectFolder + @"/A5NP2TP1L4.png", 2 ) );
 
       // add the print step, there are three steps with print output 
       // so pass in a value of 3 for 3 pages of output
@@ -59,8 +59,8 @@ namespace DACS.Nodes.Projects
     /// <returns>Two pages of output for this project.</returns>
     public override Bitmap[] GenerateProjectOutput()
     {
-      string basePath = FilePaths.BaseProjectStudio + @"\A1MENUBKD2.png";
-      string path = FilePaths.TalrefenProjectsJungleDiorama + @"\A5NP2TP1L5.png";
+      string basePath = FilePaths.BaseProjectStudio + @"/A1MENUBKD2.png";
+      string path = FilePaths.TalrefenProjectsJungleDiorama + @"/A5NP2TP1L5.png";
 
       // Create a blank image the same size as a letter page:
       // arguments are pixel Width and pixel Height
@@ -118,7 +118,7 @@ namespace DACS.Nodes.Projects
     {
       // returns an instruction screen
       return new Bitmap[]{
-                           new Bitmap( FilePaths.TalrefenProjectsJungleDiorama + @"\A5NP2INST1.png" )
+                           new Bitmap( FilePaths.TalrefenProjectsJungleDiorama + @"/A5NP2INST1.png" )
                          };
     }
   }

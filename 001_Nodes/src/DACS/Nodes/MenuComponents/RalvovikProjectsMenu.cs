@@ -12,7 +12,7 @@ namespace DACS.Nodes.MenuComponents
     public RalvovikProjectsMenu( Node parentNode )
       : base( parentNode )
     {
-      string menuFolder = FilePaths.RalvovikProjectsMenu + @"\";
+      string menuFolder = FilePaths.RalvovikProjectsMenu + @"/";
       string highlightSprite = menuFolder + "A2NPMEN007.png";
 
       // background template

@@ -17,9 +17,9 @@ namespace DACS.Nodes.MenuComponents
       : base( parentNode )
     {
       // create the image paths for the background template, and buttons
-      string menuFolder = FilePaths.RalvovikProjectStudioMenu + @"\";
+      string menuFolder = FilePaths.RalvovikProjectStudioMenu + @"/";
       string utilityFolder = FilePaths.getSingleFolderPath(
-        FilePaths.BaseUtilitiesChild, "Gallery" ) + @"\";
+        FilePaths.BaseUtilitiesChild, "Gallery" ) + @"/";
 
       // background template
       m_menuImage = new TextureImage( m_CANVAS_WIDTH, m_CANVAS_HEIGHT,

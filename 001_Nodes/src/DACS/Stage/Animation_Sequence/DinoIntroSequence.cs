@@ -4,7 +4,7 @@ namespace DACS.Nodes
     {
         public DinoIntroSequence(Node parentNode) : base(parentNode)
         {
-            string dinoFilePath = FilePaths.DinoIntro + @"\";
+            string dinoFilePath = FilePaths.DinoIntro + @"/";
             DACS.Images.TextureImage[] BACKGROUND = new DACS.Images.TextureImage[12];
             BACKGROUND[0] = new DACS.Images.TextureImage(m_HALF_CANVAS_WIDTH, 256, dinoFilePath + "A3STFRM004.png");
             BACKGROUND[1] = new DACS.Images.TextureImage(m_HALF_CANVAS_WIDTH, 256, dinoFilePath + "A3STFRM005.png");

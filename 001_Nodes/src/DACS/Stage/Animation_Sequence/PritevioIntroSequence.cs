@@ -4,7 +4,7 @@ namespace DACS.Nodes
     {
         public PritevioIntroSequence(Node parentNode) : base(parentNode)
         {
-            string pritevioFilePath = FilePaths.PritevioIntro + @"\";
+            string pritevioFilePath = FilePaths.PritevioIntro + @"/";
 
             DACS.Images.TextureImage[] BACKGROUND = new DACS.Images.TextureImage[25];
             BACKGROUND[0] = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, pritevioFilePath + "A4STFRM001.png");

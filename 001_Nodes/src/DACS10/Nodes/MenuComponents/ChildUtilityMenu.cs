@@ -11,7 +11,7 @@ namespace DACS.Nodes.MenuComponents
 
 		public ChildUtilityMenu(Node parentNode) : base(parentNode)
 		{
-			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "\\";
+			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "/";
 
 			m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 				A1_UTMEN + "A1UTMEN001.png");
@@ -227,7 +227,7 @@ namespace DACS.Nodes.MenuComponents
 			DACS.Nodes.Node.m_stampCategoryIndex = stampCategoryIndex;
 			DACS.Nodes.Node.m_backgroundCategoryIndex = backgroundCategoryIndex;
 
-			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "\\";
+			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "/";
 
 			TextureImage[] animCellList1 = AnimationSequence2D.RetrieveAnimationCells(
 				FilePaths.getFilePaths(A1_UTMEN + "A1UTSAV", "*.png"));
@@ -284,7 +284,7 @@ namespace DACS.Nodes.MenuComponents
 
 			foreach (System.Drawing.Bitmap aBitmap in bm)
 			{
-				string thumbFileNamePath = FilePaths.DACSThisUserShare + "\\"
+				string thumbFileNamePath = FilePaths.DACSThisUserShare + "/"
 					+ FilePaths.nextFileName(FilePaths.DACSThisUserShare, "Share")
 					+ ".png";
 				aBitmap.Save(thumbFileNamePath, 
@@ -292,7 +292,7 @@ namespace DACS.Nodes.MenuComponents
 				aBitmap.Dispose();
 			}
 
-			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "\\";
+			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "/";
 
 			TextureImage[] animCellList1 = AnimationSequence2D.RetrieveAnimationCells(
 				FilePaths.getFilePaths(A1_UTMEN + "A1UTSHARE", "*.png"));
@@ -338,7 +338,7 @@ namespace DACS.Nodes.MenuComponents
 			// Print each generated bitmap.
 			DACSPrint.Print(DACS.Nodes.Node.m_rememberedProject.GenerateProjectOutput());
 
-			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "\\";
+			string A1_UTMEN = FilePaths.BaseUtilitiesChild + "/";
 
 			// Make an animation of all the print images
 			string[] allPrintFrames = FilePaths.catenateFileLists(
@@ -366,7 +366,7 @@ namespace DACS.Nodes.MenuComponents
 			anim1.Finished += new AnimationFinishedEventHandler(ClearAnimation);
 
 			TextureImage[] overlayTextureList = new TextureImage[] { 
-				new TextureImage(FilePaths.BaseUtilitiesChild + "\\A1UTMEN026.png") };
+				new TextureImage(FilePaths.BaseUtilitiesChild + "/A1UTMEN026.png") };
 
 			AnimationSequence2D.KeyFrame[] overlayKF = 
 				new AnimationSequence2D.KeyFrame[2];

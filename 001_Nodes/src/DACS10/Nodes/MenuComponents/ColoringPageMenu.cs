@@ -25,7 +25,7 @@ namespace DACS.Nodes.MenuComponents
 			string sliderBarImage = null;
 
 			MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.BaseColoringPages, "Menu");
-			MP_CLMEN += @"\";
+			MP_CLMEN += @"/";
 
 			offsetRolloverImage = MP_CLMEN + "A1CLMEN006.png"; // Left button
 			offsetUpImage = MP_CLMEN + "A1CLMEN007.png"; // Right button
@@ -50,7 +50,7 @@ namespace DACS.Nodes.MenuComponents
 			else if (Node.m_AcsActive == DACS.Nodes.Node.AcsID.AcsRalvovik)
 			{
 				MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.RalvovikColoringPages, "Menu");
-				MP_CLMEN += @"\";
+				MP_CLMEN += @"/";
 
 				// Make menus
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
@@ -69,7 +69,7 @@ namespace DACS.Nodes.MenuComponents
 			else if (Node.m_AcsActive == DACS.Nodes.Node.AcsID.AcsTalrefen)
 			{
 				MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.TalrefenColoringPages, "Menu");
-				MP_CLMEN += @"\";
+				MP_CLMEN += @"/";
 
 				// Make Bg
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, 
@@ -88,7 +88,7 @@ namespace DACS.Nodes.MenuComponents
 			else if (Node.m_AcsActive == DACS.Nodes.Node.AcsID.AcsDino)
 			{
 				MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.DinoColoringPages, "Menu");
-				MP_CLMEN += @"\";
+				MP_CLMEN += @"/";
 
 				m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A3CLMEN001.png");
@@ -106,7 +106,7 @@ namespace DACS.Nodes.MenuComponents
 			else if (Node.m_AcsActive == DACS.Nodes.Node.AcsID.AcsPritevio)
 			{
 				MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.PritevioColoringPages, "Menu");
-				MP_CLMEN += @"\";
+				MP_CLMEN += @"/";
 
 				// Make Bg
 				m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,

@@ -29,7 +29,7 @@ namespace DACS.Nodes.MenuComponents
         {
             string axBaseMenuPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsPencil, "*ToolMenu*");
 
-            string tdir = axBaseMenuPath + "\\";
+            string tdir = axBaseMenuPath + "/";
 
             this.m_trayImage = new TextureImage(tdir + "A1TLPEN001.png");
 

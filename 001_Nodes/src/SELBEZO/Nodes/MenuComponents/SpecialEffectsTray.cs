@@ -20,16 +20,16 @@ namespace DACS.Nodes.MenuComponents
         public SpecialEffectsTray(Node parentNode, int totalTimeInTenthsSeconds) : base(parentNode, totalTimeInTenthsSeconds)
         {
             string axBaseMenuPath = FilePaths.BaseDrawingToolsSpecialEffects
-                + "\\" + "ToolMenu";
+                + "/" + "ToolMenu";
 
             // all effects share the same highlight image
-            string axTopFilterMenuFile = axBaseMenuPath+"\\A1TLSPE003.png"; 
+            string axTopFilterMenuFile = axBaseMenuPath+"/A1TLSPE003.png"; 
 
-            string tdir = axBaseMenuPath + "\\";
+            string tdir = axBaseMenuPath + "/";
             m_trayImage = new TextureImage(tdir+"A1TLSPE001.png");
 
             string axThumbSubFolderPath = axBaseMenuPath
-                + "\\SpecialEffects_style_icons\\";
+                + "/SpecialEffects_style_icons/";
 
 
             SetTrayPosition();

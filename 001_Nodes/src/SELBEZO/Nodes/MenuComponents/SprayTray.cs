@@ -23,13 +23,13 @@ namespace DACS.Nodes.MenuComponents
         public SprayTray(Node parentNode, int totalTimeInTenthsSeconds) : base(parentNode, totalTimeInTenthsSeconds)
         {
             string axBaseMenuPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsSprayPaint,"ToolMenu")
-                + "\\";
+                + "/";
 
             string axThumbSubFolderPath = axBaseMenuPath
-                + "PaintBucket_style_icons\\";
+                + "PaintBucket_style_icons/";
 
-            string axPaintOnCanvasFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsSprayPaint, "A1TLSPR_reveal") + "\\";
-            string axMistFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsSprayPaint, "A1TLSPR_scatter") + "\\";
+            string axPaintOnCanvasFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsSprayPaint, "A1TLSPR_reveal") + "/";
+            string axMistFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsSprayPaint, "A1TLSPR_scatter") + "/";
             string axPaintCursor = axBaseMenuPath + "A1TLSPR002.png";
 
             string axTrayImage = axBaseMenuPath + "A1TLSPR001.png";

@@ -17,10 +17,10 @@ namespace DACS.Nodes.Projects
                 new object[]{ new string[]{ "p06780", "p06782", "p06783", "p06784" },
                     new object[]{ null, 2, null, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CRSET001.png",
-                projIntroPath + "\\A1CR2MN002.png", introStepInitObjs, 208));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CR2STEP2.png",
-                /*stickerSoundID*/"p06880", gameBaseDir + "\\A1CR2TP2L2.png", 1));
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CRSET001.png",
+                projIntroPath + "/A1CR2MN002.png", introStepInitObjs, 208));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CR2STEP2.png",
+                /*stickerSoundID*/"p06880", gameBaseDir + "/A1CR2TP2L2.png", 1));
             AddStep(new PrintProjectStep(this, 2));
         }
         #endregion
@@ -28,7 +28,7 @@ namespace DACS.Nodes.Projects
         #region Project overrides
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string sBottomPath = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+            string sBottomPath = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
             Bitmap bmpCard = new Bitmap(792, 612);
             Graphics gr1 = Graphics.FromImage(bmpCard);
@@ -50,7 +50,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
             {
-                new Bitmap(FilePaths.BaseCraftsPaperPeople + "\\A1CR2INST1.png")
+                new Bitmap(FilePaths.BaseCraftsPaperPeople + "/A1CR2INST1.png")
             };
         }
         #endregion

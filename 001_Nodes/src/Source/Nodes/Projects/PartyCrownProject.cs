@@ -27,20 +27,20 @@ namespace DACS.Nodes.Projects
         {
             string projIntroPath = FilePaths.BaseCreateAPartyIntro;
             string gameBaseDir = FilePaths.BaseCreateAPartyCrown;
-            string menuDir = FilePaths.BaseCreateAPartyCrown + "\\00_Menu";
+            string menuDir = FilePaths.BaseCreateAPartyCrown + "/00_Menu";
 
             object[][] introStepInitObjs = new object[][]{
                 new object[]{ new string[]{ "p09240", "p09242", "p09243", "p09244" },
                     new object[]{ null, 3, null, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
-                projIntroPath + "\\A1CP2MN001.png", introStepInitObjs, 206));
-            AddStep(new CrownChoiceStep(this, menuDir + "\\A1CP2MEN01.png",
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
+                projIntroPath + "/A1CP2MN001.png", introStepInitObjs, 206));
+            AddStep(new CrownChoiceStep(this, menuDir + "/A1CP2MEN01.png",
                 /* txtSound */"p09250", /* defChoice */1));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP2STEP2.png",
-                /*stickerSoundID*/"p09251", gameBaseDir + "\\A1CP2TP2L2.png", 2));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP2STEP1.png",
-                /*stickerSoundID*/"p09251", gameBaseDir + "\\A1CP2TP1L2.png", 2));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP2STEP2.png",
+                /*stickerSoundID*/"p09251", gameBaseDir + "/A1CP2TP2L2.png", 2));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP2STEP1.png",
+                /*stickerSoundID*/"p09251", gameBaseDir + "/A1CP2TP1L2.png", 2));
             AddStep(new PrintProjectStep(this, 3));
         }
         #endregion
@@ -69,14 +69,14 @@ namespace DACS.Nodes.Projects
             Image imgCard = null;
             if (crownChoice == 1)
             {
-                sOutlinePath = FilePaths.BaseCreateAPartyCrown + "\\A1CP2TP2L3.png";
+                sOutlinePath = FilePaths.BaseCreateAPartyCrown + "/A1CP2TP2L3.png";
                 imgOutline = Image.FromFile(sOutlinePath);
                 gr1.DrawImage(imgOutline, 0, 0, imgOutline.Width, imgOutline.Height);
                 imgCard = GetPrintOutput(2);
             }
             else if (crownChoice == 2)
             {
-                sOutlinePath = FilePaths.BaseCreateAPartyCrown + "\\A1CP2TP1L3.png";
+                sOutlinePath = FilePaths.BaseCreateAPartyCrown + "/A1CP2TP1L3.png";
                 imgOutline = Image.FromFile(sOutlinePath);
                 gr1.DrawImage(imgOutline, 0, 0, imgOutline.Width, imgOutline.Height);
                 imgCard = GetPrintOutput(3);
@@ -98,7 +98,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
             {
-                new Bitmap(FilePaths.BaseCreateAPartyCrown + "\\A1CP2INST1.png")
+                new Bitmap(FilePaths.BaseCreateAPartyCrown + "/A1CP2INST1.png")
             };
         }
         private int GetCrownChoice()

@@ -24,12 +24,12 @@ namespace DACS.Nodes.Projects
                 new object[]{ new string[]{ "p09771", "p11200" },
                         new object[]{ null, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
-                projIntroPath + "\\A1CP5MN001.png", introStepInitObjs, 207));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP5STEP2.png",
-                /*stickerSoundID*/forWhoStepInitObjs, gameBaseDir + "\\A1CP5TP1L2.png", 1));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP5STEP1.png",
-                /*stickerSoundID*/fromWhoStepInitObjs, gameBaseDir + "\\A1CP5TP2L2.png", 2));
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
+                projIntroPath + "/A1CP5MN001.png", introStepInitObjs, 207));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP5STEP2.png",
+                /*stickerSoundID*/forWhoStepInitObjs, gameBaseDir + "/A1CP5TP1L2.png", 1));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP5STEP1.png",
+                /*stickerSoundID*/fromWhoStepInitObjs, gameBaseDir + "/A1CP5TP2L2.png", 2));
             AddStep(new PrintProjectStep(this, 3));
         }
         #endregion
@@ -37,7 +37,7 @@ namespace DACS.Nodes.Projects
         #region Project overrides
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string sTagPath = FilePaths.BaseCreateAPartyGiftTag + "\\A1CP5TP3L1.png";
+            string sTagPath = FilePaths.BaseCreateAPartyGiftTag + "/A1CP5TP3L1.png";
 
             Bitmap bmpCard = new Bitmap(792, 612);
             Graphics gr1 = Graphics.FromImage(bmpCard);
@@ -70,7 +70,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
             {
-                new Bitmap(FilePaths.BaseCreateAPartyGiftTag + "\\A1CP5INST1.png")
+                new Bitmap(FilePaths.BaseCreateAPartyGiftTag + "/A1CP5INST1.png")
             };
         }
         #endregion

@@ -18,13 +18,13 @@ namespace DACS.Nodes.Projects
                 new object[]{ new string[]{ "p09420", "p09422", "p09423", "p09424" },
                     new object[]{ null, 2, null, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
-                projIntroPath + "\\A1CP3MN001.png", introStepInitObjs, 206));
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
+                projIntroPath + "/A1CP3MN001.png", introStepInitObjs, 206));
             AddStep(new DesignProjectStep(
                 this,
-                gameBaseDir + "\\A1CP3STEP1.png",
+                gameBaseDir + "/A1CP3STEP1.png",
                 /*stickerSoundID*/"p09430",
-                gameBaseDir + "\\A1CP3TP1L2.png",
+                gameBaseDir + "/A1CP3TP1L2.png",
                 null,
                 1,
                 149.0f,
@@ -37,7 +37,7 @@ namespace DACS.Nodes.Projects
         #region Project overrides
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string sPartyHatPath = FilePaths.BaseCreateAPartyPartyHat + "\\A1CP3TP2L1.png";
+            string sPartyHatPath = FilePaths.BaseCreateAPartyPartyHat + "/A1CP3TP2L1.png";
 
             Bitmap bmpCard = new Bitmap(792, 612);
             Graphics gr1 = Graphics.FromImage(bmpCard);
@@ -65,7 +65,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
             {
-                new Bitmap(FilePaths.BaseCreateAPartyPartyHat + "\\A1CP3INST1.png")
+                new Bitmap(FilePaths.BaseCreateAPartyPartyHat + "/A1CP3INST1.png")
             };
         }
         #endregion

@@ -21,14 +21,14 @@ namespace DACS.Nodes.Projects
                 new object[]{ new string[]{ "p08770", "p08772" },
                         new object[]{ null, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
-                projIntroPath + "\\A1CP1MN001.png", introStepInitObjs, -1));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP1STEP1.png",
-                /*stickerSoundID*/whatTypeStepInitObjs, gameBaseDir + "\\A1CP1TP1L2.png", 1));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP1STEP2.png",
-                /*stickerSoundID*/"p08900", gameBaseDir + "\\A1CP1TP2L2.png", 2));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP1STEP3.png",
-                /*stickerSoundID*/"p09030", gameBaseDir + "\\A1CP1TP1L2.png", 3));
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
+                projIntroPath + "/A1CP1MN001.png", introStepInitObjs, -1));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP1STEP1.png",
+                /*stickerSoundID*/whatTypeStepInitObjs, gameBaseDir + "/A1CP1TP1L2.png", 1));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP1STEP2.png",
+                /*stickerSoundID*/"p08900", gameBaseDir + "/A1CP1TP2L2.png", 2));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP1STEP3.png",
+                /*stickerSoundID*/"p09030", gameBaseDir + "/A1CP1TP1L2.png", 3));
             AddStep(new PrintProjectStep(this, 4));
         }
         #endregion
@@ -36,7 +36,7 @@ namespace DACS.Nodes.Projects
         #region Project overrides
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string sFoldedPath = FilePaths.BaseCreateAPartyInvitation + "\\A1CP1TP3L1.png";
+            string sFoldedPath = FilePaths.BaseCreateAPartyInvitation + "/A1CP1TP3L1.png";
 
             Bitmap bmpCard = new Bitmap(792, 612);
             Graphics gr1 = Graphics.FromImage(bmpCard);
@@ -78,7 +78,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
             {
-                new Bitmap(FilePaths.BaseCreateAPartyInvitation + "\\A1CP1INST1.png")
+                new Bitmap(FilePaths.BaseCreateAPartyInvitation + "/A1CP1INST1.png")
             };
         }
         #endregion

@@ -16,10 +16,10 @@ namespace DACS.Nodes.Projects
                 new object[]{ new string[]{ "p11220", "p10282", "p10283" },
                     new object[]{ null, 2, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
-                projIntroPath + "\\A1CP8MN001.png", introStepInitObjs, -1));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP8STEP1.png",
-                /*stickerSoundID*/"p10291", gameBaseDir + "\\A1CP8TP1L2.png", 1));
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
+                projIntroPath + "/A1CP8MN001.png", introStepInitObjs, -1));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP8STEP1.png",
+                /*stickerSoundID*/"p10291", gameBaseDir + "/A1CP8TP1L2.png", 1));
             AddStep(new PrintProjectStep(this, 2));
         }
         #endregion
@@ -27,7 +27,7 @@ namespace DACS.Nodes.Projects
         #region Project overrides
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string sBottomPath = FilePaths.BaseProjectStudio + "\\A1MENUBKD2.png";
+            string sBottomPath = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
 
             Bitmap bmpCard = new Bitmap(792, 612);
             Graphics gr1 = Graphics.FromImage(bmpCard);

@@ -17,10 +17,10 @@ namespace DACS.Nodes.Projects
                 new object[]{ new string[]{ "p09942", "p09944", "p09945", "p09946" },
                     new object[]{ null, 2, null, null } } };
 
-            AddStep(new IntroProjectStep(this, projIntroPath + "\\A1CPSET001.png",
-                projIntroPath + "\\A1CP6MN001.png", introStepInitObjs, 208));
-            AddStep(new DesignProjectStep(this, gameBaseDir + "\\A1CP6STEP1.png",
-                /*stickerSoundID*/"p09951", gameBaseDir + "\\A1CP6TP1L2.png", 1));
+            AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
+                projIntroPath + "/A1CP6MN001.png", introStepInitObjs, 208));
+            AddStep(new DesignProjectStep(this, gameBaseDir + "/A1CP6STEP1.png",
+                /*stickerSoundID*/"p09951", gameBaseDir + "/A1CP6TP1L2.png", 1));
             AddStep(new PrintProjectStep(this, 2));
         }
         #endregion
@@ -28,7 +28,7 @@ namespace DACS.Nodes.Projects
         #region Project overrides
         public override System.Drawing.Bitmap[] GenerateProjectOutput()
         {
-            string sCardPath = FilePaths.BaseCreateAPartyNameCards + "\\A1CP6TP2L1.png";
+            string sCardPath = FilePaths.BaseCreateAPartyNameCards + "/A1CP6TP2L1.png";
 
             Bitmap bmpCard = new Bitmap(792, 612);
             Graphics gr1 = Graphics.FromImage(bmpCard);
@@ -56,7 +56,7 @@ namespace DACS.Nodes.Projects
         {
             return new Bitmap[]
             {
-                new Bitmap(FilePaths.BaseCreateAPartyNameCards + "\\A1CP6INST1.png")
+                new Bitmap(FilePaths.BaseCreateAPartyNameCards + "/A1CP6INST1.png")
             };
         }
         #endregion

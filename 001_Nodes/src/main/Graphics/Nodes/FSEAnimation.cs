@@ -50,10 +50,10 @@ namespace DACS.Nodes
 		{
 			// Convert input texture into texture
 			string[] fileNames = new string[4];
-			fileNames[0] = @FilePaths.BaseDrawingToolsFSE + "\\A1TLFSEF01.png";
-			fileNames[1] = @FilePaths.BaseDrawingToolsFSE + "\\A1TLFSEF01.png";
-			fileNames[2] = @FilePaths.BaseDrawingToolsFSE + "\\A1TLFSEF01.png";
-			fileNames[3] = @FilePaths.BaseDrawingToolsFSE + "\\A1TLFSEF01.png";
+			fileNames[0] = @FilePaths.BaseDrawingToolsFSE + "/A1TLFSEF01.png";
+			fileNames[1] = @FilePaths.BaseDrawingToolsFSE + "/A1TLFSEF01.png";
+			fileNames[2] = @FilePaths.BaseDrawingToolsFSE + "/A1TLFSEF01.png";
+			fileNames[3] = @FilePaths.BaseDrawingToolsFSE + "/A1TLFSEF01.png";
 
 				
 			Images.TextureImage[] imageTextureArray1 = AnimationSequence2D.RetrieveAnimationCells(256,256,
@@ -175,15 +175,15 @@ namespace DACS.Nodes
 			#region Setup Image FilePath Array
 
 			string[] fileNames = new string[7];
-			fileNames[0] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB01.png";
-			fileNames[1] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB02.png";
-			fileNames[2] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB03.png";
+			fileNames[0] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB01.png";
+			fileNames[1] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB02.png";
+			fileNames[2] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB03.png";
 
-			fileNames[3] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB04.png";
-			fileNames[4] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB05.png";
-			fileNames[5] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB06.png";
+			fileNames[3] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB04.png";
+			fileNames[4] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB05.png";
+			fileNames[5] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB06.png";
 				
-			fileNames[6] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSEB07.png";
+			fileNames[6] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSEB07.png";
 
 			#endregion
 			
@@ -322,15 +322,15 @@ namespace DACS.Nodes
 			#region Setup Image FilePath Array
 
 			string[] fileNames = new string[7];
-			fileNames[0] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED01.png";
-			fileNames[1] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED02.png";
-			fileNames[2] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED03.png";
+			fileNames[0] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED01.png";
+			fileNames[1] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED02.png";
+			fileNames[2] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED03.png";
 			
-			fileNames[3] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED04.png";
-			fileNames[4] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED05.png";
-			fileNames[5] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED06.png";
+			fileNames[3] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED04.png";
+			fileNames[4] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED05.png";
+			fileNames[5] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED06.png";
 			
-			fileNames[6] = @FilePaths.TalrefenDrawingToolsFSE + "\\A5TLFSED07.png";
+			fileNames[6] = @FilePaths.TalrefenDrawingToolsFSE + "/A5TLFSED07.png";
 			
 			#endregion
 
@@ -437,16 +437,16 @@ namespace DACS.Nodes
 			#region Setup Image FilePath Array
 
 			string[] fileNames = new string[10];
-			fileNames[0] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA01.png";
-			fileNames[1] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA02.png";
-			fileNames[2] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA03.png";
-			fileNames[3] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA04.png";
-			fileNames[4] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA05.png";
-			fileNames[5] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA06.png";
-			fileNames[6] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA07.png";
-			fileNames[7] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA08.png";
-			fileNames[8] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA10.png";
-			fileNames[9] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEA12.png";
+			fileNames[0] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA01.png";
+			fileNames[1] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA02.png";
+			fileNames[2] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA03.png";
+			fileNames[3] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA04.png";
+			fileNames[4] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA05.png";
+			fileNames[5] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA06.png";
+			fileNames[6] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA07.png";
+			fileNames[7] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA08.png";
+			fileNames[8] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA10.png";
+			fileNames[9] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEA12.png";
 
 			#endregion
 			
@@ -543,10 +543,10 @@ namespace DACS.Nodes
 		private void CreateSneakAnim()
 		{
             string[] fileNames = new string[4];
-            fileNames[0] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEC01.png";
-            fileNames[1] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEC02.png";
-            fileNames[2] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEC03.png";
-            fileNames[3] = @FilePaths.PritevioDrawingToolsFSE + "\\A4TLFSEC04.png";
+            fileNames[0] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEC01.png";
+            fileNames[1] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEC02.png";
+            fileNames[2] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEC03.png";
+            fileNames[3] = @FilePaths.PritevioDrawingToolsFSE + "/A4TLFSEC04.png";
 
 
             Images.TextureImage[] imageTextures1, imageTextures2;

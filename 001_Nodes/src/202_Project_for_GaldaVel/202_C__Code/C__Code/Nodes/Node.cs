@@ -430,7 +430,7 @@ namespace DACS.Nodes
 		if( backPath.IndexOf(FilePaths.DACSThisUserGallery) != -1)
 		{
 			string galleryName = Path.GetFileName(backPath).Replace(".png","");
-			string userProjectPath = FilePaths.DACSThisUserProjects + "\\" + galleryName + "\\";
+			string userProjectPath = FilePaths.DACSThisUserProjects + "/" + galleryName + "/";
 			Image background = Image.FromFile(userProjectPath + "s0_b.png");
 			Image foreground = Image.FromFile(userProjectPath + "s0_f.png");
 			Graphics g = Graphics.FromImage(background);
@@ -522,7 +522,7 @@ namespace DACS.Nodes
 		}
 		newBook.Save();
 	
-		string dataFolder = FilePaths.DACSThisUserProjects + "\\" + newBook.Id + "\\";
+		string dataFolder = FilePaths.DACSThisUserProjects + "/" + newBook.Id + "/";
 
 		for(int page = 0; page < pages.Length; page++)
 		{
@@ -547,8 +547,8 @@ namespace DACS.Nodes
 		newBook.Load(newBook.Id);
 		try
 		{
-			File.Delete(FilePaths.DACSThisUserGallery + "\\" + newBook.Id + "_T.png");
-			File.Move(FilePaths.DACSThisUserGallery + "\\" + galleryThumb, FilePaths.DACSThisUserGallery + "\\" + newBook.Id + "_T.png");
+			File.Delete(FilePaths.DACSThisUserGallery + "/" + newBook.Id + "_T.png");
+			File.Move(FilePaths.DACSThisUserGallery + "/" + galleryThumb, FilePaths.DACSThisUserGallery + "/" + newBook.Id + "_T.png");
 		}
 		catch(Exception)
 		{
@@ -561,7 +561,7 @@ namespace DACS.Nodes
 		string imagePath = galleryFilePath.Replace("_T.png",".png");
 		FreedrawProject simpleImage = new FreedrawProject(World.theWorld);
 		simpleImage.Save();
-		string imageOutputString = FilePaths.DACSThisUserProjects + "\\" + simpleImage.Id + "\\s0_b.png";
+		string imageOutputString = FilePaths.DACSThisUserProjects + "/" + simpleImage.Id + "/s0_b.png";
 		
 		Image backImage = Image.FromFile(imagePath);
 		Bitmap outputBitmap = new Bitmap(1024,1024);
@@ -804,8 +804,8 @@ namespace DACS.Nodes
 		int numCategories = 15;
         if( DACSEnvironment.DACSRegistry.IsTargetVersion() || DACSEnvironment.DACSRegistry.IsJalvaviaVersion() )
             numCategories = 16;
-        string atmsPath = FilePaths.BaseDrawingToolsBackground + "\\";
-        string menuImagePath = atmsPath + "ToolMenu\\";
+        string atmsPath = FilePaths.BaseDrawingToolsBackground + "/";
+        string menuImagePath = atmsPath + "ToolMenu/";
 
         m_backgroundFileName = new string[numCategories][];
         m_bkgCategoryTextureFileName = new string[numCategories];
@@ -867,8 +867,8 @@ namespace DACS.Nodes
     private static void LoadTalrefenBackgroundLookupTables()
     {
 
-        string atmsPath = FilePaths.TalrefenDrawingToolsBackground + "\\";
-        string menuImagePath = atmsPath + "ToolMenu\\";
+        string atmsPath = FilePaths.TalrefenDrawingToolsBackground + "/";
+        string menuImagePath = atmsPath + "ToolMenu/";
 
         m_backgroundFileName = new string[6][];
         m_bkgCategoryTextureFileName = new string[6];
@@ -885,14 +885,14 @@ namespace DACS.Nodes
         m_bkgCategoryTextureFileName[1] = menuImagePath + "A5TLBKD034.png";
         m_bkgCategoryTextureFileName[2] = menuImagePath + "A5TLBKD033.png";
         m_bkgCategoryTextureFileName[3] = menuImagePath + "A5TLBKD032.png";
-        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD046.png";
-        m_bkgCategoryTextureFileName[5] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD047.png";
+        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD046.png";
+        m_bkgCategoryTextureFileName[5] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD047.png";
     }
     private static void LoadRalvovikBackgroundLookupTables()
     {
 
-        string atmsPath = FilePaths.RalvovikDrawingToolsBackground + "\\";
-        string menuImagePath = atmsPath + "ToolMenu\\";
+        string atmsPath = FilePaths.RalvovikDrawingToolsBackground + "/";
+        string menuImagePath = atmsPath + "ToolMenu/";
 
         m_backgroundFileName = new string[5][];
         m_bkgCategoryTextureFileName = new string[5];
@@ -909,14 +909,14 @@ namespace DACS.Nodes
         m_bkgCategoryTextureFileName[0] = menuImagePath + "A2TLBKD030.png";
         m_bkgCategoryTextureFileName[1] = menuImagePath + "A2TLBKD031.png";
         m_bkgCategoryTextureFileName[2] = menuImagePath + "A2TLBKD032.png";
-        m_bkgCategoryTextureFileName[3] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD046.png";
-        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD047.png";
+        m_bkgCategoryTextureFileName[3] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD046.png";
+        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD047.png";
     }
     private static void LoadDinoBackgroundLookupTables()
     {
 
-        string atmsPath = FilePaths.DinoDrawingToolsBackground + "\\";
-        string menuImagePath = atmsPath + "ToolMenu\\";
+        string atmsPath = FilePaths.DinoDrawingToolsBackground + "/";
+        string menuImagePath = atmsPath + "ToolMenu/";
 
         m_backgroundFileName = new string[5][];
         m_bkgCategoryTextureFileName = new string[5];
@@ -932,8 +932,8 @@ namespace DACS.Nodes
         m_bkgCategoryTextureFileName[0] = menuImagePath + "A3TLBKD030.png";
         m_bkgCategoryTextureFileName[1] = menuImagePath + "A3TLBKD031.png";
         m_bkgCategoryTextureFileName[2] = menuImagePath + "A3TLBKD032.png";
-        m_bkgCategoryTextureFileName[3] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD046.png";
-        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD047.png";
+        m_bkgCategoryTextureFileName[3] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD046.png";
+        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD047.png";
 
 
     }
@@ -941,8 +941,8 @@ namespace DACS.Nodes
     private static void LoadPritevioBackgroundLookupTables()
     {
 
-        string atmsPath = FilePaths.PritevioDrawingToolsBackground + "\\";
-        string menuImagePath = atmsPath + "ToolMenu\\";
+        string atmsPath = FilePaths.PritevioDrawingToolsBackground + "/";
+        string menuImagePath = atmsPath + "ToolMenu/";
 
         m_backgroundFileName = new string[5][];
         m_bkgCategoryTextureFileName = new string[5];
@@ -957,12 +957,12 @@ namespace DACS.Nodes
         m_bkgCategoryTextureFileName[0] = menuImagePath + "A4TLBKD031.png";
         m_bkgCategoryTextureFileName[1] = menuImagePath + "A4TLBKD034.png";
         m_bkgCategoryTextureFileName[2] = menuImagePath + "A4TLBKD033.png";
-        m_bkgCategoryTextureFileName[3] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD046.png";
-        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "\\ToolMenu\\A1TLBKD047.png";
+        m_bkgCategoryTextureFileName[3] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD046.png";
+        m_bkgCategoryTextureFileName[4] = FilePaths.BaseDrawingToolsBackground + "/ToolMenu/A1TLBKD047.png";
     }
     private static void LoadBaseFSEIconsLookupTable()
     {
-        string fsePath = FilePaths.BaseDrawingToolsFSE + "\\ToolMenu\\FSE_style_icons\\" ;
+        string fsePath = FilePaths.BaseDrawingToolsFSE + "/ToolMenu/FSE_style_icons/" ;
         m_FSETextureFileName = new string[4];
         m_FSETextureFileName[0] = fsePath + "A1TLFSEA1A.png";
         m_FSETextureFileName[1] = fsePath + "A1TLFSEF1A.png";
@@ -971,7 +971,7 @@ namespace DACS.Nodes
     }
     private static void LoadRalvovikFSEIconsLookupTable()
     {
-        string fsePath = FilePaths.RalvovikDrawingToolsFSE + "\\ToolMenu\\FSE_style_icons\\" ;
+        string fsePath = FilePaths.RalvovikDrawingToolsFSE + "/ToolMenu/FSE_style_icons/" ;
         m_FSETextureFileName = new string[4];
         m_FSETextureFileName[0] = fsePath + "A2TLFSEA1A.png";
         m_FSETextureFileName[1] = fsePath + "A2TLFSEB1A.png";
@@ -980,7 +980,7 @@ namespace DACS.Nodes
     }
     private static void LoadTalrefenFSEIconsLookupTable()
     {
-        string fsePath = FilePaths.TalrefenDrawingToolsFSE + "\\ToolMenu\\FSE_style_icons\\" ;
+        string fsePath = FilePaths.TalrefenDrawingToolsFSE + "/ToolMenu/FSE_style_icons/" ;
         m_FSETextureFileName = new string[4];
         m_FSETextureFileName[0] = fsePath + "A5TLFSEA1A.png";
         m_FSETextureFileName[1] = fsePath + "A5TLFSEB1A.png";
@@ -989,7 +989,7 @@ namespace DACS.Nodes
     }
     private static void LoadDinoFSEIconsLookupTable()
     {
-        string fsePath = FilePaths.DinoDrawingToolsFSE + "\\ToolMenu\\FSE_style_icons\\" ;
+        string fsePath = FilePaths.DinoDrawingToolsFSE + "/ToolMenu/FSE_style_icons/" ;
         m_FSETextureFileName = new string[4];
         m_FSETextureFileName[0] = fsePath + "A3TLFSEA1A.png";
         m_FSETextureFileName[1] = fsePath + "A3TLFSEB1A.png";
@@ -998,7 +998,7 @@ namespace DACS.Nodes
     }
     private static void LoadPritevioFSEIconsLookupTable()
     {
-        string fsePath = FilePaths.PritevioDrawingToolsFSE + "\\ToolMenu\\FSE_style_icons\\" ;
+        string fsePath = FilePaths.PritevioDrawingToolsFSE + "/ToolMenu/FSE_style_icons/" ;
         m_FSETextureFileName = new string[4];
         m_FSETextureFileName[0] = fsePath + "A4TLFSEA1A.png";
         m_FSETextureFileName[1] = fsePath + "A4TLFSEB1A.png";
@@ -1007,7 +1007,7 @@ namespace DACS.Nodes
     }
     private static void LoadProjectStepsLookupTables()
     {
-        string psiconsPath = FilePaths.BaseProjectStepIcons + "\\" ;
+        string psiconsPath = FilePaths.BaseProjectStepIcons + "/" ;
 		m_projectStepFileName = new string[20];
 		m_projectStepFileName[0] = psiconsPath + "A1PSNUM01B.png";
 		m_projectStepFileName[1] = psiconsPath + "A1PSNUM01A.png";
@@ -1041,31 +1041,31 @@ namespace DACS.Nodes
         if (FilePaths.BaseArtResources != null)
         {
             creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.BaseArtResources);
-            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.BaseArt, "00_*") + "\\A1STFRM043.png";
+            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.BaseArt, "00_*") + "/A1STFRM043.png";
             index++;
         }
         if (FilePaths.RalvovikArtResources != null)
         { 
             creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.RalvovikArtResources);
-            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.RalvovikArt, "*00_*") + "\\A2STFRM01.png";
+            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.RalvovikArt, "*00_*") + "/A2STFRM01.png";
             index++;
         }
         if (FilePaths.TalrefenArtResources != null)
         { 
             creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.TalrefenArtResources);
-            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.TalrefenArt, "00_*") + "\\A5STFRM028.png";
+            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.TalrefenArt, "00_*") + "/A5STFRM028.png";
             index++;
         }
         if (FilePaths.DinoArtResources != null)
         { 
             creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.DinoArtResources);
-            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.DinoArt, "*00_*") + "\\A3STFRM001.png";
+            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.DinoArt, "*00_*") + "/A3STFRM001.png";
             index++;
         }
         if (FilePaths.PritevioArtResources != null)
         { 
             creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.PritevioArtResources);
-            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.PritevioArt, "*00_*") + "\\A4STFRM028.png";
+            m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.PritevioArt, "*00_*") + "/A4STFRM028.png";
             index++;
         }
     
@@ -1182,7 +1182,7 @@ namespace DACS.Nodes
     private static void LoadPencilMediumLookupTables()
     {
 		string atmsPath      = FilePaths.BaseDrawingToolsPencil ;
-		string atmsMenuPath  = atmsPath + "\\ToolMenu\\pencil_style_icons" ;
+		string atmsMenuPath  = atmsPath + "/ToolMenu/pencil_style_icons" ;
 
 		m_paintMediumTextureFileName[0] = new string[1][];
 		m_paintMediumMenuBtnFileName[0] = new string[1][];
@@ -1197,7 +1197,7 @@ namespace DACS.Nodes
     private static void LoadBrushMediumLookupTables()
     {
 		string atmsPath      = FilePaths.BaseDrawingToolsPaintbrush ;
-		string atmsMenuPath  = atmsPath + "\\ToolMenu\\Paintbrush_style_icons";
+		string atmsMenuPath  = atmsPath + "/ToolMenu/Paintbrush_style_icons";
 
 		m_paintMediumTextureFileName[1] = new string[1][];
 		m_paintMediumMenuBtnFileName[1] = new string[1][];
@@ -1235,7 +1235,7 @@ namespace DACS.Nodes
 		else if( m_AcsActive == AcsID.AcsRalvovik )
 		{
 			atmsPath      = FilePaths.RalvovikDrawingToolsPaintbrush ;
-			atmsMenuPath  = atmsPath + "\\ToolMenu\\Paintbrush_style_icons";
+			atmsMenuPath  = atmsPath + "/ToolMenu/Paintbrush_style_icons";
 
 	        m_paintMediumTextureFileName[1][0] = FilePaths.getFilePaths( atmsPath, "*B.png" );
 	        m_paintMediumMenuBtnFileName[1][0] = FilePaths.getFilePaths( atmsMenuPath, "*.png" );
@@ -1243,14 +1243,14 @@ namespace DACS.Nodes
         else if( m_AcsActive == AcsID.AcsDino )
 		{
 			atmsPath      = FilePaths.DinoDrawingToolsPaintbrush ;
-			atmsMenuPath  = atmsPath + "\\ToolMenu\\Paintbrush_style_icons";
+			atmsMenuPath  = atmsPath + "/ToolMenu/Paintbrush_style_icons";
 
 	        m_paintMediumTextureFileName[1][0] = FilePaths.getFilePaths( atmsPath, "*B.png" );
 	        m_paintMediumMenuBtnFileName[1][0] = FilePaths.getFilePaths( atmsMenuPath, "*.png" ); }
 		else if( m_AcsActive == AcsID.AcsPritevio )
 		{
 			atmsPath      = FilePaths.PritevioDrawingToolsPaintbrush ;
-			atmsMenuPath  = atmsPath + "\\ToolMenu\\Paintbrush_style_icons";
+			atmsMenuPath  = atmsPath + "/ToolMenu/Paintbrush_style_icons";
 
             m_paintMediumTextureFileName[1][0] = FilePaths.getFilePaths( atmsPath, "*B.png" );
             m_paintMediumMenuBtnFileName[1][0] = FilePaths.getFilePaths( atmsMenuPath, "*.png" ); }
@@ -1260,7 +1260,7 @@ namespace DACS.Nodes
     private static void LoadSprayPaintMediumLookupTables()
     {
 		string atmsPath      = FilePaths.BaseDrawingToolsSprayPaint ;
-		string atmsMenuPath  = atmsPath + "\\ToolMenu" ;
+		string atmsMenuPath  = atmsPath + "/ToolMenu" ;
 
 		m_paintMediumTextureFileName[2] = new string[1][];
 		m_paintMediumMenuBtnFileName[2] = new string[1][];
@@ -1268,9 +1268,9 @@ namespace DACS.Nodes
 		m_paintMediumSoundFileName[2] = new string[1][];
 
 		m_paintMediumTextureFileName[2][0] = FilePaths.catenateFileLists(
-		    FilePaths.getFilePaths( atmsPath + "\\A1TLSPR_reveal", "*B.png" ), 
-		    FilePaths.getFilePaths( atmsPath + "\\A1TLSPR_scatter" , "*B.png" ) );
-		m_paintMediumMenuBtnFileName[2][0] = FilePaths.getFilePaths( atmsMenuPath + "\\SprayPaint_style_icons", "*.png" );
+		    FilePaths.getFilePaths( atmsPath + "/A1TLSPR_reveal", "*B.png" ), 
+		    FilePaths.getFilePaths( atmsPath + "/A1TLSPR_scatter" , "*B.png" ) );
+		m_paintMediumMenuBtnFileName[2][0] = FilePaths.getFilePaths( atmsMenuPath + "/SprayPaint_style_icons", "*.png" );
 
 		m_paintMediumSoundFileName[2][0] = m_spraySound;
 			
@@ -1281,11 +1281,11 @@ namespace DACS.Nodes
         int num_stamperMenus = -1;					// index of the imported images category
         if ( m_AcsActive == AcsID.AcsBase ) 
         {
-			string atmsPath      = FilePaths.BaseDrawingToolsStamper + "\\" ;
+			string atmsPath      = FilePaths.BaseDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
 
-			string atmsBasePath = FilePaths.BaseDrawingToolsStamper + "\\" ;
-			string atmsBaseMenuPath = atmsBasePath + "ToolMenu\\";
+			string atmsBasePath = FilePaths.BaseDrawingToolsStamper + "/" ;
+			string atmsBaseMenuPath = atmsBasePath + "ToolMenu/";
 
             int numCategories = 18;
             if( DACSEnvironment.DACSRegistry.IsTargetVersion() || DACSEnvironment.DACSRegistry.IsJalvaviaVersion() )
@@ -1373,8 +1373,8 @@ namespace DACS.Nodes
             m_stampCategoryTextureFileName[i++]       =  atmsBaseMenuPath + "A1TLSTA043.png";
             m_stampCategoryTextureFileName[i++]       =  atmsBaseMenuPath + "A1TLSTA044.png";
             m_stampCategoryTextureFileName[i++]       =  atmsBaseMenuPath + "A1TLSTA045.png";
-            m_stampCategoryTextureFileName[i++]       =  FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA046.png";
-            m_stampCategoryTextureFileName[i++]       =  FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA047.png";
+            m_stampCategoryTextureFileName[i++]       =  FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+            m_stampCategoryTextureFileName[i++]       =  FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 
             num_baseBkgMenus = i - 2;			// index for FilterFreedraw..
             num_stamperMenus = i - 1;			// index for imported images
@@ -1383,11 +1383,11 @@ namespace DACS.Nodes
 			num_baseBkgMenus = 4;				// index for FilterFreedraw..
 			num_stamperMenus = num_baseBkgMenus + 1;		// index for imported images
 
-			string atmsPath      = FilePaths.RalvovikDrawingToolsStamper + "\\" ;
+			string atmsPath      = FilePaths.RalvovikDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
 
-			string atmsBasePath = FilePaths.RalvovikDrawingToolsStamper + "\\";
-			string atmsBaseMenuPath = atmsBasePath + "ToolMenu\\";
+			string atmsBasePath = FilePaths.RalvovikDrawingToolsStamper + "/";
+			string atmsBaseMenuPath = atmsBasePath + "ToolMenu/";
 
 			m_paintMediumTextureFileName[3] = new string[6][];
 			m_paintMediumMenuBtnFileName[3] = new string[6][];
@@ -1408,18 +1408,18 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[1] = atmsBaseMenuPath + "A2TLSTA031.png";
 			m_stampCategoryTextureFileName[2] = atmsBaseMenuPath + "A2TLSTA032.png";
 			m_stampCategoryTextureFileName[3] = atmsBaseMenuPath + "A2TLSTA033.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA047.png";
+			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 		}
         else if ( m_AcsActive ==  AcsID.AcsTalrefen ) {
 			num_baseBkgMenus = 7;				// index for FilterFreedraw..
 			num_stamperMenus = num_baseBkgMenus + 1;		// index for imported images
 
-			string atmsPath      = FilePaths.TalrefenDrawingToolsStamper + "\\" ;
+			string atmsPath      = FilePaths.TalrefenDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
 
-			string atmsBasePath = FilePaths.TalrefenDrawingToolsStamper + "\\";
-			string atmsBaseMenuPath = atmsBasePath + "ToolMenu\\";
+			string atmsBasePath = FilePaths.TalrefenDrawingToolsStamper + "/";
+			string atmsBaseMenuPath = atmsBasePath + "ToolMenu/";
 
 			m_paintMediumTextureFileName[3] = new string[9][];
 			m_paintMediumMenuBtnFileName[3] = new string[9][];
@@ -1449,18 +1449,18 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[4] = atmsBaseMenuPath + "A5TLSTA032.png";
 			m_stampCategoryTextureFileName[5] = atmsBaseMenuPath + "A5TLSTA035.png";
 			m_stampCategoryTextureFileName[6] = atmsBaseMenuPath + "A5TLSTA036.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA047.png";
+			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 		}
 		else if ( m_AcsActive == AcsID.AcsDino ) {
 			num_baseBkgMenus = 5;				// index for FilterFreedraw..
 			num_stamperMenus = num_baseBkgMenus + 1;	// index for imported images
 			
-			string atmsPath      = FilePaths.DinoDrawingToolsStamper + "\\" ;
+			string atmsPath      = FilePaths.DinoDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
 
-			string atmsBasePath = FilePaths.DinoDrawingToolsStamper + "\\";
-			string atmsBaseMenuPath = atmsBasePath + "ToolMenu\\";
+			string atmsBasePath = FilePaths.DinoDrawingToolsStamper + "/";
+			string atmsBaseMenuPath = atmsBasePath + "ToolMenu/";
 
 			m_paintMediumTextureFileName[3] = new string[7][];
 			m_paintMediumMenuBtnFileName[3] = new string[7][];
@@ -1484,19 +1484,19 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[2] = atmsBaseMenuPath + "A3TLSTA032.png";
 			m_stampCategoryTextureFileName[3] = atmsBaseMenuPath + "A3TLSTA033.png";
 			m_stampCategoryTextureFileName[4] = atmsBaseMenuPath + "A3TLSTA034.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA047.png";
+			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 			
 
 		} else if ( m_AcsActive == AcsID.AcsPritevio ) {
 			num_baseBkgMenus = 6;				// index for FilterFreedraw..
 			num_stamperMenus = num_baseBkgMenus + 1;	// index for imported images
 
-			string atmsPath      = FilePaths.PritevioDrawingToolsStamper + "\\" ;
+			string atmsPath      = FilePaths.PritevioDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
 
-			string atmsBasePath = FilePaths.PritevioDrawingToolsStamper + "\\";
-			string atmsBaseMenuPath = atmsBasePath + "ToolMenu\\";
+			string atmsBasePath = FilePaths.PritevioDrawingToolsStamper + "/";
+			string atmsBaseMenuPath = atmsBasePath + "ToolMenu/";
 
 			m_paintMediumTextureFileName[3] = new string[8][];
 			m_paintMediumMenuBtnFileName[3] = new string[8][];
@@ -1523,8 +1523,8 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[3] = atmsBaseMenuPath + "A4TLSTA033.png";
 			m_stampCategoryTextureFileName[4] = atmsBaseMenuPath + "A4TLSTA035.png";
 			m_stampCategoryTextureFileName[5] = atmsBaseMenuPath + "A4TLSTA036.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "\\ToolMenu\\A1TLSTA047.png";
+			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 
 		}
 		MenuComponents.GalleryData    gallery      = new MenuComponents.GalleryData(new MenuComponents.GalleryData.Filter(FilterFreedraw));
@@ -1561,7 +1561,7 @@ namespace DACS.Nodes
     {
         if (m_AcsActive == AcsID.AcsBase) 
         {
-			string atmsPath = FilePaths.BaseDrawingToolsStamper + "\\" ;
+			string atmsPath = FilePaths.BaseDrawingToolsStamper + "/" ;
 			int numFiles = GetDirectoryCount( atmsPath + "A1TLSTAM", "*.png" );
 
             m_stamp10Sound = new string[numFiles];
@@ -1711,7 +1711,7 @@ namespace DACS.Nodes
 				m_stamp10Sound[i++] = "p02250";
 			}
 		} else if (m_AcsActive == AcsID.AcsRalvovik) {
-			string atmsPath = FilePaths.RalvovikDrawingToolsStamper + "\\" ;
+			string atmsPath = FilePaths.RalvovikDrawingToolsStamper + "/" ;
 			int numFiles = GetDirectoryCount( atmsPath + "A2TLSTAM", "*.png" );
 
 			m_stamp10Sound = new string[numFiles];
@@ -1753,7 +1753,7 @@ namespace DACS.Nodes
 			m_stamp10Sound[i++] = "p02230";
 			m_stamp10Sound[i++] = "p02250";
 		} else if (m_AcsActive == AcsID.AcsTalrefen) {
-			string atmsPath = FilePaths.TalrefenDrawingToolsStamper + "\\" ;
+			string atmsPath = FilePaths.TalrefenDrawingToolsStamper + "/" ;
 			int numFiles = GetDirectoryCount( atmsPath + "A5TLSTAM", "*.png" );
 
 			m_stamp10Sound = new string[numFiles];
@@ -1793,7 +1793,7 @@ namespace DACS.Nodes
 			
 
 		} else if (m_AcsActive == AcsID.AcsDino) {
-			string atmsPath = FilePaths.DinoDrawingToolsStamper + "\\" ;
+			string atmsPath = FilePaths.DinoDrawingToolsStamper + "/" ;
 			int numFiles = GetDirectoryCount( atmsPath + "A3TLSTAM", "*.png" );
 			
 			m_stamp10Sound = new string[numFiles];
@@ -1817,7 +1817,7 @@ namespace DACS.Nodes
 			m_stamp10Sound[i++] = "p01540";
 
 		} else if (m_AcsActive == AcsID.AcsPritevio) {
-			string atmsPath = FilePaths.PritevioDrawingToolsStamper + "\\" ;
+			string atmsPath = FilePaths.PritevioDrawingToolsStamper + "/" ;
 			int numFiles = GetDirectoryCount( atmsPath + "A4TLSTAM", "*.png" );
 
 			m_stamp10Sound = new string[numFiles];
@@ -1865,7 +1865,7 @@ namespace DACS.Nodes
 
         if (m_AcsActive == AcsID.AcsBase) 
         {
-            atmsPath = FilePaths.BaseDrawingToolsPaintBucket + "\\" ;
+            atmsPath = FilePaths.BaseDrawingToolsPaintBucket + "/" ;
 
             m_paintMediumTextureFileName[4][0] = FilePaths.getFilePaths ( atmsPath, "A1TLPBK??B.png" );
             if( DACSEnvironment.DACSRegistry.IsTargetVersion() )
@@ -1893,30 +1893,30 @@ namespace DACS.Nodes
         }
         else if ( m_AcsActive == AcsID.AcsRalvovik )
         {
-            atmsPath = FilePaths.RalvovikDrawingToolsPaintBucket + "\\" ;
+            atmsPath = FilePaths.RalvovikDrawingToolsPaintBucket + "/" ;
             m_paintMediumTextureFileName[4][0] = FilePaths.catenateFileLists(
-                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "\\" , "A1TLPBK01B.png" ), 
+                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "/" , "A1TLPBK01B.png" ), 
                 FilePaths.getFilePaths( atmsPath, "A2TLPB*.png" ) );
         }
         else if ( m_AcsActive == AcsID.AcsTalrefen )
         {
-            atmsPath = FilePaths.TalrefenDrawingToolsPaintBucket + "\\" ;
+            atmsPath = FilePaths.TalrefenDrawingToolsPaintBucket + "/" ;
             m_paintMediumTextureFileName[4][0] = FilePaths.catenateFileLists(
-                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "\\" , "A1TLPBK01B.png" ), 
+                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "/" , "A1TLPBK01B.png" ), 
                 FilePaths.getFilePaths( atmsPath, "A5TLPB*.png" ) );
         }
         else if ( m_AcsActive == AcsID.AcsDino )
         {
-            atmsPath = FilePaths.DinoDrawingToolsPaintBucket + "\\" ;
+            atmsPath = FilePaths.DinoDrawingToolsPaintBucket + "/" ;
             m_paintMediumTextureFileName[4][0] = FilePaths.catenateFileLists(
-                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "\\" , "A1TLPBK01B.png" ), 
+                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "/" , "A1TLPBK01B.png" ), 
                 FilePaths.getFilePaths( atmsPath, "A3TLPB*.png" ) );
         }
         else if ( m_AcsActive == AcsID.AcsPritevio )
         {
-            atmsPath = FilePaths.PritevioDrawingToolsPaintBucket + "\\" ;
+            atmsPath = FilePaths.PritevioDrawingToolsPaintBucket + "/" ;
             m_paintMediumTextureFileName[4][0] = FilePaths.catenateFileLists(
-                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "\\" , "A1TLPBK01B.png" ), 
+                FilePaths.getFilePaths( FilePaths.BaseDrawingToolsPaintBucket + "/" , "A1TLPBK01B.png" ), 
                 FilePaths.getFilePaths( atmsPath, "A4TLPB*.png" ) );
         }
 
@@ -1927,7 +1927,7 @@ namespace DACS.Nodes
     {
     
 		string atmsPath      = FilePaths.BaseDrawingToolsEraser ;
-		string atmsMenuPath  = atmsPath + "\\ToolMenu\\Erase_style_icons";
+		string atmsMenuPath  = atmsPath + "/ToolMenu/Erase_style_icons";
 
 		m_paintMediumTextureFileName[5] = new string[1][];
 		m_paintMediumMenuBtnFileName[5] = new string[1][];

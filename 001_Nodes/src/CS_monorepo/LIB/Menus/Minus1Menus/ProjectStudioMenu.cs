@@ -11,7 +11,7 @@ namespace DACS.Nodes.MenuComponents
 		public ProjectStudioMenu(Node parentNode)
 			: base (parentNode)
 		{
-			string imagePath = FilePaths.BaseProjectStudioMenu + @"\";
+			string imagePath = FilePaths.BaseProjectStudioMenu + @"/";
 			m_menuImage   = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, imagePath + "A1PSMEN001.png");
 			RolloverButton loCenterButton = new RolloverButton(this, 250, 276, imagePath + "A1PSMEN002.png", imagePath + "A1PSMEN009.png");
 			RolloverButton upLeftButton   = new RolloverButton(this,   0,  66, imagePath + "A1PSMEN003.png", imagePath + "A1PSMEN010.png");
@@ -51,7 +51,7 @@ namespace DACS.Nodes.MenuComponents
 
 			if (m_numAccessories > 1)
 			{
-				string galleryPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") + @"\";
+				string galleryPath = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") + @"/";
 				HighlightedButton backButton  = new HighlightedButton(this, 60, 650, galleryPath + "A1UTGAL011.png", galleryPath + "A1UTGAL012.png");
 				backButton.Click += new ButtonClickEventHandler(TransitionSound);
 				backButton.Click += new ButtonClickEventHandler(StartAcsChoiceMenu);

@@ -26,7 +26,7 @@ namespace DACS.Nodes.MenuComponents
 		}
 
 		private void BuildSaveMenu () {
-			String imagePath = FilePaths.BaseSaveDialog + @"\";
+			String imagePath = FilePaths.BaseSaveDialog + @"/";
 			m_menuImage = new TextureImage (m_CANVAS_WIDTH, m_CANVAS_HEIGHT, imagePath + "A1UTSVWN01.png");
 			HighlightedButton yes = new HighlightedButton (this, 346, 340, imagePath + "A1UTSVWN02.png", imagePath + "A1UTSVWN04.png" );
 			yes.Rollover += new ButtonRolloverEventHandler (OnRolloverSaveYes);
@@ -41,7 +41,7 @@ namespace DACS.Nodes.MenuComponents
 		}
 
 		private void BuildDeleteMenu () {
-			String imagePath = FilePaths.BaseDeleteDialog + @"\";
+			String imagePath = FilePaths.BaseDeleteDialog + @"/";
 			m_menuImage = new TextureImage (m_CANVAS_WIDTH, m_CANVAS_HEIGHT, imagePath + "A1UTDLWN01.png");
 			HighlightedButton yes = new HighlightedButton (this, 346, 340, imagePath + "A1UTDLWN02.png", imagePath + "A1UTDLWN04.png" );
 			yes.Rollover += new ButtonRolloverEventHandler (OnRolloverDeleteYes);

@@ -10,7 +10,7 @@ namespace DACS.Nodes.MenuComponents
 	{
 		public CraftMenu(Node parentNode):base(parentNode)
 		{
-			string basePath		=	FilePaths.BaseCraftsMenu+"\\A1";
+			string basePath		=	FilePaths.BaseCraftsMenu+"/A1";
 			string highlightPath	=	basePath + "CRMEN003.png";
 			
 			m_menuImage			=	new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, basePath + "CRMEN001.png");

@@ -23,21 +23,21 @@ namespace DACS.Nodes.MenuComponents
 		private static string[] m_imagePrefixByAccessory = 
 			new string[5]
 			{
-				FilePaths.BaseCreateABookMenu		+ "\\A1CBMEN00",
-				FilePaths.RalvovikCreateABookMenu		+ "\\A2CBMEN00",
-				FilePaths.TalrefenCreateABookMenu		+ "\\A5CBMEN00",
-				FilePaths.DinoCreateABookMenu		+ "\\A3CBMEN00",
-				FilePaths.PritevioCreateABookMenu		+ "\\A4CBMEN00"
+				FilePaths.BaseCreateABookMenu		+ "/A1CBMEN00",
+				FilePaths.RalvovikCreateABookMenu		+ "/A2CBMEN00",
+				FilePaths.TalrefenCreateABookMenu		+ "/A5CBMEN00",
+				FilePaths.DinoCreateABookMenu		+ "/A3CBMEN00",
+				FilePaths.PritevioCreateABookMenu		+ "/A4CBMEN00"
 			};
 		
 		private static string[] m_imagePrefixByAccessorySpecial = 
 			new string[5]
 			{
-				FilePaths.BaseCreateABookMenu		+ "\\A1CBMEN00",		// Base
-				FilePaths.RalvovikProjectsScrapbookMenu	+ "\\A2NP5MEN0",	// Ralvovik Scrapbook
-				FilePaths.TalrefenProjectsAlbumMenu		+ "\\A5NP5MEN0",	// Talrefen Album
-				FilePaths.BaseCreateABookMenu		+ "\\A1CBMEN00",		// Dino
-				FilePaths.PritevioProjectsJournalMenu		+ "\\A4NP5MEN0"		// Pritevio Book
+				FilePaths.BaseCreateABookMenu		+ "/A1CBMEN00",		// Base
+				FilePaths.RalvovikProjectsScrapbookMenu	+ "/A2NP5MEN0",	// Ralvovik Scrapbook
+				FilePaths.TalrefenProjectsAlbumMenu		+ "/A5NP5MEN0",	// Talrefen Album
+				FilePaths.BaseCreateABookMenu		+ "/A1CBMEN00",		// Dino
+				FilePaths.PritevioProjectsJournalMenu		+ "/A4NP5MEN0"		// Pritevio Book
 			};
 		
 		private HighlightedButton title		= null;
@@ -97,7 +97,7 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else	// keep current Ralvovik with new option
 			{
-				highlightPath = FilePaths.BaseCreateABookMenu + "\\A1CBMEN003.png";
+				highlightPath = FilePaths.BaseCreateABookMenu + "/A1CBMEN003.png";
 				m_menuImage			=	new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, basePath + "1.png");
 
 				title				=	new HighlightedButton(this, 200,	260,	basePath + "2.png", highlightPath);

@@ -14,10 +14,10 @@ namespace DACS.Nodes.MenuComponents
 			string acs = "";
 			switch(m_AcsActive)
 			{	
-				case	AcsID.AcsBase:	dir =	FilePaths.BaseCreateAPartyMenu	+ "\\";	acs = "1";	break;
-				case	AcsID.AcsPritevio:	dir =	FilePaths.PritevioCreateAPartyMenu	+ "\\";	acs = "4";	break;	
-				case	AcsID.AcsDino:	dir =	FilePaths.DinoCreateAPartyMenu	+ "\\";	acs = "3";	break;	
-				case	AcsID.AcsTalrefen:	dir =	FilePaths.TalrefenCreateAPartyMenu	+ "\\";	acs = "5";	break;	
+				case	AcsID.AcsBase:	dir =	FilePaths.BaseCreateAPartyMenu	+ "/";	acs = "1";	break;
+				case	AcsID.AcsPritevio:	dir =	FilePaths.PritevioCreateAPartyMenu	+ "/";	acs = "4";	break;	
+				case	AcsID.AcsDino:	dir =	FilePaths.DinoCreateAPartyMenu	+ "/";	acs = "3";	break;	
+				case	AcsID.AcsTalrefen:	dir =	FilePaths.TalrefenCreateAPartyMenu	+ "/";	acs = "5";	break;	
 			}
 
 			string basePath		=	dir + "A" + acs;

@@ -56,7 +56,7 @@ namespace DACS.Nodes.MenuComponents
          string SlideRightImgFileName = null;
 
          //Set paths for icons and object in the menu
-         folderPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsBackground, "ToolMenu") + "\\";
+         folderPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsBackground, "ToolMenu") + "/";
          BackArrowImgFileName = folderPath + "A1TLBKD010.png";
          m_trayImage = new DACS.Images.TextureImage(folderPath + "A1TLBKD001.png");
          FwdArrowImgFileName = folderPath + "A1TLBKD011.png";

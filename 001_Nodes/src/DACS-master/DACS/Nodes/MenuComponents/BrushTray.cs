@@ -35,7 +35,7 @@ namespace DACS.Nodes.MenuComponents
          : base(parentNode, totalTimeInTenthsSeconds)
       {
          //Paths for PaintMediums' Images
-         string trayPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsPaintbrush, "*ToolMenu*") + "\\";
+         string trayPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsPaintbrush, "*ToolMenu*") + "/";
 
          //Set the tray images
          this.m_trayImage = new DACS.Images.TextureImage(trayPath + "A1TLPAB001.png");

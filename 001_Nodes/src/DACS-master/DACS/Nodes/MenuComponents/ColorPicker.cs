@@ -130,9 +130,9 @@ namespace DACS.Nodes.MenuComponents
          this.m_isOnScreen = false;
          m_stylusOnTop = false;
 
-         this.m_bkgImage = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.BaseDrawingToolsColorPalette + "\\A1TLPAL001.png");
-         this.m_paletteImage = new DACS.Images.TextureImage(FilePaths.BaseDrawingToolsColorPalette + "\\A1TLPAL002.png");
-         this.m_highlightImage = new DACS.Images.TextureImage(64, 64, FilePaths.BaseDrawingToolsColorPalette + "\\A1TLPAL003.png");
+         this.m_bkgImage = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.BaseDrawingToolsColorPalette + "/A1TLPAL001.png");
+         this.m_paletteImage = new DACS.Images.TextureImage(FilePaths.BaseDrawingToolsColorPalette + "/A1TLPAL002.png");
+         this.m_highlightImage = new DACS.Images.TextureImage(64, 64, FilePaths.BaseDrawingToolsColorPalette + "/A1TLPAL003.png");
 
          // The palette image must be take up exactly 30% of the screen width.
          this.m_topLeftX = -1;

@@ -76,14 +76,14 @@ namespace DACS.Nodes.MenuComponents
 			int intChar;
 			
 			try{
-				string fontID = (fontInfo.IndexOf('\\')>=0)?(fontInfo):((string)fontMap[fontInfo]);
+				string fontID = (fontInfo.IndexOf(Path.DirectorySeparatorChar)>=0)?(fontInfo):((string)fontMap[fontInfo]);
 
 				string drawingPath = (string)fontMap[fontID];
 
 				intChar = (int)kbdChar;
 				string charHex = intChar.ToString("x").PadLeft(4, '0');
 
-				file = fontID + @"\A1TLTY" + drawingPath + charHex + ".png";
+				file = fontID + @"/A1TLTY" + drawingPath + charHex + ".png";
 			}catch(Exception){}
 
 			if (!File.Exists(file))
@@ -91,7 +91,7 @@ namespace DACS.Nodes.MenuComponents
 				intChar = (int)'?';
 				string charHex = intChar.ToString("x").PadLeft(4, '0');
 
-				file = fontMap["A"] + @"\A1TLTYA" + charHex + ".png";
+				file = fontMap["A"] + @"/A1TLTYA" + charHex + ".png";
 			}
 
 			return file;

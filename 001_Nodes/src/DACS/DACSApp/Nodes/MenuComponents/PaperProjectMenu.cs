@@ -17,19 +17,19 @@ namespace DACS.Nodes.MenuComponents {
 
             switch (Node.m_AcsActive) {
                 case Node.AcsID.AcsBase:
-                    folderImages = FilePaths.BasePaperProjectsMenu + @"\";
+                    folderImages = FilePaths.BasePaperProjectsMenu + @"/";
                     initialLetter = "1";
                     break;
                 case Node.AcsID.AcsPritevio:
-                    folderImages = FilePaths.PritevioPaperProjectsMenu + @"\";
+                    folderImages = FilePaths.PritevioPaperProjectsMenu + @"/";
                     initialLetter = "4";
                     break;
                 case Node.AcsID.AcsDino:
-                    folderImages = FilePaths.DinoPaperProjectsMenu + @"\";
+                    folderImages = FilePaths.DinoPaperProjectsMenu + @"/";
                     initialLetter = "3";
                     break;
                 case Node.AcsID.AcsTalrefen:
-                    folderImages = FilePaths.TalrefenPaperProjectsMenu + @"\";
+                    folderImages = FilePaths.TalrefenPaperProjectsMenu + @"/";
                     initialLetter = "5";
                     break;
             }

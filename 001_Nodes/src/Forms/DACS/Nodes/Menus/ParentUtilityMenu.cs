@@ -81,7 +81,7 @@ namespace DACS.Nodes.MenuComponents
         public ParentUtilityMenu( Node parentNode, int startTab ) : base( parentNode )
         {
             m_tabIndex = startTab;
-            string folder = FilePaths.BaseUtilitiesParent + "\\";
+            string folder = FilePaths.BaseUtilitiesParent + "/";
 			m_menuImage = new DACS.Images.TextureImage( m_CANVAS_WIDTH, m_CANVAS_HEIGHT,  folder + "A1UTPAR001.png" );
 
 			m_folderPath = new string[MAX_NEMBER_MENU];
@@ -102,7 +102,7 @@ namespace DACS.Nodes.MenuComponents
         {
             m_tabIndex = (int)m_TAB_INDEX_PASSWORD;
             m_CreatePsw = true;
-            string folder = FilePaths.BaseUtilitiesParent + "\\";
+            string folder = FilePaths.BaseUtilitiesParent + "/";
             m_menuImage = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, folder + "A1UTPAR001.png");
 
             m_folderPath = new string[3];
@@ -230,16 +230,16 @@ namespace DACS.Nodes.MenuComponents
 			catch (Exception) {}
 
 			m_folderPath[m_TAB_INDEX_PRINT] = FilePaths.BaseUtilitiesParentPrintControls;
-			m_tabImage[m_TAB_INDEX_PRINT] = new DACS.Images.TextureImage( m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA01.png");
+			m_tabImage[m_TAB_INDEX_PRINT] = new DACS.Images.TextureImage( m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA01.png");
 			m_menuComponent [m_TAB_INDEX_PRINT] = new ArrayList ();
 
-			OffsetButton plusTopButton = new OffsetButton(this, 500f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA04.png");
-			OffsetButton minusTopButton = new OffsetButton(this, 500f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA05.png");
+			OffsetButton plusTopButton = new OffsetButton(this, 500f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
+			OffsetButton minusTopButton = new OffsetButton(this, 500f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
 
-			OffsetButton plusBottomButton = new OffsetButton(this, 550f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA04.png");
-			OffsetButton minusBottomButton = new OffsetButton(this, 550f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA05.png");
+			OffsetButton plusBottomButton = new OffsetButton(this, 550f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
+			OffsetButton minusBottomButton = new OffsetButton(this, 550f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
 
-			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB06.png");
+			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB06.png");
 			okButton.Click += new ButtonClickEventHandler (HandleOk);
 
 			okButton.Click += new ButtonClickEventHandler(onClickOK);
@@ -261,8 +261,8 @@ namespace DACS.Nodes.MenuComponents
 				minusBottomButton.Disable ();
 			}
 
-			NumericUpDown printTensControl = new NumericUpDown(this, 500f, 400f, m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA03.png", 18, 0, 9);
-			NumericUpDown printOnesControl = new NumericUpDown(this, 550f, 400f, m_folderPath[m_TAB_INDEX_PRINT] + "\\A1UTPARA03.png", 18, 0, 9);
+			NumericUpDown printTensControl = new NumericUpDown(this, 500f, 400f, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA03.png", 18, 0, 9);
+			NumericUpDown printOnesControl = new NumericUpDown(this, 550f, 400f, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA03.png", 18, 0, 9);
 
 			for (int i = 0; i < (maxPrintPagesPerSession % 10); i++)
 			{
@@ -383,23 +383,23 @@ namespace DACS.Nodes.MenuComponents
 
         private void LoadTabPasswordMenuComponentsCreate()
         {
-            string folder = FilePaths.BaseUtilitiesParent + "\\";
+            string folder = FilePaths.BaseUtilitiesParent + "/";
 
             m_folderPath[1] = FilePaths.BaseUtilitiesParentPasswordSet;
-            m_tabImage[1] = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.BaseCreatePassword + "\\A1UTPARB30.png");
+            m_tabImage[1] = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.BaseCreatePassword + "/A1UTPARB30.png");
             m_menuComponent[1] = new ArrayList();
 
-            m_hintImage[0] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "\\A1UTPARB23.png");
-            m_hintImage[1] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "\\A1UTPARB24.png");
-            m_hintImage[2] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "\\A1UTPARB25.png");
-            m_hintImage[3] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "\\A1UTPARB26.png");
+            m_hintImage[0] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "/A1UTPARB23.png");
+            m_hintImage[1] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "/A1UTPARB24.png");
+            m_hintImage[2] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "/A1UTPARB25.png");
+            m_hintImage[3] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "/A1UTPARB26.png");
 
             PasswordChoiceControl passChoice = new PasswordChoiceControl(this, 197f, 312f, 0);
             if (PersistentData.getValueOf("PasswordSet") == "N") passChoice.setPasswordOff();
             else if (PersistentData.getValueOf("PasswordSet") == "Y") passChoice.setPasswordOn();
 
-            HighlightedButton prevHintImageButton = new HighlightedButton(this, 139f, 210f, FilePaths.BaseCreatePassword + "\\A1UTPARB31.png", FilePaths.BaseCreatePassword + "\\A1UTPARB33.png");
-            HighlightedButton nextHintImageButton = new HighlightedButton(this, 488f, 210f, FilePaths.BaseCreatePassword + "\\A1UTPARB32.png", FilePaths.BaseCreatePassword + "\\A1UTPARB34.png");
+            HighlightedButton prevHintImageButton = new HighlightedButton(this, 139f, 210f, FilePaths.BaseCreatePassword + "/A1UTPARB31.png", FilePaths.BaseCreatePassword + "/A1UTPARB33.png");
+            HighlightedButton nextHintImageButton = new HighlightedButton(this, 488f, 210f, FilePaths.BaseCreatePassword + "/A1UTPARB32.png", FilePaths.BaseCreatePassword + "/A1UTPARB34.png");
 
             System.Drawing.Font fontNew;
             try { fontNew = new System.Drawing.Font("Times New Roman", 20, System.Drawing.FontStyle.Bold); }
@@ -410,11 +410,11 @@ namespace DACS.Nodes.MenuComponents
             passwordKBSupport.resetTextString();
 
             KeyboardOffsetButtonLetter[] passwordKeys = setupPasswordKeyboard();
-            DACS.Images.TextureImage BSimage = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB15.png");
+            DACS.Images.TextureImage BSimage = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB15.png");
 
             KeyboardButton BSbutton = new KeyboardButton(this, 220f, NUMBER_KEYS_Y_POS, OFFSET_X, OFFSET_Y, '\b', BSimage, null);
 
-            HighlightedButton okButton = new HighlightedButton(this, 645f, 523f, FilePaths.BaseCreatePassword + "\\A1UTPARB40.png", FilePaths.BaseCreatePassword + "\\A1UTPARB41.png");
+            HighlightedButton okButton = new HighlightedButton(this, 645f, 523f, FilePaths.BaseCreatePassword + "/A1UTPARB40.png", FilePaths.BaseCreatePassword + "/A1UTPARB41.png");
             okButton.Click += new ButtonClickEventHandler(HandleOk);
             okButton.Click += new ButtonClickEventHandler(passwordSet);
             okButton.Click += new ButtonClickEventHandler(StartDACS);
@@ -468,15 +468,15 @@ namespace DACS.Nodes.MenuComponents
         
         private void LoadTabPasswordMenuComponentsNew()
         {
-            string folder = FilePaths.BaseUtilitiesParent + "\\";
+            string folder = FilePaths.BaseUtilitiesParent + "/";
             m_folderPath[m_TAB_INDEX_PASSWORD] = FilePaths.BaseUtilitiesParentPasswordSet;
-			m_tabImage[m_TAB_INDEX_PASSWORD] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB01.png");
+			m_tabImage[m_TAB_INDEX_PASSWORD] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB01.png");
 			m_menuComponent [m_TAB_INDEX_PASSWORD] = new ArrayList ();
 
-			m_hintImage[0] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB08.png");
-			m_hintImage[1] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB09.png");
-			m_hintImage[2] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB10.png");
-			m_hintImage[3] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB11.png");
+			m_hintImage[0] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB08.png");
+			m_hintImage[1] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB09.png");
+			m_hintImage[2] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB10.png");
+			m_hintImage[3] = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB11.png");
 
 			PasswordChoiceControl passChoice = new PasswordChoiceControl(this, 197f, 312f, 1);
 			if (PersistentData.getValueOf ("PasswordSet") == "N")
@@ -485,8 +485,8 @@ namespace DACS.Nodes.MenuComponents
 				if (PersistentData.getValueOf ("PasswordSet") == "Y")
 					passChoice.setPasswordOn();
 
-			HighlightedButton prevHintImageButton = new HighlightedButton(this, 245f, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "\\A1UTPARB17.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "\\A1UTPARB19.png");
-			HighlightedButton nextHintImageButton = new HighlightedButton(this, m_HALF_CANVAS_WIDTH, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "\\A1UTPARB18.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "\\A1UTPARB20.png");
+			HighlightedButton prevHintImageButton = new HighlightedButton(this, 245f, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB17.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB19.png");
+			HighlightedButton nextHintImageButton = new HighlightedButton(this, m_HALF_CANVAS_WIDTH, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB18.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB20.png");
 
 			System.Drawing.Font fontNew;
 			try { fontNew = new System.Drawing.Font("Times New Roman", 18, System.Drawing.FontStyle.Bold); }
@@ -497,11 +497,11 @@ namespace DACS.Nodes.MenuComponents
             passwordKBSupport.resetTextString();
 
             KeyboardOffsetButtonLetter[] passwordKeys = setupPasswordKeyboard();
-            DACS.Images.TextureImage BSimage = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB15.png");
+            DACS.Images.TextureImage BSimage = new DACS.Images.TextureImage(FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB15.png");
 
             KeyboardButton BSbutton = new KeyboardButton(this, 220f, NUMBER_KEYS_Y_POS, OFFSET_X, OFFSET_Y, '\b', BSimage, null);
 
-            HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB06.png");
+            HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB06.png");
 			
 			okButton.Click += new ButtonClickEventHandler(HandleOk);
 			okButton.Click += new ButtonClickEventHandler(World.theWorld.StartChildUtilityMenu);
@@ -563,7 +563,7 @@ namespace DACS.Nodes.MenuComponents
 			for ( int key = 0; key < keySequence.Length; key ++ )
 			{
 				passwordKeyboardKeys [ key ] =
-					new KeyboardOffsetButtonLetter( this, keyXY [key] [0], keyXY [key] [1], OFFSET_X, OFFSET_Y, KeyboardSupport.toUpper(keySequence[key]), m_folderPath[m_TAB_INDEX_PASSWORD] + "\\A1UTPARB13.png");
+					new KeyboardOffsetButtonLetter( this, keyXY [key] [0], keyXY [key] [1], OFFSET_X, OFFSET_Y, KeyboardSupport.toUpper(keySequence[key]), m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB13.png");
 			}
 
 			return passwordKeyboardKeys;
@@ -674,7 +674,7 @@ namespace DACS.Nodes.MenuComponents
 
 		private void LoadTabHelpMenuComponents()
 		{
-			string folder = FilePaths.BaseUtilitiesParent + "\\";
+			string folder = FilePaths.BaseUtilitiesParent + "/";
 			float QuestionButtonstartX = 260;
 
 			if( (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.French)
@@ -682,15 +682,15 @@ namespace DACS.Nodes.MenuComponents
 				QuestionButtonstartX = 0;
 
 			m_folderPath[m_TAB_INDEX_HELP] = FilePaths.BaseUtilitiesParentHelp;
-			m_tabImage[m_TAB_INDEX_HELP] = new DACS.Images.TextureImage(m_folderPath[m_TAB_INDEX_HELP] + "\\A1UTPARC01.png");
+			m_tabImage[m_TAB_INDEX_HELP] = new DACS.Images.TextureImage(m_folderPath[m_TAB_INDEX_HELP] + "/A1UTPARC01.png");
 			m_menuComponent [m_TAB_INDEX_HELP] = new ArrayList ();				
 
 			m_folderPath[m_TAB_HELP_ANSWER_1] = FilePaths.BaseUtilitiesParentHelpAnswers;
-			m_tabImage[m_TAB_HELP_ANSWER_1] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_1] + "\\A1UTPARC30.png");
+			m_tabImage[m_TAB_HELP_ANSWER_1] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_1] + "/A1UTPARC30.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_1] = new ArrayList ();
 
 			m_folderPath[m_TAB_HELP_ANSWER_1_1] = FilePaths.BaseUtilitiesParentHelpAnswers;  // 2019-10-07, for developers usage only
-			m_tabImage[m_TAB_HELP_ANSWER_1_1] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_1] + "\\A1UTPARC31.png");
+			m_tabImage[m_TAB_HELP_ANSWER_1_1] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_1] + "/A1UTPARC31.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_1_1] = new ArrayList ();
 
 			// 2019-10-07, Add the screen for translators only, only for Dutch, German, English and Greek
@@ -700,55 +700,55 @@ namespace DACS.Nodes.MenuComponents
 				|| (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek) )
 			{
 				m_folderPath [m_TAB_HELP_ANSWER_1_2] = FilePaths.BaseUtilitiesParentHelpAnswers;
-				m_tabImage [m_TAB_HELP_ANSWER_1_2] = new DACS.Images.TextureImage (m_folderPath [m_TAB_HELP_ANSWER_1]	+ "\\A1UTPARC37.png");
+				m_tabImage [m_TAB_HELP_ANSWER_1_2] = new DACS.Images.TextureImage (m_folderPath [m_TAB_HELP_ANSWER_1]	+ "/A1UTPARC37.png");
 				m_menuComponent [m_TAB_HELP_ANSWER_1_2] = new ArrayList ();
 			}
 
 			m_folderPath[m_TAB_HELP_ANSWER_2] = FilePaths.BaseUtilitiesParentHelpAnswers;
-			m_tabImage[m_TAB_HELP_ANSWER_2] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_2] + "\\A1UTPARC32.png");
+			m_tabImage[m_TAB_HELP_ANSWER_2] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_2] + "/A1UTPARC32.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_2] = new ArrayList ();
 
 			m_folderPath[m_TAB_HELP_ANSWER_3] = FilePaths.BaseUtilitiesParentHelpAnswers;
-			m_tabImage[m_TAB_HELP_ANSWER_3] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_3] + "\\A1UTPARC33.png");
+			m_tabImage[m_TAB_HELP_ANSWER_3] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_3] + "/A1UTPARC33.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_3] = new ArrayList ();
 
 			//2019-03-05
 			m_folderPath[m_TAB_HELP_ANSWER_3_1] = FilePaths.BaseUtilitiesParentHelpAnswers;
-			m_tabImage[m_TAB_HELP_ANSWER_3_1] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_3_1] + "\\A1UTPARC34.png");
+			m_tabImage[m_TAB_HELP_ANSWER_3_1] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_3_1] + "/A1UTPARC34.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_3_1] = new ArrayList ();
 			
 			m_folderPath[m_TAB_HELP_ANSWER_4] = FilePaths.BaseUtilitiesParentHelpAnswers;
-			m_tabImage[m_TAB_HELP_ANSWER_4] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_4] + "\\A1UTPARC35.png");
+			m_tabImage[m_TAB_HELP_ANSWER_4] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_4] + "/A1UTPARC35.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_4] = new ArrayList ();
 			
 			m_folderPath[m_TAB_HELP_ANSWER_5] = FilePaths.BaseUtilitiesParentHelpAnswers;
-			m_tabImage[m_TAB_HELP_ANSWER_5] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_5] + "\\A1UTPARC36.png");
+			m_tabImage[m_TAB_HELP_ANSWER_5] = new DACS.Images.TextureImage(m_folderPath[m_TAB_HELP_ANSWER_5] + "/A1UTPARC36.png");
 			m_menuComponent [m_TAB_HELP_ANSWER_5] = new ArrayList ();		
 
-			HighlightedButton question_1_Button = new HighlightedButton(this, QuestionButtonstartX, 260f, FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC02.png", FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC07.png");
+			HighlightedButton question_1_Button = new HighlightedButton(this, QuestionButtonstartX, 260f, FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC02.png", FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC07.png");
 			question_1_Button.Click += new ButtonClickEventHandler(StartMenuAnswer1_0);
 
-			HighlightedButton question_2_Button = new HighlightedButton(this, QuestionButtonstartX, 310f, FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC03.png", FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC08.png");
+			HighlightedButton question_2_Button = new HighlightedButton(this, QuestionButtonstartX, 310f, FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC03.png", FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC08.png");
 			question_2_Button.Click += new ButtonClickEventHandler(StartMenuAnswer2);
 
-			HighlightedButton question_3_Button = new HighlightedButton(this, QuestionButtonstartX, 360f, FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC04.png", FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC09.png");
+			HighlightedButton question_3_Button = new HighlightedButton(this, QuestionButtonstartX, 360f, FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC04.png", FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC09.png");
 			question_3_Button.Click += new ButtonClickEventHandler(StartMenuAnswer3);
 
-			HighlightedButton question_4_Button = new HighlightedButton(this, QuestionButtonstartX, 410f, FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC05.png", FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC10.png");
+			HighlightedButton question_4_Button = new HighlightedButton(this, QuestionButtonstartX, 410f, FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC05.png", FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC10.png");
 			question_4_Button.Click += new ButtonClickEventHandler(StartMenuAnswer4);
 
-			HighlightedButton question_5_Button = new HighlightedButton(this, QuestionButtonstartX, 460f, FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC06.png", FilePaths.BaseUtilitiesParentHelpQuestions + "\\A1UTPARC11.png");
+			HighlightedButton question_5_Button = new HighlightedButton(this, QuestionButtonstartX, 460f, FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC06.png", FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC11.png");
 			question_5_Button.Click += new ButtonClickEventHandler(StartMenuAnswer5);
 
-			HighlightedButton contnueAnswerButton = new HighlightedButton(this, 400f, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "\\A1UTPARC20.png", FilePaths.BaseUtilitiesParentHelpAnswers + "\\A1UTPARC23.png");
+			HighlightedButton contnueAnswerButton = new HighlightedButton(this, 400f, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC20.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC23.png");
 			contnueAnswerButton.Click += new ButtonClickEventHandler (ContinueAnswer);
-			HighlightedButton backQuestionButton = new HighlightedButton(this, LETTER_KEYS_ROW_3_Y_POS, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "\\A1UTPARC21.png", FilePaths.BaseUtilitiesParentHelpAnswers + "\\A1UTPARC24.png");
+			HighlightedButton backQuestionButton = new HighlightedButton(this, LETTER_KEYS_ROW_3_Y_POS, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC21.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC24.png");
 			backQuestionButton.Click += new ButtonClickEventHandler (BackToHelpAnswer1_0);
 
-			HighlightedButton returnButton = new HighlightedButton(this, 200f, 525f, FilePaths.BaseUtilitiesParentHelpAnswers + "\\A1UTPARC22.png", FilePaths.BaseUtilitiesParentHelpAnswers + "\\A1UTPARC25.png");
+			HighlightedButton returnButton = new HighlightedButton(this, 200f, 525f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC22.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC25.png");
 			returnButton.Click += new ButtonClickEventHandler (BackToHelp);
 			
-			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB06.png");
+			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB06.png");
 			okButton.Click += new ButtonClickEventHandler (HandleOk);
 			okButton.Click += new ButtonClickEventHandler(World.theWorld.StartChildUtilityMenu);
 			okButton.Click += new ButtonClickEventHandler(World.theWorld.OnTrayClose);
@@ -883,7 +883,7 @@ namespace DACS.Nodes.MenuComponents
 
 		private void LoadTabVersionMenuComponents()
 		{
-			string folder = FilePaths.BaseUtilitiesParent + "\\";
+			string folder = FilePaths.BaseUtilitiesParent + "/";
 
 			System.Drawing.Font fontNew;
 			try { fontNew = new System.Drawing.Font("Times New Roman", 18, System.Drawing.FontStyle.Bold); }
@@ -901,10 +901,10 @@ namespace DACS.Nodes.MenuComponents
 			versionAccessories.insertionPoint = false;
 
 			m_folderPath[m_TAB_INDEX_VERSION] = FilePaths.BaseUtilitiesParentVersion;
-			m_tabImage[m_TAB_INDEX_VERSION] = new DACS.Images.TextureImage(m_folderPath[m_TAB_INDEX_VERSION] + "\\A1UTPARD01.png");
+			m_tabImage[m_TAB_INDEX_VERSION] = new DACS.Images.TextureImage(m_folderPath[m_TAB_INDEX_VERSION] + "/A1UTPARD01.png");
 			m_menuComponent[m_TAB_INDEX_VERSION] = new ArrayList ();
 
-			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "\\A1UTPARB06.png");
+			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB06.png");
 			okButton.Click += new ButtonClickEventHandler(HandleOk);
 			okButton.Click += new ButtonClickEventHandler(World.theWorld.StartChildUtilityMenu);
 			okButton.Click += new ButtonClickEventHandler(World.theWorld.OnTrayClose);

@@ -21,7 +21,7 @@ public sealed class EraserTray : Tray
     public EraserTray(Node parentNode, int totalTimeInTenthsSeconds)
         : base(parentNode, totalTimeInTenthsSeconds)
     {
-            string foldername = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsEraser, "*ToolMenu*")+"\\";
+            string foldername = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsEraser, "*ToolMenu*")+"/";
             m_trayImage = new TextureImage(foldername + "A1TLERS001.png");
             SetTrayPosition();
             m_paintIndex = 1;
@@ -46,19 +46,19 @@ public sealed class EraserTray : Tray
                 new Selection(ToolThumbnailGroup,
                 0, 320, 86,
                 new StoredThumbnailImage(
-               foldername + "Erase_style_icons\\A1TLERS01A.png",
+               foldername + "Erase_style_icons/A1TLERS01A.png",
                 foldername + "A1TLERS002.png"));
             Selection EraseStyleChoice1 =
                 new Selection(ToolThumbnailGroup,
                 1, 320, 131,
                 new StoredThumbnailImage(
-                foldername + "Erase_style_icons\\A1TLERS02A.png",
+                foldername + "Erase_style_icons/A1TLERS02A.png",
                 foldername + "A1TLERS002.png"));
             Selection EraseStyleChoice2 =
                 new Selection(ToolThumbnailGroup,
                 2, 320, 176,
                 new StoredThumbnailImage(
-                foldername + "Erase_style_icons\\A1TLERS03A.png",
+                foldername + "Erase_style_icons/A1TLERS03A.png",
                 foldername + "A1TLERS002.png"));
 
             EraserChoiceSmall.Click += choiceSizeSmall_Click;

@@ -21,7 +21,7 @@ public sealed class FullscreenEraseTray : Tray
     public FullscreenEraseTray(Node parentNode, int totalTimeInTenthsSeconds)
         : base(parentNode, totalTimeInTenthsSeconds)
     {
-        string foldername = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsFSE, "ToolMenu")+"\\";
+        string foldername = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsFSE, "ToolMenu")+"/";
         m_trayImage = new Images.TextureImage(foldername + "A1TLFSE001.png");
         SetTrayPosition();
 

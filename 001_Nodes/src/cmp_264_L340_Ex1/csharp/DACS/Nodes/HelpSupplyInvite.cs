@@ -58,7 +58,7 @@ namespace DACS.Nodes
             IList supplyCells = new ArrayList();
 
             //Folder holding the supply icons
-            String supplyPath = FilePaths.BaseBuddyAnimation + "\\A1BA07\\Supply_icons";
+            String supplyPath = FilePaths.BaseBuddyAnimation + "/A1BA07/Supply_icons";
 
             //Retrive all the bubble cells
             TextureImage[] a1BA07tl12 = AnimationSequence2D.RetrieveAnimationCells(FilePaths.getFilePaths(supplyPath, "A1BA07TL12.png"));
@@ -190,7 +190,7 @@ namespace DACS.Nodes
             {
                 //Base
                 case Node.AcsID.AcsBase:
-                    animationPath = FilePaths.BaseBuddyAnimation + "\\A1BA07\\";
+                    animationPath = FilePaths.BaseBuddyAnimation + "/A1BA07/";
                     activateCells.Add(animationPath + "A1BA07F001.png");
                     activateCells.Add(animationPath + "A1BA07F007.png");
                     activateCells.Add(animationPath + "A1BA07F008.png");
@@ -215,7 +215,7 @@ namespace DACS.Nodes
 
                 //Ralvovik
                 case Node.AcsID.AcsRalvovik:
-                    animationPath = FilePaths.RalvovikBuddyAnimation + "\\A2BA07\\";
+                    animationPath = FilePaths.RalvovikBuddyAnimation + "/A2BA07/";
                     activateCells.Add(animationPath + "A2BA07F001.png");
                     activateCells.Add(animationPath + "A2BA07F002.png");
                     activateCells.Add(animationPath + "A2BA07F003.png");
@@ -237,7 +237,7 @@ namespace DACS.Nodes
 
                 //Talrefen
                 case Node.AcsID.AcsTalrefen:
-                    animationPath = FilePaths.TalrefenBuddyAnimation + "\\A5BA07\\";
+                    animationPath = FilePaths.TalrefenBuddyAnimation + "/A5BA07/";
                     activateCells.Add(animationPath + "A5BA07F001.png");
                     activateCells.Add(animationPath + "A5BA07F002.png");
                     activateCells.Add(animationPath + "A5BA07F003.png");
@@ -260,7 +260,7 @@ namespace DACS.Nodes
 
                 //Dino
                 case Node.AcsID.AcsDino:
-                    animationPath = FilePaths.DinoBuddyAnimation + "\\A3BA07\\";
+                    animationPath = FilePaths.DinoBuddyAnimation + "/A3BA07/";
                     activateCells.Add(animationPath + "A3BA07F001.png");
                     activateCells.Add(animationPath + "A3BA07F002.png");
                     activateCells.Add(animationPath + "A3BA07F003.png");
@@ -282,7 +282,7 @@ namespace DACS.Nodes
 
                 //Pritevio
                 case Node.AcsID.AcsPritevio:
-                    animationPath = FilePaths.PritevioBuddyAnimation + "\\A4BA07\\";
+                    animationPath = FilePaths.PritevioBuddyAnimation + "/A4BA07/";
                     activateCells.Add(animationPath + "A4BA07F001.png");
                     activateCells.Add(animationPath + "A4BA07F002.png");
                     activateCells.Add(animationPath + "A4BA07F003.png");
@@ -412,35 +412,35 @@ namespace DACS.Nodes
             switch (Node.m_AcsActive)
             {
                 case Node.AcsID.AcsBase:
-                    animationPath = FilePaths.BaseBuddyAnimation + "\\A1BA08\\";
+                    animationPath = FilePaths.BaseBuddyAnimation + "/A1BA08/";
                     noSupplyImage = new TextureImage(animationPath + "A1BA08F001.png");
                     initSupplyImage = new TextureImage(animationPath + "A1BA08F005.png");
                     supplyImage = new TextureImage(animationPath + "A1BA08F004.png");
                     break;
 
                 case Node.AcsID.AcsRalvovik:
-                    animationPath = FilePaths.RalvovikBuddyAnimation + "\\A2BA08\\";
+                    animationPath = FilePaths.RalvovikBuddyAnimation + "/A2BA08/";
                     noSupplyImage = new TextureImage(400,500,animationPath + "A2BA08F001.png");
                     initSupplyImage = new TextureImage(animationPath + "A2BA08F002.png");
                     supplyImage = new TextureImage(animationPath + "A2BA08F003.png");
                     break;
 
                 case Node.AcsID.AcsDino:
-                    animationPath = FilePaths.DinoBuddyAnimation + "\\A3BA08\\";
+                    animationPath = FilePaths.DinoBuddyAnimation + "/A3BA08/";
                     noSupplyImage = new TextureImage(animationPath + "A3BA08F001.png");
                     initSupplyImage = new TextureImage(animationPath + "A3BA08F002.png");
                     supplyImage = new TextureImage(animationPath + "A3BA08F003.png");
                     break;
 
                 case Node.AcsID.AcsPritevio:
-                    animationPath = FilePaths.PritevioBuddyAnimation + "\\A4BA08\\";
+                    animationPath = FilePaths.PritevioBuddyAnimation + "/A4BA08/";
                     noSupplyImage = new TextureImage(animationPath + "A4BA08F001.png");
                     initSupplyImage = new TextureImage(animationPath + "A4BA08F002.png");
                     supplyImage = new TextureImage(animationPath + "A4BA08F003.png");
                     break;
 
                 case Node.AcsID.AcsTalrefen:
-                    animationPath = FilePaths.TalrefenBuddyAnimation + "\\A5BA08\\";
+                    animationPath = FilePaths.TalrefenBuddyAnimation + "/A5BA08/";
                     noSupplyImage = new TextureImage(animationPath + "A5BA08F001.png");
                     initSupplyImage = new TextureImage(animationPath + "A5BA08F002.png");
                     supplyImage = new TextureImage(animationPath + "A5BA08F003.png");

@@ -18,14 +18,14 @@ namespace DACS.Nodes.Projects.ProjectSteps
             : base(parentProject, baseImageName, null, phrase, -2)
         {
             m_stepId = stepId;
-            string dir = FilePaths.BasePaperProjectsCalendar + "\\00_Menu\\01_Style";
+            string dir = FilePaths.BasePaperProjectsCalendar + "/00_Menu/01_Style";
 
             btnPortrait = new HighlightedButton(this, 240f, 268f,
-                dir + "\\A1PP5MEN02.png", dir + "\\A1PP5MEN04.png");
+                dir + "/A1PP5MEN02.png", dir + "/A1PP5MEN04.png");
             btnPortrait.Click += new ButtonClickEventHandler(SelectPortrait);
 
             btnLandscape = new HighlightedButton(this, m_HALF_CANVAS_WIDTH, 268f,
-                dir + "\\A1PP5MEN03.png", dir + "\\A1PP5MEN05.png");
+                dir + "/A1PP5MEN03.png", dir + "/A1PP5MEN05.png");
             btnLandscape.Click += new ButtonClickEventHandler(SelectLandscape);
 
             m_childNode.Add(btnPortrait);

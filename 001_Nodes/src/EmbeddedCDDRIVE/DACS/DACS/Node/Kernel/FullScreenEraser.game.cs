@@ -403,149 +403,149 @@ namespace DACS.Nodes {
             switch (eraser) {
                 case EraserType.Spiral:
                     m_eraseImage = new TextureImage[7];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED01.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED02.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED03.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED04.png");
-                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED05.png");
-                    m_eraseImage[5] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED06.png");
-                    m_eraseImage[6] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSED07.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED01.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED02.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED03.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED04.png");
+                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED05.png");
+                    m_eraseImage[5] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED06.png");
+                    m_eraseImage[6] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSED07.png");
                     break;
 
                 case EraserType.Explosion:
                     m_eraseImage = new TextureImage[6];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEA01.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEA02.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEA03.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEA04.png");
-                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEA05.png");
-                    m_eraseImage[5] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEA06.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEA01.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEA02.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEA03.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEA04.png");
+                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEA05.png");
+                    m_eraseImage[5] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEA06.png");
                     break;
 
                 case EraserType.Rain:
                     m_eraseImage = new TextureImage[1];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEF02.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEF02.png");
                     break;
 
                 case EraserType.Vespa:
                     m_eraseImage = new TextureImage[13];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB01.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB02.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB03.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB04.png");
-                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB05.png");
-                    m_eraseImage[5] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB06.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB01.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB02.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB03.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB04.png");
+                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB05.png");
+                    m_eraseImage[5] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB06.png");
 
-                    m_eraseImage[6] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB01.png");
-                    m_eraseImage[7] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB02.png");
-                    m_eraseImage[8] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB03.png");
-                    m_eraseImage[9] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB04.png");
-                    m_eraseImage[10] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB05.png");
-                    m_eraseImage[11] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB06.png");
-                    m_eraseImage[12] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"\A1TLFSEB07.png");
+                    m_eraseImage[6] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB01.png");
+                    m_eraseImage[7] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB02.png");
+                    m_eraseImage[8] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB03.png");
+                    m_eraseImage[9] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB04.png");
+                    m_eraseImage[10] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB05.png");
+                    m_eraseImage[11] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB06.png");
+                    m_eraseImage[12] = new TextureImage(DACS.FilePaths.BaseDrawingToolsFSE + @"/A1TLFSEB07.png");
                     break;
 
                 case EraserType.TalrefenBalloon:
                     m_eraseImage = new TextureImage[2];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"\A5TLFSEA01.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"\A5TLFSEA02.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"/A5TLFSEA01.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"/A5TLFSEA02.png");
                     break;
 
                 case EraserType.TalrefenWaterfall:
                     m_eraseImage = new TextureImage[3];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"\A5TLFSEC01.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"\A5TLFSEC02.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"\A5TLFSEC03.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"/A5TLFSEC01.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"/A5TLFSEC02.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.TalrefenDrawingToolsFSE + @"/A5TLFSEC03.png");
                     break;
 
                 case EraserType.RalvovikFairy:
                     m_eraseImage = new TextureImage[4];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE01A.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE01B.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE01C.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE01D.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE01A.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE01B.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE01C.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE01D.png");
                     break;
 
                 case EraserType.RalvovikRainbow:
                     m_eraseImage = new TextureImage[5];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE02A.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE02B.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE02C.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE02D.png");
-                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE02E.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE02A.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE02B.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE02C.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE02D.png");
+                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE02E.png");
                     break;
 
                 case EraserType.RalvovikButterfly:
                     m_eraseImage = new TextureImage[4];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE03A.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE03B.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE03C.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE03D.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE03A.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE03B.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE03C.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE03D.png");
                     break;
 
                 case EraserType.RalvovikFlower:
                     m_eraseImage = new TextureImage[3];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE04A.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE04B.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"\A2TLFSE04C.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE04A.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE04B.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.RalvovikDrawingToolsFSE + @"/A2TLFSE04C.png");
                     break;
 
                 case EraserType.DinoWater:
                     m_eraseImage = new TextureImage[7];
-                    m_eraseImage[0] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA01.png");
-                    m_eraseImage[1] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA02.png");
-                    m_eraseImage[2] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA03.png");
-                    m_eraseImage[3] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA04.png");
-                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA05.png");
-                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA06.png");
-                    m_eraseImage[6] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEA07.png");
+                    m_eraseImage[0] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA01.png");
+                    m_eraseImage[1] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA02.png");
+                    m_eraseImage[2] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA03.png");
+                    m_eraseImage[3] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA04.png");
+                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA05.png");
+                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA06.png");
+                    m_eraseImage[6] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEA07.png");
                     break;
 
                 case EraserType.DinoRoar:
                     m_eraseImage = new TextureImage[6];
-                    m_eraseImage[0] = new TextureImage(160f, 97f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEB01.png");
-                    m_eraseImage[1] = new TextureImage(361f, 329f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEB02.png");
-                    m_eraseImage[2] = new TextureImage(490f, 556f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEB03.png");
-                    m_eraseImage[3] = new TextureImage(826f, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEB04.png");
-                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEB05.png");
-                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEB06.png");
+                    m_eraseImage[0] = new TextureImage(160f, 97f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEB01.png");
+                    m_eraseImage[1] = new TextureImage(361f, 329f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEB02.png");
+                    m_eraseImage[2] = new TextureImage(490f, 556f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEB03.png");
+                    m_eraseImage[3] = new TextureImage(826f, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEB04.png");
+                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEB05.png");
+                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEB06.png");
                     break;
 
                 case EraserType.DinoTail:
                     m_eraseImage = new TextureImage[9];
-                    m_eraseImage[0] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC01.png");
-                    m_eraseImage[1] = new TextureImage(1023f, 608f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC02.png");
-                    m_eraseImage[2] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC03.png");
-                    m_eraseImage[3] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC04.png");
-                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC05.png");
-                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC06.png");
-                    m_eraseImage[6] = new TextureImage(m_CANVAS_WIDTH, 519f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC07.png");
-                    m_eraseImage[7] = new TextureImage(953f, 323f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC08.png");
-                    m_eraseImage[8] = new TextureImage(566f, 191f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSEC09.png");
+                    m_eraseImage[0] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC01.png");
+                    m_eraseImage[1] = new TextureImage(1023f, 608f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC02.png");
+                    m_eraseImage[2] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC03.png");
+                    m_eraseImage[3] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC04.png");
+                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC05.png");
+                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC06.png");
+                    m_eraseImage[6] = new TextureImage(m_CANVAS_WIDTH, 519f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC07.png");
+                    m_eraseImage[7] = new TextureImage(953f, 323f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC08.png");
+                    m_eraseImage[8] = new TextureImage(566f, 191f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSEC09.png");
                     break;
 
                 case EraserType.DinoPtero:
                     m_eraseImage = new TextureImage[6];
-                    m_eraseImage[0] = new TextureImage(750f, 348f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSED01.png");
-                    m_eraseImage[1] = new TextureImage(750f, 348f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSED01.png");
-                    m_eraseImage[2] = new TextureImage(m_CANVAS_WIDTH, 691f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSED02.png");
-                    m_eraseImage[3] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSED03.png");
-                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSED04.png");
-                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, 496f, DACS.FilePaths.DinoDrawingToolsFSE + @"\A3TLFSED05.png");
+                    m_eraseImage[0] = new TextureImage(750f, 348f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSED01.png");
+                    m_eraseImage[1] = new TextureImage(750f, 348f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSED01.png");
+                    m_eraseImage[2] = new TextureImage(m_CANVAS_WIDTH, 691f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSED02.png");
+                    m_eraseImage[3] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSED03.png");
+                    m_eraseImage[4] = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSED04.png");
+                    m_eraseImage[5] = new TextureImage(m_CANVAS_WIDTH, 496f, DACS.FilePaths.DinoDrawingToolsFSE + @"/A3TLFSED05.png");
                     break;
 
                 case EraserType.PritevioRainbow:
                     m_eraseImage = new TextureImage[1];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"\A4TLFSEB01.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"/A4TLFSEB01.png");
                     break;
 
                 case EraserType.PritevioStars:
                     m_eraseImage = new TextureImage[5];
-                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"\A4TLFSED01.png");
-                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"\A4TLFSED02.png");
-                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"\A4TLFSED03.png");
-                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"\A4TLFSED04.png");
-                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"\A4TLFSED05.png");
+                    m_eraseImage[0] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"/A4TLFSED01.png");
+                    m_eraseImage[1] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"/A4TLFSED02.png");
+                    m_eraseImage[2] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"/A4TLFSED03.png");
+                    m_eraseImage[3] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"/A4TLFSED04.png");
+                    m_eraseImage[4] = new TextureImage(DACS.FilePaths.PritevioDrawingToolsFSE + @"/A4TLFSED05.png");
                     break;
 
                 default:

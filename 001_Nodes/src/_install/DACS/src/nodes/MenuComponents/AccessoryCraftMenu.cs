@@ -9,15 +9,15 @@ namespace DACS.Nodes.MenuComponents
 			switch (Node.m_AcsActive)
 			{    
 				case Node.AcsID.AcsPritevio:
-					menuPath = DACS.FilePaths.PritevioCraftsMenu + "\\";
+					menuPath = DACS.FilePaths.PritevioCraftsMenu + "/";
 					audioNumber = "4";
 					break;
 				case Node.AcsID.AcsDino:
-					menuPath = DACS.FilePaths.DinoCraftsMenu + "\\";
+					menuPath = DACS.FilePaths.DinoCraftsMenu + "/";
 					audioNumber = "3";
 					break;
 				case Node.AcsID.AcsTalrefen:
-					menuPath = DACS.FilePaths.TalrefenCraftsMenu + "\\";
+					menuPath = DACS.FilePaths.TalrefenCraftsMenu + "/";
 					audioNumber = "5";
 					break;
 			}

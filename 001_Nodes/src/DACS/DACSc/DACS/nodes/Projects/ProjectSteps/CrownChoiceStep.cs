@@ -20,15 +20,15 @@ namespace DACS.Nodes.Projects.ProjectSteps
             : base(parentProject, baseImageName, null, phrase, -2)
         {
             m_stepId = stepId;
-            string dir = FilePaths.BaseCreateAPartyCrown + "\\00_Menu";
+            string dir = FilePaths.BaseCreateAPartyCrown + "/00_Menu";
 
             buttonQueen = new HighlightedButton(this, 240, 268,
-                dir + "\\A1CP2MEN02.png", dir + "\\A1CP2MEN04.png");
+                dir + "/A1CP2MEN02.png", dir + "/A1CP2MEN04.png");
             buttonQueen.Rollover += new ButtonRolloverEventHandler(RolloverButton);
             buttonQueen.Click += new ButtonClickEventHandler(SelectQueen);
 
             buttonKing = new HighlightedButton(this, m_HALF_CANVAS_WIDTH, 268,
-                dir + "\\A1CP2MEN03.png", dir + "\\A1CP2MEN05.png");
+                dir + "/A1CP2MEN03.png", dir + "/A1CP2MEN05.png");
             buttonKing.Rollover += new ButtonRolloverEventHandler(RolloverButton);
             buttonKing.Click += new ButtonClickEventHandler(SelectKing);
 

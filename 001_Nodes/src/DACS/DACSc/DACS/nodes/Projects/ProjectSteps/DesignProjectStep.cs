@@ -49,7 +49,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
             m_sy = shifty;
             m_rotation = rotation;
 
-            m_baseImage = new TextureImage(FilePaths.BasePaperProjectsEnvelope + "\\A1STEPBKD1.png");
+            m_baseImage = new TextureImage(FilePaths.BasePaperProjectsEnvelope + "/A1STEPBKD1.png");
             m_iconImage = LoadImage(iconName);
             m_stepMask = LoadImage(maskName);
             if (m_AcsActive == AcsID.AcsTalrefen)

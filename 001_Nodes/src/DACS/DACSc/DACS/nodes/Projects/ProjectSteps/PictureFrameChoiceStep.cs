@@ -20,20 +20,20 @@ namespace DACS.Nodes.Projects.ProjectSteps
             : base(parentProject, baseImageName, null, phrase, -2)
         {
             m_stepId = stepId;
-            string dir = FilePaths.BaseCraftsPictureFrame + "\\00_Menu";
+            string dir = FilePaths.BaseCraftsPictureFrame + "/00_Menu";
 
             buttonLarge = new HighlightedButton(this, 375, 168,
-                dir + "\\A1CR1MEN02.png", dir + "\\A1CR1MEN05.png");
+                dir + "/A1CR1MEN02.png", dir + "/A1CR1MEN05.png");
             buttonLarge.Rollover += new ButtonRolloverEventHandler(RolloverLarge);
             buttonLarge.Click += new ButtonClickEventHandler(SelectLarge);
 
             buttonMedium = new HighlightedButton(this, 240, 368,
-                dir + "\\A1CR1MEN03.png", dir + "\\A1CR1MEN06.png");
+                dir + "/A1CR1MEN03.png", dir + "/A1CR1MEN06.png");
             buttonMedium.Rollover += new ButtonRolloverEventHandler(RolloverMedium);
             buttonMedium.Click += new ButtonClickEventHandler(SelectMedium);
 
             buttonSmall = new HighlightedButton(this, m_HALF_CANVAS_WIDTH, 368,
-                dir + "\\A1CR1MEN04.png", dir + "\\A1CR1MEN07.png");
+                dir + "/A1CR1MEN04.png", dir + "/A1CR1MEN07.png");
             buttonSmall.Rollover += new ButtonRolloverEventHandler(RolloverSmall);
             buttonSmall.Click += new ButtonClickEventHandler(SelectSmall);
 

@@ -13,9 +13,9 @@ namespace DACS.Nodes.Projects.ProjectSteps
             : base(parentProject)
         {
             m_stepId = stepId;
-            string prefix = FilePaths.BasePrintDialog + "\\";
+            string prefix = FilePaths.BasePrintDialog + "/";
             m_bkgImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
-                FilePaths.BaseProjectStudio + "\\A1MENUBKD3.png");
+                FilePaths.BaseProjectStudio + "/A1MENUBKD3.png");
             m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
                 prefix + "A1UTPRWN01.png");
 
