@@ -29,8 +29,8 @@ public partial class SwitchWatcher
 	{
 		if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(DACS_EXE)).Length > 0)
 			return true;
-		// Mono names its processes "mono": look for DACS.exe among their arguments
-		foreach (Process process in Process.GetProcessesByName("mono"))
+		// Mono runs DACS.exe as its own process: look for DACS.exe among the command lines
+		foreach (Process process in Process.GetProcesses())
 		{
 			try
 			{
