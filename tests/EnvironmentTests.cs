@@ -15,17 +15,6 @@ namespace DACS.Tests
 	// The rules the classes DACS's scene graph rests on hold, through the code that calls them.
 	public class EnvironmentTests
 	{
-		// The window, the video card and the console, as DACSForm.Start makes them, without the World.
-		public static void Device()
-		{
-			if (DACSForm.theForm != null)
-				return;
-			new DACSForm();
-			new DACS_IO.Console();
-			VideoCardAware.InitVideoCard(DACSForm.theForm);
-			Node.RestoreArtLayers();
-		}
-
 		public static TextureImage Layer(string name)
 		{
 			return (TextureImage)typeof(Node).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -68,7 +57,7 @@ namespace DACS.Tests
 		[Fact]
 		public void NegativeInvertsColoursAndKeepsAlpha()
 		{
-			Device();
+			Program.Started();
 			Paint();
 			Node.ProcessImage(4);
 			Assert.Equal(0xff000000u, Texel("m_currBackground", 0, 0));
@@ -80,7 +69,7 @@ namespace DACS.Tests
 		[Fact]
 		public void EdgeDetectionMarksOnlyTheSquaresBorder()
 		{
-			Device();
+			Program.Started();
 			Paint();
 			Node.ProcessImage(5);
 			Assert.Equal(0xff000000u, Texel("m_currBackground", 462, 384));
@@ -91,7 +80,7 @@ namespace DACS.Tests
 		[Fact]
 		public void WarpsMoveTheMiddleAndLeaveTheCornerBackground()
 		{
-			Device();
+			Program.Started();
 			foreach (int effect in new int[] { 0, 1, 2, 3, 6, 7 })
 			{
 				Paint();
@@ -113,7 +102,7 @@ namespace DACS.Tests
 		[Fact]
 		public void FloodFillStopsAtBorders()
 		{
-			Device();
+			Program.Started();
 			uint[,] source = new uint[20, 20];
 			uint[,] target = new uint[20, 20];
 			for (int i = 0; i < 20; i++)

@@ -209,6 +209,29 @@ namespace DACS.Tests
 		}
 
 		[Fact]
+		public void PowerSwitchOnStartsDACS()
+		{
+			DACSMiniAppForm app = MiniApp.Start("-noautoupdate");
+			DACSMiniAppForm.theDACSMiniAppForm = app;
+			Message key = Message.Create(app.Handle, 0x0100, (IntPtr)(int)Keys.F12, IntPtr.Zero);
+			MiniApp.ConsoleOf(app).PreFilterMessage(ref key);
+			MiniApp.ConsoleOf(app).acquireAndProcessInputs();
+			Assert.Equal(Language.startingDACSString, app.dacsSystemTrayIcon.Text);
+			System.Threading.Thread.Sleep(500);
+			Assert.True(MiniAppExe::SwitchWatcher.IsDACSRunning());
+			foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
+				if (p.Id != System.Diagnostics.Process.GetCurrentProcess().Id && SwitchWatcherSees(p))
+					p.Kill();
+			app.dacsSystemTrayIcon.Dispose();
+		}
+
+		private static bool SwitchWatcherSees(System.Diagnostics.Process p)
+		{
+			try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("DACS.exe"); }
+			catch (Exception) { return false; }
+		}
+
+		[Fact]
 		public void VersionComparisonAndRegistryDefault()
 		{
 			Assert.True(DownloadProgressForm.isNewer("1.10.0", "1.9.2"));

@@ -1,0 +1,110 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+using DACS.Images;
+using DACS.Nodes;
+using DACS.Nodes.MenuComponents;
+using DACS.Nodes.PaintingTools;
+
+namespace DACS.Tests
+{
+	// The console drives DACS: its buttons, drawer and switches reach the World (SwitchWatcher).
+	public class ConsoleTests
+	{
+		// The Base studio's free-paint button: a free drawing with the drawer open.
+		public static World FreeDrawing()
+		{
+			World world = Program.Started();
+			Node.m_AcsActive = Node.AcsID.AcsBase;
+			world.Clear();
+			world.StartProjectStudioMenu();
+			Program.Tap("FreepaintClick");
+			Assert.True(world.IsPaintingEnabled());
+			if (!DACS_IO.Console.theConsole.isDrawerEnabled())
+				Program.Press(Keys.D);
+			return world;
+		}
+
+		[Fact]
+		public void ToolButtonsOpenTheirTraysWithTheDrawerOpen()
+		{
+			World world = FreeDrawing();
+			Keys[] keys = { Keys.F1, Keys.F2, Keys.F3, Keys.F4, Keys.F5, Keys.F6, Keys.F7, Keys.F8, Keys.F9, Keys.F10 };
+			string[] trays = { "PencilTray", "BrushTray", "SprayTray", "StampTray", "PaintBucketTray", "EraserTray",
+				"FullscreenEraseTray", "SpecialEffectsTray", "BackgroundTray", "OnscreenKeyboard" };
+			for (int i = 0; i < keys.Length; i++)
+			{
+				Program.Press(keys[i]);
+				Assert.Equal(trays[i], world.GetCurrentTray().GetType().Name);
+			}
+		}
+
+		[Fact]
+		public void ToolButtonsTakeTheToolAtOnceWithTheDrawerShut()
+		{
+			World world = FreeDrawing();
+			Program.Press(Keys.D);
+			Assert.False(DACS_IO.Console.theConsole.isDrawerEnabled());
+			Assert.True(Program.Until(delegate { return world.GetCurrentTray().IsClosed(); }, 5));
+			Program.Press(Keys.F2);
+			Assert.IsType<PencilTray>(world.GetCurrentTray());
+			Assert.IsType<BrushPaintingTool>(world.GetCurrentPaintingTool());
+			Program.Press(Keys.D);
+			Assert.False(world.GetCurrentTray().IsClosed());
+		}
+
+		[Fact]
+		public void UtilityHomeAndPowerButtons()
+		{
+			World world = FreeDrawing();
+			Program.Press(Keys.U);
+			Assert.IsType<ChildUtilityMenu>(Program.CurrentMenu());
+			Program.Tap("okButton_Click");
+			Assert.True(world.IsPaintingEnabled());
+
+			// home asks to save the drawing, then returns to the studio
+			Program.Press(Keys.Home);
+			Assert.IsType<SaveProjectMenu>(Program.CurrentMenu());
+			Program.Tap("OnClickNo");
+			Assert.IsType<ProjectStudioMenu>(Program.CurrentMenu());
+
+			// power off asks for the shutdown password when one is set
+			PersistentData.setValueOf("PasswordSet", "Y");
+			Program.Press(Keys.F12);
+			Assert.IsType<PasswordControl>(Program.CurrentMenu());
+			Program.Press(Keys.F12);
+			PersistentData.setValueOf("PasswordSet", "N");
+		}
+
+		[Fact]
+		public void UnpluggingShowsTheExitBuddyAndPluggingInRemovesIt()
+		{
+			World world = Program.Started();
+			world.StartGlobalChoiceMenu();
+			int before = world.m_childNode.Count;
+			Program.Press(Keys.Insert);
+			Assert.False(DACS_IO.Console.theConsole.DACSConsoleConnected);
+			Assert.Equal(before + 1, world.m_childNode.Count);
+			Program.Press(Keys.Insert);
+			Assert.True(DACS_IO.Console.theConsole.DACSConsoleConnected);
+			Assert.False(DACS_IO.Console.theConsole.isConsoleCommunicationIdle());
+			Assert.Equal(before, world.m_childNode.Count);
+		}
+
+		[Fact]
+		public void PaintBucketFillsTheForegroundAndUndoTakesItBack()
+		{
+			World world = FreeDrawing();
+			Program.Press(Keys.F5);
+			Program.Tap(300, 300);
+			uint filled = EnvironmentTests.Layer("m_currForeground").LockSurface()[300, 300];
+			EnvironmentTests.Layer("m_currForeground").UnlockSurface();
+			Assert.Equal(0xffu, filled >> 24);
+			Program.Press(Keys.Z);
+			uint undone = EnvironmentTests.Layer("m_currForeground").LockSurface()[300, 300];
+			EnvironmentTests.Layer("m_currForeground").UnlockSurface();
+			Assert.Equal(0u, undone >> 24);
+		}
+	}
+}

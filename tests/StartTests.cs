@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using Xunit;
+
+using DACS.Nodes;
+using DACS.Nodes.MenuComponents;
+
+namespace DACS.Tests
+{
+	// J1, J2 and closing the window, from DACS's start.
+	public class StartTests
+	{
+		[Fact]
+		public void FirstRunCreatesThePasswordThenOffersThePacks()
+		{
+			World world = Program.Started();
+			PersistentData.setValueOf("Installation", "1");
+			PersistentData.setValueOf("PasswordSet", "Y");
+			world.StartDACSSplash();
+			Assert.True(Program.Until(delegate { return Program.CurrentMenu() is ParentUtilityMenu; }, 30));
+			Assert.True(((ParentUtilityMenu)Program.CurrentMenu()).IsPassCreate());
+			Assert.Equal("0", PersistentData.getValueOf("Installation"));
+
+			Program.Type("ABC1");
+			Program.Tap("passwordSet");
+			Assert.Equal("ABC1", PersistentData.getValueOf("Password"));
+			Assert.IsType<GlobalChoiceMenu>(Program.CurrentMenu());
+
+			// the next start goes straight to the packs
+			world.StartDACSSplash();
+			Assert.True(Program.Until(delegate { return Program.CurrentMenu() is GlobalChoiceMenu; }, 30));
+			PersistentData.setValueOf("PasswordSet", "N");
+		}
+
+		[Fact]
+		public void EachInstalledPackPlaysItsIntroAndOpensItsStudio()
+		{
+			World world = Program.Started();
+			Assert.Equal(5, (int)Program.Field(typeof(Node), "m_numAccessories").GetValue(null));
+			Hashtable studios = new Hashtable();
+			for (int i = 0; i < 5; i++)
+			{
+				world.StartGlobalChoiceMenu();
+				Program.Tap("MoveToNextAccessory");
+				Program.Tap("OnIntroClick");
+				Assert.True(Program.Until(delegate { return Program.CurrentMenu() != null && Program.CurrentMenu().GetType().Name.EndsWith("ProjectStudioMenu"); }, 60));
+				studios[Node.m_AcsActive] = Program.CurrentMenu().GetType().Name;
+			}
+			Assert.Equal("ProjectStudioMenu", studios[Node.AcsID.AcsBase]);
+			Assert.Equal("RalvovikProjectStudioMenu", studios[Node.AcsID.AcsRalvovik]);
+			Assert.Equal("TalrefenProjectStudioMenu", studios[Node.AcsID.AcsTalrefen]);
+			Assert.Equal("DinoProjectStudioMenu", studios[Node.AcsID.AcsDino]);
+			Assert.Equal("PritevioProjectStudioMenu", studios[Node.AcsID.AcsPritevio]);
+		}
+
+		[Fact]
+		public void ClosingTheWindowAsksForTheShutdownPassword()
+		{
+			World world = Program.Started();
+			PersistentData.setValueOf("PasswordSet", "Y");
+			Node.m_AcsActive = Node.AcsID.AcsBase;
+			world.Clear();
+			world.StartProjectStudioMenu();		// no drawing left to save
+			DACSForm.theForm.Close();
+			Assert.False(DACSForm.theForm.IsDisposed);
+			Assert.IsType<PasswordControl>(Program.CurrentMenu());
+			PersistentData.setValueOf("PasswordSet", "N");
+		}
+	}
+}
