@@ -108,3 +108,43 @@ namespace DACS.Tests
 		}
 	}
 }
+
+namespace DACS.Tests
+{
+	// J4–J7 in a free drawing, through the trays the console opens.
+	public class DrawingTests
+	{
+		private static uint Texel(string layer, int x, int y)
+		{
+			uint t = EnvironmentTests.Layer(layer).LockSurface()[y, x];
+			EnvironmentTests.Layer(layer).UnlockSurface();
+			return t;
+		}
+
+		[Fact]
+		public void SpecialEffectChangesTheLayers()
+		{
+			ConsoleTests.FreeDrawing();
+			Assert.Equal(0xffffffffu, Texel("m_currBackground", 500, 500));
+			Program.Press(Keys.F8);
+			Program.Tap("effectChoice_4");
+			Assert.Equal(0xff000000u, Texel("m_currBackground", 500, 500));
+		}
+
+		[Fact]
+		public void FullScreenEraseClearsThePicture()
+		{
+			World world = ConsoleTests.FreeDrawing();
+			Program.Press(Keys.F5);
+			Program.Tap(300, 300);
+			Assert.Equal(0xffu, Texel("m_currForeground", 300, 300) >> 24);
+			Program.Press(Keys.F7);
+			Program.Tap("choice0");
+			Assert.True(Program.Until(delegate
+			{
+				return Program.Find(delegate(Node n) { return n is FullScreenEraser; }) == null;
+			}, 30));
+			Assert.Equal(0u, Texel("m_currForeground", 300, 300) >> 24);
+		}
+	}
+}

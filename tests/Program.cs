@@ -54,6 +54,13 @@ namespace DACS.Tests
 			Message m = Message.Create(DACSForm.theForm.Handle, 0x0100, (IntPtr)(int)key, IntPtr.Zero);
 			s_console.PreFilterMessage(ref m);
 			Frames(2);
+			// a tray slides open or shut before it takes the stylus
+			Until(delegate
+			{
+				Tray tray = World.theWorld.GetCurrentTray();
+				string state = tray == null ? "Closed" : Field(typeof(Tray), "m_currState").GetValue(tray).ToString();
+				return state == "Open" || state == "Closed";
+			}, 5);
 		}
 
 		// The stylus down and up at (x, y) in canvas pixels.
@@ -66,16 +73,29 @@ namespace DACS.Tests
 			Frames(2);
 		}
 
-		// Taps the middle of the button on screen whose Click runs the named method.
+		// Taps the middle of the button (or thumbnail) on screen whose Click runs the named method.
 		public static void Tap(string clickHandler)
 		{
 			Tap(FindButton(clickHandler));
 		}
 
-		public static void Tap(Button button)
+		public static void Tap(Node node)
 		{
-			TextureImage image = ((TextureImage[])Field(typeof(Button), "m_buttonImage").GetValue(button))[0];
-			Tap(button.WorldCoordTopLeftX() + image.Width() / 2, button.WorldCoordTopLeftY() + image.Height() / 2);
+			float w, h;
+			if (node is Button)
+			{
+				TextureImage image = ((TextureImage[])Field(typeof(Button), "m_buttonImage").GetValue(node))[0];
+				w = image.Width();
+				h = image.Height();
+			}
+			else
+			{
+				w = Convert.ToSingle(node.GetType().GetMethod("Width", System.Type.EmptyTypes).Invoke(node, null));
+				h = Convert.ToSingle(node.GetType().GetMethod("Height", System.Type.EmptyTypes).Invoke(node, null));
+			}
+			float x = (float)node.GetType().GetMethod("WorldCoordTopLeftX").Invoke(node, null);
+			float y = (float)node.GetType().GetMethod("WorldCoordTopLeftY").Invoke(node, null);
+			Tap(x + w / 2, y + h / 2);
 		}
 
 		// Types the letters on the on-screen keys.
@@ -84,7 +104,7 @@ namespace DACS.Tests
 			foreach (char c in letters)
 			{
 				char letter = c;
-				Tap((Button)Find(delegate(Node n)
+				Tap(Find(delegate(Node n)
 				{
 					FieldInfo key = Field(n.GetType(), "m_keyLetter");
 					return n is Button && key != null && (char)key.GetValue(n) == letter;
@@ -92,11 +112,12 @@ namespace DACS.Tests
 			}
 		}
 
-		public static Button FindButton(string clickHandler)
+		public static Node FindButton(string clickHandler)
 		{
-			Button button = (Button)Find(delegate(Node n)
+			Node button = Find(delegate(Node n)
 			{
-				Delegate click = n is Button ? (Delegate)Field(typeof(Button), "Click").GetValue(n) : null;
+				FieldInfo field = Field(n.GetType(), "Click");
+				Delegate click = field != null ? field.GetValue(n) as Delegate : null;
 				if (click != null)
 					foreach (Delegate d in click.GetInvocationList())
 						if (d.Method.Name == clickHandler)
