@@ -68,3 +68,40 @@ namespace DACS.Tests
 		}
 	}
 }
+
+namespace DACS.Tests
+{
+	public class InactivityTests
+	{
+		[Fact]
+		public void IdlePromptShowsItsHelpAfterAQuietSpellAndANewMenuCancelsIt()
+		{
+			World world = Program.Started();
+			world.StartGlobalChoiceMenu();
+			Program.Condition flash = delegate { return Program.Find(delegate(Node n) { return n is HelpFlash; }) != null; };
+
+			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
+			world.StartGlobalChoiceMenu();
+			Assert.False(Program.Until(flash, 18));
+
+			Microsoft.DirectX.AudioVideoPlayback.Audio.Played.Clear();
+			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
+			Assert.True(Program.Until(flash, 25));
+			Assert.NotEmpty(Microsoft.DirectX.AudioVideoPlayback.Audio.Played);
+			world.StartGlobalChoiceMenu();
+		}
+
+		[Fact]
+		public void AProjectsIntroStepInvitesTheChildToFetchItsSupplies()
+		{
+			World world = Program.Started();
+			Node.m_AcsActive = Node.AcsID.AcsBase;
+			world.Clear();
+			world.StartProjectStudioMenu();
+			Program.Tap("PaperProjectsClick");
+			Program.Tap("CardClick");
+			Assert.IsType<DACS.Nodes.Projects.GreetingCardProject>(world.GetCurrentProject());
+			Assert.NotNull(Program.Find(delegate(Node n) { return n is HelpSupplyInvite; }));
+		}
+	}
+}
