@@ -167,7 +167,10 @@ namespace DACS.Tests
 			DACSMiniAppForm app = MiniApp.Start("-noautoupdate");
 			MiniApp.Send(app, 0x0400, 0x0FFFF000, 0x0AAAAFFA);
 			Assert.False(app.IsDisposed);
+			// its Application.Exit also closes a DACS window that this process runs: that asks for the password, not shuts down
+			DACSEnvironment.DACSRegistry.setDACSRegistryStrValue("PasswordSet", "Y");
 			MiniApp.Send(app, 0x0400, 0x0FFFF000, 0x0AAAAFFF);
+			DACSEnvironment.DACSRegistry.setDACSRegistryStrValue("PasswordSet", "N");
 			Assert.True(app.IsDisposed);
 		}
 

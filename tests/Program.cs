@@ -66,6 +66,8 @@ namespace DACS.Tests
 		// The stylus down and up at (x, y) in canvas pixels.
 		public static void Tap(float x, float y)
 		{
+			// the console stand-in also queues this machine's pointer over any window of the process: not the stylus here
+			((System.Collections.Queue)Field(typeof(DACS_IO.Console), "m_pending").GetValue(s_console)).Clear();
 			World.theWorld.OnStylusMove(x, y);
 			World.theWorld.OnStylusDown(x, y);
 			Frames(1);
