@@ -5,6 +5,7 @@ using Xunit;
 using DACS.Images;
 using DACS.Nodes;
 using DACS.Nodes.MenuComponents;
+using DACS.Nodes.MenuComponents.SubMenuComponents;
 using DACS.Nodes.PaintingTools;
 
 namespace DACS.Tests
@@ -129,6 +130,85 @@ namespace DACS.Tests
 			Program.Press(Keys.F8);
 			Program.Tap("effectChoice_4");
 			Assert.Equal(0xff000000u, Texel("m_currBackground", 500, 500));
+			Program.Press(Keys.Z);
+			Assert.Equal(0xffffffffu, Texel("m_currBackground", 500, 500));
+		}
+
+		// The handlers that a button or thumbnail runs when it is tapped.
+		private static string Handlers(Node n)
+		{
+			System.Reflection.FieldInfo field = Program.Field(n.GetType(), "Click");
+			Delegate click = field != null ? field.GetValue(n) as Delegate : null;
+			string names = "";
+			if (click != null)
+				foreach (Delegate d in click.GetInvocationList())
+					names += d.Method.Name + " ";
+			return names;
+		}
+
+		[Fact]
+		public void PencilShapesAndAColourFromThePalette()
+		{
+			World world = ConsoleTests.FreeDrawing();
+			Program.Press(Keys.F1);
+			string shapes = "";
+			for (int i = 0; i < 5; i++)
+			{
+				int shape = i;
+				Program.Tap(Program.Find(delegate(Node n)
+					{ return Handlers(n).Contains("SetNewPencilTool") && ((Selection)n).GetRelativeSelectionIndex() == shape; }));
+				shapes += world.GetCurrentPaintingTool().GetType().Name + " ";
+			}
+			Assert.Equal("FreestylePaintingTool LinePaintingTool CirclePaintingTool TrianglePaintingTool RectanglePaintingTool ", shapes);
+
+			Program.Press(Keys.C);
+			ColorPicker picker = world.GetCurrentColorPicker();
+			Assert.True(picker.m_isActive);
+			Program.Tap(500, 370);	// the middle of the 16 x 16 colours
+			Assert.False(picker.m_isActive);
+			Assert.Equal(0xffe0e0e0u, world.GetCurrentPaintingTool().GetCurrentPaintMediumColor());
+		}
+
+		[Fact]
+		public void StampsSoundStampsAndTypedText()
+		{
+			World world = ConsoleTests.FreeDrawing();
+			Program.Press(Keys.F4);
+			Program.Tap("SetPaintingToolPaintMedium");
+			Assert.IsType<StampPaintingTool>(world.GetCurrentPaintingTool());
+			Assert.Null(Node.soundMedium);
+
+			// the sound stamps: the Base pack's category 11, along the category strip
+			for (int i = 0; i < 12 && Program.Find(delegate(Node n)
+				{ return Handlers(n).Contains("LoadStampCategory") && ((Selection)n).GetRelativeSelectionIndex() == 11; }) == null; i++)
+				Program.Tap(Program.Find(delegate(Node n) { return Handlers(n) == "stampAny_Click RotateToNext RotateToNext "; }));
+			Program.Tap(Program.Find(delegate(Node n)
+				{ return Handlers(n).Contains("LoadStampCategory") && ((Selection)n).GetRelativeSelectionIndex() == 11; }));
+			Program.Tap("SetPaintingToolPaintMedium");
+			Assert.NotNull(Node.soundMedium);
+			Microsoft.DirectX.AudioVideoPlayback.Audio.Played.Clear();
+			Program.Tap(500, 500);
+			Assert.NotEmpty(Microsoft.DirectX.AudioVideoPlayback.Audio.Played);
+
+			// typed text becomes a stamp of its own
+			Program.Press(Keys.F10);
+			Program.Type("HI");
+			Assert.Equal("HI", ((DACS.Nodes.MenuComponents.TextBox)Program.Find(delegate(Node n) { return n is DACS.Nodes.MenuComponents.TextBox; })).Text);
+			Program.Tap("click_OK");
+			PaintingTool tool = world.GetCurrentPaintingTool();
+			Assert.IsType<StampPaintingTool>(tool);
+			Assert.Equal(1024f, ((DACS.Images.TextureImage)Program.Field(typeof(PaintingTool), "m_paintMedium").GetValue(tool)).Width());
+		}
+
+		[Fact]
+		public void ABackgroundPictureIsLoadedFromTheTray()
+		{
+			ConsoleTests.FreeDrawing();
+			Program.Press(Keys.F9);
+			Program.Tap(Program.Find(delegate(Node n)
+				{ return Handlers(n).Contains("LoadBackground ") && ((Selection)n).GetRelativeSelectionIndex() == 1; }));
+			Assert.Equal(1, (int)Program.Field(typeof(Node), "m_backgroundImgIndex").GetValue(null));
+			Assert.Equal(Node.PaintedLayers.Background, Node.m_lastPaintedLayers);	// undo takes back the background
 		}
 
 		[Fact]
