@@ -161,6 +161,17 @@ namespace DACS.Tests
 			}
 			Assert.Equal("FreestylePaintingTool LinePaintingTool CirclePaintingTool TrianglePaintingTool RectanglePaintingTool ", shapes);
 
+			// the first eight sprays reveal, the others scatter
+			Program.Press(Keys.F3);
+			Program.Tap("SetPaintingToolPaintMedium");
+			Assert.IsType<RevealSprayPaintingTool>(world.GetCurrentPaintingTool());
+			Predicate<Node> ninth = delegate(Node n)
+				{ return Handlers(n).Contains("SetPaintingToolPaintMedium") && ((Selection)n).GetRelativeSelectionIndex() == 8; };
+			for (int i = 0; i < 8 && Program.Find(ninth) == null; i++)
+				Program.Tap(Program.Find(delegate(Node n) { return Handlers(n) == "buttonAny_Click RotateToNext "; }));
+			Program.Tap(Program.Find(ninth));
+			Assert.IsType<ScatterSprayPaintingTool>(world.GetCurrentPaintingTool());
+
 			Program.Press(Keys.C);
 			ColorPicker picker = world.GetCurrentColorPicker();
 			Assert.True(picker.m_isActive);
