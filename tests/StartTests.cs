@@ -74,7 +74,7 @@ namespace DACS.Tests
 	public class InactivityTests
 	{
 		[Fact]
-		public void IdlePromptShowsItsHelpAfterAQuietSpellAndANewMenuCancelsIt()
+		public void IdlePromptShowsItsHelpAfterAQuietSpellAndANewMenuOrTheStylusPutsItOff()
 		{
 			World world = Program.Started();
 			world.StartGlobalChoiceMenu();
@@ -84,11 +84,38 @@ namespace DACS.Tests
 			world.StartGlobalChoiceMenu();
 			Assert.False(Program.Until(flash, 18));
 
+			// a stylus that keeps moving puts the prompt off
+			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
+			Assert.False(Program.Until(delegate
+			{
+				System.Windows.Forms.Cursor.Position = new System.Drawing.Point(600 + Environment.TickCount / 1000 % 2 * 10, 500);
+				System.Windows.Forms.Message move = System.Windows.Forms.Message.Create(DACSForm.theForm.Handle, 0x0200, IntPtr.Zero, IntPtr.Zero);
+				DACS_IO.Console.theConsole.PreFilterMessage(ref move);
+				return flash();
+			}, 18));
+
 			Microsoft.DirectX.AudioVideoPlayback.Audio.Played.Clear();
 			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
 			Assert.True(Program.Until(flash, 25));
 			Assert.NotEmpty(Microsoft.DirectX.AudioVideoPlayback.Audio.Played);
 			world.StartGlobalChoiceMenu();
+		}
+
+		[Fact]
+		public void OpeningOrClosingATrayRemovesTheToolFlashes()
+		{
+			World world = ConsoleTests.FreeDrawing();
+			Program.Condition flashing = delegate
+			{
+				return Program.Find(delegate(Node n) { return n is AnimationSequence2D && ((AnimationSequence2D)n).m_animationID == 1001; }) != null;
+			};
+			world.StartHelpFlash(1001);
+			Assert.True(flashing());
+			Program.Press(System.Windows.Forms.Keys.D);
+			Assert.False(flashing());
+			world.StartHelpFlash(1001);
+			Program.Press(System.Windows.Forms.Keys.D);
+			Assert.False(flashing());
 		}
 
 		[Fact]
