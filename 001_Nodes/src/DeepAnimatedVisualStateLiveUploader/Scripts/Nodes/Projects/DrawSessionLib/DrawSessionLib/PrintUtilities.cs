@@ -27,6 +27,7 @@ namespace DACS.Nodes.Projects
 			g.DrawImage(source, new Rectangle(destPoint.X, destPoint.Y, (int)(sourceRect.Width * scale), 
 				(int)(sourceRect.Height * scale)), 
 				sourceRect.X, sourceRect.Y, sourceRect.Width, sourceRect.Height, GraphicsUnit.Pixel, MASK_ATTRS);
+			g.Dispose();
 		}
 
 		public static void CopyRectangleSubregion(Bitmap dest, Image source, Point destPoint, Rectangle sourceRect)
@@ -49,7 +50,7 @@ namespace DACS.Nodes.Projects
 					if (IsPointInPolygon(sourcePolygon, j, i))
 					{
 						Color clr = scaledBitmap.GetPixel(j, i);
-						if (clr != MASK_CLR)
+						if (clr != MASK_CLR && new Rectangle(0, 0, dest.Width, dest.Height).Contains(j + offsetX, i + offsetY))
 						{
 							dest.SetPixel(j + offsetX, i + offsetY, clr);
 						}
