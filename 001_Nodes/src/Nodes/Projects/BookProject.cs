@@ -130,7 +130,7 @@ namespace DACS.Nodes.Projects {
 		// step
 		protected override void DetermineStepButtonVisibility() {
 			// when max project size is reached, hide 'done' button and additional pages menu
-			if( m_projStepIndex >= m_MaxNumberOfPages ) {
+			if( m_projStepIndex >= m_MaxNumberOfPages - 1 ) {
 				HideNextButton();
 			} else {
 				ShowNextButton();
