@@ -70,6 +70,8 @@ namespace DACS.Nodes.MenuComponents
 		{
 			float myX = this.WorldCoordTopLeftX();
 			float myY = this.WorldCoordTopLeftY();
+			stylusX += World.theWorld.GetCurrentCursor().GetHotPointXOffset();
+			stylusY += World.theWorld.GetCurrentCursor().GetHotPointYOffset();
 
 				if (stylusX >= 210 && stylusX <= 233)
 				{

@@ -1068,10 +1068,10 @@ namespace DACS.Nodes.MenuComponents
 		/// <param name="stylusY">the y coordinate of the cursor on the canvas</param>
 		public override void OnStylusUp(float stylusX, float stylusY)
 		{
-			int componentCt = m_menuComponent[m_tabIndex].Count;
-			for (int i = 0; i < componentCt; i++)
+			ArrayList components = m_menuComponent[m_tabIndex];	// a click may switch the tab
+			for (int i = 0; i < components.Count; i++)
 			{
-				((Node) m_menuComponent[m_tabIndex][i]).OnStylusUp (stylusX, stylusY);
+				((Node) components[i]).OnStylusUp (stylusX, stylusY);
 			}
 		}
 
@@ -1092,6 +1092,8 @@ namespace DACS.Nodes.MenuComponents
 			// 2019-10-15: tabs are only selectable on the entry screen, not while creating a password
 			if (!m_CreatePsw && m_EntryPsw && !m_CreatePsw)
 			{
+				stylusX += World.theWorld.GetCurrentCursor().GetHotPointXOffset();
+				stylusY += World.theWorld.GetCurrentCursor().GetHotPointYOffset();
 				if ( (stylusY >= m_minTabY) && (stylusY <= m_maxTabY) )
 				{
 					for (i = 0; i < MAX_NUMBER_TABS; i++)

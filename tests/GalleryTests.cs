@@ -1,0 +1,289 @@
+using System;
+using System.IO;
+using Keys = System.Windows.Forms.Keys;
+using Xunit;
+
+using DACS.Nodes;
+using DACS.Nodes.MenuComponents;
+
+namespace DACS.Tests
+{
+	// J10, J11, J14, J15 and J17: the gallery, the child and parent utility menus, power off.
+	public class GalleryTests
+	{
+		// A free drawing with paint at (300, 300).
+		private static World PaintedDrawing()
+		{
+			World world = ConsoleTests.FreeDrawing();
+			Program.Press(Keys.F5);
+			Program.Tap(300, 300);
+			return world;
+		}
+
+		private static string[] Thumbnails()
+		{
+			return Directory.GetFiles(FilePaths.DACSThisUserGallery, "*_T.png");
+		}
+
+		private static string NewFile(string[] before, string[] after)
+		{
+			return Array.Find(after, delegate(string f) { return Array.IndexOf(before, f) < 0; });
+		}
+
+		private static string ProjectFolder(string thumb)
+		{
+			return FilePaths.DACSThisUserProjects + "/" + Path.GetFileName(thumb).Replace("_T.png", "");
+		}
+
+		// The studio, with no drawing to save.
+		private static World Studio()
+		{
+			World world = Program.Started();
+			Node.m_AcsActive = Node.AcsID.AcsBase;
+			world.Clear();
+			world.StartProjectStudioMenu();
+			return world;
+		}
+
+		[Fact]
+		public void SavedDrawingOpensFromTheGalleryAndIsDeletedAfterYes()
+		{
+			World world = PaintedDrawing();
+			string[] before = Thumbnails();
+			Program.Press(Keys.U);
+			Program.Tap("saveButton_Click");
+			string thumb = NewFile(before, Thumbnails());
+			Assert.True(File.Exists(ProjectFolder(thumb) + "/s0_b.png"));
+			Assert.True(File.Exists(ProjectFolder(thumb) + "/s0_f.png"));
+
+			// the newest item comes first: open it
+			Program.Tap("galleryButton_Click");
+			Assert.Equal(thumb, ((GalleryData)Program.Field(typeof(GalleryMenu), "m_gallery").GetValue(Program.CurrentMenu()))[0]);
+			Program.Tap("SelectChoice");
+			Program.Tap("OnClickOk");
+			Program.Tap("OnClickNo");		// the save prompt for the drawing on screen
+			Assert.IsType<DACS.Nodes.Projects.FreedrawProject>(world.GetCurrentProject());
+			Assert.True(world.IsPaintingEnabled());
+
+			Program.Press(Keys.U);
+			Program.Tap("galleryButton_Click");
+			Program.Tap("SelectChoice");
+			Program.Tap("OnClickTrash");
+			Program.Tap("OnClickYes");
+			Assert.False(File.Exists(thumb));
+			Assert.False(Directory.Exists(ProjectFolder(thumb)));
+		}
+
+		[Fact]
+		public void ChildUtilitySharesPrintsAndKeepsTheVolume()
+		{
+			PaintedDrawing();
+			Program.Press(Keys.U);
+			string[] before = Directory.GetFiles(FilePaths.DACSThisUserShare);
+			Program.Tap("shareButton_Click");
+			string shared = NewFile(before, Directory.GetFiles(FilePaths.DACSThisUserShare));
+			using (System.Drawing.Bitmap page = new System.Drawing.Bitmap(shared))
+				Assert.True(page.Width > 0);
+			File.Delete(shared);
+
+			// one page to the default printer, if there is one: the session's count of pages is put back
+			System.Reflection.FieldInfo pages = Program.Field(typeof(DACSPrint), "m_pagesPrintedThisSession");
+			int printed = (int)pages.GetValue(null);
+			string volume = PersistentData.getValueOf("VolumeFractionOfRange");
+			try
+			{
+				Program.Tap("printButton_Click");
+				Assert.Equal(printed + (new System.Drawing.Printing.PrinterSettings().IsValid ? 1 : 0), (int)pages.GetValue(null));
+				Assert.IsType<ChildUtilityMenu>(Program.CurrentMenu());
+
+				Program.Tap("decreaseVolumeButton_Click");
+				Program.Tap("decreaseVolumeButton_Click");
+				double set = double.Parse(PersistentData.getValueOf("VolumeFractionOfRange"), System.Globalization.CultureInfo.InvariantCulture);
+				Assert.True(set < double.Parse(volume, System.Globalization.CultureInfo.InvariantCulture));
+				Program.Tap("okButton_Click");
+				Program.Press(Keys.U);
+				VolumeControl control = (VolumeControl)Program.Find(delegate(Node n) { return n is VolumeControl; });
+				Assert.Equal(set, control.FractionOfRange, 6);
+			}
+			finally
+			{
+				pages.SetValue(null, printed);
+				AudioPlayer.VolumeFractionOfRange = double.Parse(volume, System.Globalization.CultureInfo.InvariantCulture);
+			}
+		}
+
+		[Fact]
+		public void PicturesAddedByTheParentAreTheLastStampAndBackgroundCategory()
+		{
+			string added = FilePaths.DACSThisUserAddPictures + "/dog.png";
+			using (System.Drawing.Bitmap dog = new System.Drawing.Bitmap(40, 30))
+				dog.Save(added, System.Drawing.Imaging.ImageFormat.Png);
+			try
+			{
+				Studio();
+				string[][][] stamps = (string[][][])Program.Field(typeof(Node), "m_paintMediumTextureFileName").GetValue(null);
+				string[][] backgrounds = (string[][])Program.Field(typeof(Node), "m_backgroundFileName").GetValue(null);
+				Assert.Equal(new string[] { added }, stamps[3][stamps[3].Length - 1]);
+				Assert.Equal(new string[] { added }, backgrounds[backgrounds.Length - 1]);
+			}
+			finally
+			{
+				File.Delete(added);
+			}
+		}
+
+		[Fact]
+		public void ParentUtilityOpensOnlyWithThePasswordAndKeepsThePrintLimit()
+		{
+			string password = PersistentData.getValueOf("Password");
+			try
+			{
+				PersistentData.setValueOf("PasswordSet", "Y");
+				PersistentData.setValueOf("Password", "ABC1");
+				PersistentData.setValueOf("PrintLimitSelected", "N");
+				PersistentData.setValueOf("MaxPrintPagesPerSession", "05");
+				Studio();
+				Program.Press(Keys.U);
+				Program.Tap("OnClickParentUtil");
+				Program.Type("ABC2");
+				Program.Tap("OnClickOK");
+				Assert.IsType<ChildUtilityMenu>(Program.CurrentMenu());
+				Program.Tap("OnClickParentUtil");
+				Program.Type("ABC1");
+				Program.Tap("OnClickOK");
+				Assert.IsType<ParentUtilityMenu>(Program.CurrentMenu());
+
+				// print tab: limit the prints to 15 a session
+				Program.Tap(221, 431);
+				Program.Tap("Increase");
+				Program.Tap("onClickOK");
+				Assert.Equal("Y", PersistentData.getValueOf("PrintLimitSelected"));
+				Assert.Equal("15", PersistentData.getValueOf("MaxPrintPagesPerSession"));
+				Assert.True(DACSPrint.IsPrintLimitReached(16));
+
+				// the help tab's questions open their answers; the version tab shows the base version
+				Program.Tap("OnClickParentUtil");
+				Program.Type("ABC1");
+				Program.Tap("OnClickOK");
+				ParentUtilityMenu menu = (ParentUtilityMenu)Program.CurrentMenu();
+				Program.Tap(600, 207);
+				Assert.Equal(2, menu.m_tabIndex);
+				Program.Tap("StartMenuAnswer2");
+				Assert.Equal(10, menu.m_tabIndex);
+				Program.Tap("BackToHelp");
+				Program.Tap(765, 207);
+				Assert.Equal(3, menu.m_tabIndex);
+				TextBox version = (TextBox)Program.Field(typeof(ParentUtilityMenu), "versionBase").GetValue(menu);
+				Assert.Equal(DACSEnvironment.DACSRegistry.getBaseVersion(), version.Text);
+			}
+			finally
+			{
+				PersistentData.setValueOf("Password", password);
+				PersistentData.setValueOf("PasswordSet", "N");
+				EnvironmentTests.SetSetting("PrintLimitSelected", null);
+				EnvironmentTests.SetSetting("MaxPrintPagesPerSession", null);
+			}
+		}
+
+		[Fact]
+		public void PowerOffSavesTheDrawingThenAWrongPasswordGoesBackToIt()
+		{
+			string password = PersistentData.getValueOf("Password");
+			try
+			{
+				PersistentData.setValueOf("PasswordSet", "Y");
+				PersistentData.setValueOf("Password", "ABC1");
+				World world = PaintedDrawing();
+				string[] before = Thumbnails();
+				Program.Press(Keys.F12);
+				Program.Tap("SaveProjectFiles");
+				string thumb = NewFile(before, Thumbnails());
+				Assert.NotNull(thumb);
+				Assert.IsType<PasswordControl>(Program.CurrentMenu());
+				Program.Type("XYZ");
+				Program.Tap("OnClickOK");
+				Assert.Null(Program.CurrentMenu());
+				Assert.True(world.IsPaintingEnabled());
+				GalleryHelper.Delete(thumb);
+			}
+			finally
+			{
+				if (!(bool)Program.Field(typeof(DACS_IO.Console), "m_powerOn").GetValue(DACS_IO.Console.theConsole))
+					Program.Press(Keys.F12);		// the switch back on
+				PersistentData.setValueOf("Password", password);
+				PersistentData.setValueOf("PasswordSet", "N");
+			}
+		}
+
+		[Fact]
+		public void NextNamesFollowTheHighestNumberInUse()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "dacs-names-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				Assert.Equal("Share000001", FilePaths.nextFileName(folder, "Share"));
+				File.WriteAllText(folder + "/Share000001.png", "");
+				File.WriteAllText(folder + "/Share000007.png", "");
+				File.WriteAllText(folder + "/Gallery000009.png", "");
+				Assert.Equal("Share000008", FilePaths.nextFileName(folder, "Share"));
+				Assert.Equal("PRJ.FreedrawProject.000001", FilePaths.nextFolderName(folder, "PRJ.FreedrawProject."));
+				Directory.CreateDirectory(folder + "/PRJ.FreedrawProject.000002");
+				Directory.CreateDirectory(folder + "/PRJ.BookProject.000005");
+				Assert.Equal("PRJ.FreedrawProject.000003", FilePaths.nextFolderName(folder, "PRJ.FreedrawProject."));
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
+		public void GalleryListsNewestFirstAndOnlyThisPacksProjects()
+		{
+			Program.Started();
+			string[] names = { "PRJ.FreedrawProject.900001", "PRJ.RalvovikProjectsDolls.900002", "PRJ.FreedrawProject.900003" };
+			string[] thumbs = new string[names.Length];
+			Node.AcsID active = Node.m_AcsActive;
+			try
+			{
+				for (int i = 0; i < names.Length; i++)
+				{
+					thumbs[i] = FilePaths.DACSThisUserGallery + "/" + names[i] + "_T.png";
+					File.WriteAllText(thumbs[i], "");
+					File.SetLastWriteTimeUtc(thumbs[i], DateTime.UtcNow.AddDays(10 + i * ((i == 2) ? -1 : 1)));
+				}
+				Node.m_AcsActive = Node.AcsID.AcsBase;
+				string[] items = new GalleryData().Items;
+				Assert.Equal(new string[] { thumbs[0], thumbs[2] }, new string[] { items[0], items[1] });
+				Assert.DoesNotContain(thumbs[1], items);
+				Node.m_AcsActive = Node.AcsID.AcsRalvovik;
+				items = new GalleryData().Items;
+				Assert.Equal(new string[] { thumbs[1], thumbs[0], thumbs[2] }, new string[] { items[0], items[1], items[2] });
+			}
+			finally
+			{
+				Node.m_AcsActive = active;
+				foreach (string thumb in thumbs)
+					File.Delete(thumb);
+			}
+		}
+
+		[Fact]
+		public void OnlyThePasswordsFirstEightLettersCount()
+		{
+			string password = PersistentData.getValueOf("Password");
+			try
+			{
+				PersistentData.setValueOf("Password", "ABCDEFGHIJ");
+				Assert.Equal("ABCDEFGH", PasswordControl.GetCurrentPassword());
+				PersistentData.setValueOf("Password", "AB1");
+				Assert.Equal("AB1", PasswordControl.GetCurrentPassword());
+			}
+			finally
+			{
+				PersistentData.setValueOf("Password", password);
+			}
+		}
+	}
+}
