@@ -133,9 +133,10 @@ namespace DACS.Tests
 		}
 
 		[Fact]
-		public void ParentUtilityOpensOnlyWithThePasswordAndKeepsThePrintLimit()
+		public void ParentUtilityOpensOnlyWithThePasswordAndKeepsItsSettings()
 		{
 			string password = PersistentData.getValueOf("Password");
+			string hint = PersistentData.getValueOf("HintQuestionIndex");
 			try
 			{
 				PersistentData.setValueOf("PasswordSet", "Y");
@@ -175,9 +176,23 @@ namespace DACS.Tests
 				Assert.Equal(3, menu.m_tabIndex);
 				TextBox version = (TextBox)Program.Field(typeof(ParentUtilityMenu), "versionBase").GetValue(menu);
 				Assert.Equal(DACSEnvironment.DACSRegistry.getBaseVersion(), version.Text);
+
+				// password tab: a new password and the next hint question, then no password at all
+				Program.Tap(395, 207);
+				Assert.Equal(1, menu.m_tabIndex);
+				Program.Type("NEW2");
+				Program.Tap("nextHintImage");
+				Program.Tap(178, 294);
+				Program.Tap("passwordSet");
+				Assert.Equal("NEW2", PersistentData.getValueOf("Password"));
+				Assert.Equal(((int.Parse(hint) + 1) % 4).ToString(), PersistentData.getValueOf("HintQuestionIndex"));
+				Assert.Equal("N", PersistentData.getValueOf("PasswordSet"));
+				Program.Tap("OnClickParentUtil");
+				Assert.IsType<ParentUtilityMenu>(Program.CurrentMenu());
 			}
 			finally
 			{
+				PersistentData.setValueOf("HintQuestionIndex", hint);
 				PersistentData.setValueOf("Password", password);
 				PersistentData.setValueOf("PasswordSet", "N");
 				EnvironmentTests.SetSetting("PrintLimitSelected", null);

@@ -64,6 +64,8 @@ namespace DACS.Nodes.MenuComponents
 		{
 			float myX = this.WorldCoordTopLeftX();
 			float myY = this.WorldCoordTopLeftY();
+			stylusX += World.theWorld.GetCurrentCursor().GetHotPointXOffset();
+			stylusY += World.theWorld.GetCurrentCursor().GetHotPointYOffset();
 
 			float noMoreUxMaxX = 443;
 			float noMoreUxMinX = 462;
