@@ -37,9 +37,12 @@ namespace DACS
 			}
 		}
 
-		// Ends the program. It returns normally: the main loop ends with the window.
+		// Ends the program. It returns normally: the main loop ends with the window. Once is enough
+		// (StartPowerOff ends the first run's password creation, then goes on to its own ending).
 		public static void Shutdown()
 		{
+			if (m_shuttingDown)
+				return;
 			m_shuttingDown = true;
 			Sound.stopAllSound();
 			Node.DisposeArtLayers();
