@@ -75,6 +75,31 @@ namespace DACS.Tests
 		}
 
 		[Fact]
+		public void AGuidedProjectFromTheRenamedFilesAndABookReopenFromTheGallery()
+		{
+			string[][] starts = { new string[] { "PaperProjectsClick", "NotepaperClick", "MoveToNextStep" }, new string[] { "BookClick", "TitleClick" } };
+			foreach (string[] start in starts)
+			{
+				World world = Studio();
+				foreach (string click in start)
+					Program.Tap(click);
+				Type kind = world.GetCurrentProject().GetType();
+				string[] before = Thumbnails();
+				Program.Press(Keys.U);
+				Program.Tap("saveButton_Click");
+				string thumb = NewFile(before, Thumbnails());
+				Program.Tap("galleryButton_Click");
+				Program.Tap("SelectChoice");
+				Program.Tap("OnClickOk");
+				if (Program.CurrentMenu() is SaveProjectMenu)
+					Program.Tap("OnClickNo");
+				Assert.IsType(kind, world.GetCurrentProject());
+				File.Delete(thumb);
+				Directory.Delete(ProjectFolder(thumb), true);
+			}
+		}
+
+		[Fact]
 		public void ChildUtilitySharesPrintsAndKeepsTheVolume()
 		{
 			PaintedDrawing();
