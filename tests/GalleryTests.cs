@@ -226,7 +226,7 @@ namespace DACS.Tests
 		}
 
 		[Fact]
-		public void PowerOffSavesTheDrawingThenAWrongPasswordGoesBackToIt()
+		public void PowerOffSavesTheDrawingAWrongPasswordGoesBackToItTheRightOneEndsTheProgram()
 		{
 			string password = PersistentData.getValueOf("Password");
 			try
@@ -245,10 +245,18 @@ namespace DACS.Tests
 				Assert.Null(Program.CurrentMenu());
 				Assert.True(world.IsPaintingEnabled());
 				GalleryHelper.Delete(thumb);
+
+				// off again, the right password: the program ends
+				Program.Press(Keys.F12);
+				Program.Press(Keys.F12);
+				Program.Tap("OnClickNo");
+				Program.Type("ABC1");
+				Program.Tap("OnClickOK");
+				Assert.True(DACSForm.theForm.IsDisposed);
 			}
 			finally
 			{
-				if (!(bool)Program.Field(typeof(DACS_IO.Console), "m_powerOn").GetValue(DACS_IO.Console.theConsole))
+				if (!DACSForm.theForm.IsDisposed && !(bool)Program.Field(typeof(DACS_IO.Console), "m_powerOn").GetValue(DACS_IO.Console.theConsole))
 					Program.Press(Keys.F12);		// the switch back on
 				PersistentData.setValueOf("Password", password);
 				PersistentData.setValueOf("PasswordSet", "N");

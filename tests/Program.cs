@@ -20,8 +20,9 @@ namespace DACS.Tests
 
 		public static World Started()
 		{
-			if (World.theWorld == null)
+			if (World.theWorld == null || DACSForm.theForm.IsDisposed)		// not started, or switched off by a test
 			{
+				Field(typeof(DACSForm), "m_shuttingDown").SetValue(null, false);
 				DACSForm.Start();
 				s_console = DACS_IO.Console.theConsole;
 			}
