@@ -16,10 +16,7 @@ namespace DACS.Tests
 		// The Base studio's free-paint button: a free drawing with the drawer open.
 		public static World FreeDrawing()
 		{
-			World world = Program.Started();
-			Node.m_AcsActive = Node.AcsID.AcsBase;
-			world.Clear();
-			world.StartProjectStudioMenu();
+			World world = Program.Studio(Node.AcsID.AcsBase);
 			Program.Tap("FreepaintClick");
 			Assert.True(world.IsPaintingEnabled());
 			if (!DACS_IO.Console.theConsole.isDrawerEnabled())
@@ -134,16 +131,15 @@ namespace DACS.Tests
 			Assert.Equal(0xffffffffu, Texel("m_currBackground", 500, 500));
 		}
 
-		// The handlers that a button or thumbnail runs when it is tapped.
-		private static string Handlers(Node n)
+		// The thumbnail whose tap runs the handler with the given index, the strip moved on by the button
+		// that runs arrow's handlers until it shows.
+		private static Node Thumbnail(string handler, int index, string arrow)
 		{
-			System.Reflection.FieldInfo field = Program.Field(n.GetType(), "Click");
-			Delegate click = field != null ? field.GetValue(n) as Delegate : null;
-			string names = "";
-			if (click != null)
-				foreach (Delegate d in click.GetInvocationList())
-					names += d.Method.Name + " ";
-			return names;
+			Predicate<Node> shown = delegate(Node n)
+				{ return (" " + Program.Handlers(n)).Contains(" " + handler + " ") && ((Selection)n).GetRelativeSelectionIndex() == index; };
+			for (int i = 0; i < 12 && arrow != null && Program.Find(shown) == null; i++)
+				Program.Tap(Program.Find(delegate(Node n) { return Program.Handlers(n) == arrow; }));
+			return Program.Find(shown);
 		}
 
 		[Fact]
@@ -154,9 +150,7 @@ namespace DACS.Tests
 			string shapes = "";
 			for (int i = 0; i < 5; i++)
 			{
-				int shape = i;
-				Program.Tap(Program.Find(delegate(Node n)
-					{ return Handlers(n).Contains("SetNewPencilTool") && ((Selection)n).GetRelativeSelectionIndex() == shape; }));
+				Program.Tap(Thumbnail("SetNewPencilTool", i, null));
 				shapes += world.GetCurrentPaintingTool().GetType().Name + " ";
 			}
 			Assert.Equal("FreestylePaintingTool LinePaintingTool CirclePaintingTool TrianglePaintingTool RectanglePaintingTool ", shapes);
@@ -165,11 +159,7 @@ namespace DACS.Tests
 			Program.Press(Keys.F3);
 			Program.Tap("SetPaintingToolPaintMedium");
 			Assert.IsType<RevealSprayPaintingTool>(world.GetCurrentPaintingTool());
-			Predicate<Node> ninth = delegate(Node n)
-				{ return Handlers(n).Contains("SetPaintingToolPaintMedium") && ((Selection)n).GetRelativeSelectionIndex() == 8; };
-			for (int i = 0; i < 8 && Program.Find(ninth) == null; i++)
-				Program.Tap(Program.Find(delegate(Node n) { return Handlers(n) == "buttonAny_Click RotateToNext "; }));
-			Program.Tap(Program.Find(ninth));
+			Program.Tap(Thumbnail("SetPaintingToolPaintMedium", 8, "buttonAny_Click RotateToNext "));
 			Assert.IsType<ScatterSprayPaintingTool>(world.GetCurrentPaintingTool());
 
 			Program.Press(Keys.C);
@@ -190,11 +180,7 @@ namespace DACS.Tests
 			Assert.Null(Node.soundMedium);
 
 			// the sound stamps: the Base pack's category 11, along the category strip
-			for (int i = 0; i < 12 && Program.Find(delegate(Node n)
-				{ return Handlers(n).Contains("LoadStampCategory") && ((Selection)n).GetRelativeSelectionIndex() == 11; }) == null; i++)
-				Program.Tap(Program.Find(delegate(Node n) { return Handlers(n) == "stampAny_Click RotateToNext RotateToNext "; }));
-			Program.Tap(Program.Find(delegate(Node n)
-				{ return Handlers(n).Contains("LoadStampCategory") && ((Selection)n).GetRelativeSelectionIndex() == 11; }));
+			Program.Tap(Thumbnail("LoadStampCategory", 11, "stampAny_Click RotateToNext RotateToNext "));
 			Program.Tap("SetPaintingToolPaintMedium");
 			Assert.NotNull(Node.soundMedium);
 			Microsoft.DirectX.AudioVideoPlayback.Audio.Played.Clear();
@@ -216,8 +202,7 @@ namespace DACS.Tests
 		{
 			ConsoleTests.FreeDrawing();
 			Program.Press(Keys.F9);
-			Program.Tap(Program.Find(delegate(Node n)
-				{ return Handlers(n).Contains("LoadBackground ") && ((Selection)n).GetRelativeSelectionIndex() == 1; }));
+			Program.Tap(Thumbnail("LoadBackground", 1, null));
 			Assert.Equal(1, (int)Program.Field(typeof(Node), "m_backgroundImgIndex").GetValue(null));
 			Assert.Equal(Node.PaintedLayers.Background, Node.m_lastPaintedLayers);	// undo takes back the background
 		}

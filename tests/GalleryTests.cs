@@ -35,16 +35,6 @@ namespace DACS.Tests
 			return FilePaths.DACSThisUserProjects + "/" + Path.GetFileName(thumb).Replace("_T.png", "");
 		}
 
-		// The studio, with no drawing to save.
-		private static World Studio()
-		{
-			World world = Program.Started();
-			Node.m_AcsActive = Node.AcsID.AcsBase;
-			world.Clear();
-			world.StartProjectStudioMenu();
-			return world;
-		}
-
 		[Fact]
 		public void SavedDrawingOpensFromTheGalleryAndIsDeletedAfterYes()
 		{
@@ -80,7 +70,7 @@ namespace DACS.Tests
 			string[][] starts = { new string[] { "PaperProjectsClick", "NotepaperClick", "MoveToNextStep" }, new string[] { "BookClick", "TitleClick" } };
 			foreach (string[] start in starts)
 			{
-				World world = Studio();
+				World world = Program.Studio(Node.AcsID.AcsBase);
 				foreach (string click in start)
 					Program.Tap(click);
 				Type kind = world.GetCurrentProject().GetType();
@@ -145,7 +135,7 @@ namespace DACS.Tests
 				dog.Save(added, System.Drawing.Imaging.ImageFormat.Png);
 			try
 			{
-				Studio();
+				Program.Studio(Node.AcsID.AcsBase);
 				string[][][] stamps = (string[][][])Program.Field(typeof(Node), "m_paintMediumTextureFileName").GetValue(null);
 				string[][] backgrounds = (string[][])Program.Field(typeof(Node), "m_backgroundFileName").GetValue(null);
 				Assert.Equal(new string[] { added }, stamps[3][stamps[3].Length - 1]);
@@ -168,7 +158,7 @@ namespace DACS.Tests
 				PersistentData.setValueOf("Password", "ABC1");
 				PersistentData.setValueOf("PrintLimitSelected", "N");
 				PersistentData.setValueOf("MaxPrintPagesPerSession", "05");
-				Studio();
+				Program.Studio(Node.AcsID.AcsBase);
 				Program.Press(Keys.U);
 				Program.Tap("OnClickParentUtil");
 				Program.Type("ABC2");

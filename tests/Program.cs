@@ -30,6 +30,16 @@ namespace DACS.Tests
 			return World.theWorld;
 		}
 
+		// The pack's project studio, with no drawing to save.
+		public static World Studio(Node.AcsID pack)
+		{
+			World world = Started();
+			Node.m_AcsActive = pack;
+			world.Clear();
+			world.StartProjectStudioMenu();
+			return world;
+		}
+
 		public static void Frames(int count)
 		{
 			for (int i = 0; i < count; i++)
@@ -115,18 +125,21 @@ namespace DACS.Tests
 			}
 		}
 
+		// The handlers that a button or thumbnail runs when it is tapped, each followed by a space.
+		public static string Handlers(Node n)
+		{
+			FieldInfo field = Field(n.GetType(), "Click");
+			Delegate click = field != null ? field.GetValue(n) as Delegate : null;
+			string names = "";
+			if (click != null)
+				foreach (Delegate d in click.GetInvocationList())
+					names += d.Method.Name + " ";
+			return names;
+		}
+
 		public static Node FindButton(string clickHandler)
 		{
-			Node button = Find(delegate(Node n)
-			{
-				FieldInfo field = Field(n.GetType(), "Click");
-				Delegate click = field != null ? field.GetValue(n) as Delegate : null;
-				if (click != null)
-					foreach (Delegate d in click.GetInvocationList())
-						if (d.Method.Name == clickHandler)
-							return true;
-				return false;
-			});
+			Node button = Find(delegate(Node n) { return (" " + Handlers(n)).Contains(" " + clickHandler + " "); });
 			if (button == null)
 				throw new InvalidOperationException("no button on screen runs " + clickHandler);
 			return button;

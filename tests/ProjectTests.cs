@@ -16,15 +16,6 @@ namespace DACS.Tests
 	// J8, J9, J12 and J13: colouring and dot-to-dot pages, guided projects to their print step, books.
 	public class ProjectTests
 	{
-		private static World Studio(Node.AcsID pack)
-		{
-			World world = Program.Started();
-			Node.m_AcsActive = pack;
-			world.Clear();
-			world.StartProjectStudioMenu();
-			return world;
-		}
-
 		private static object Get(object o, string field)
 		{
 			return Program.Field(o.GetType(), field).GetValue(o);
@@ -78,7 +69,7 @@ namespace DACS.Tests
 		[Fact]
 		public void ColouringAndDotToDotPagesOpenWithTheirMasks()
 		{
-			World world = Studio(Node.AcsID.AcsBase);
+			World world = Program.Studio(Node.AcsID.AcsBase);
 			Program.Tap("ColouringClick");
 			Program.Tap("MoveToNext");			// the strip moves on by one page
 			Program.Tap("StartColouringPage");
@@ -88,7 +79,7 @@ namespace DACS.Tests
 			Assert.IsType<BucketPaintingTool>(world.GetCurrentPaintingTool());
 			Assert.True(world.IsPaintingEnabled());
 
-			world = Studio(Node.AcsID.AcsBase);
+			world = Program.Studio(Node.AcsID.AcsBase);
 			Program.Tap("Dot2DotClick");
 			Program.Tap("StartDot2DotPage");
 			page = Assert.IsType<FreedrawProject>(world.GetCurrentProject());
@@ -99,7 +90,7 @@ namespace DACS.Tests
 		[Fact]
 		public void AGreetingCardRunToItsPrintStepPrintsItsPageThenItsInstructions()
 		{
-			World world = Studio(Node.AcsID.AcsBase);
+			World world = Program.Studio(Node.AcsID.AcsBase);
 			Program.Tap("PaperProjectsClick");
 			Program.Tap("CardClick");
 			Project card = world.GetCurrentProject();
@@ -150,14 +141,14 @@ namespace DACS.Tests
 			ArrayList found = new ArrayList();
 			Hashtable seen = new Hashtable();
 			foreach (Node.AcsID pack in new Node.AcsID[] { Node.AcsID.AcsBase, Node.AcsID.AcsRalvovik, Node.AcsID.AcsTalrefen, Node.AcsID.AcsDino, Node.AcsID.AcsPritevio })
-				foreach (string menu in Clicks(Studio(pack).GetCurrentMenu()))
+				foreach (string menu in Clicks(Program.Studio(pack).GetCurrentMenu()))
 				{
 					if (!menu.EndsWith("ProjectsClick") && menu != "CraftsClick")
 						continue;
 					Program.Tap(menu);
 					foreach (string click in Clicks(Program.CurrentMenu()))
 					{
-						World world = Studio(pack);
+						World world = Program.Studio(pack);
 						Program.Tap(menu);
 						Program.Tap(click);
 						Project project = world.GetCurrentProject();
@@ -172,7 +163,7 @@ namespace DACS.Tests
 						if (instructions != null)
 							PrintUtilities.DisposeAll(instructions);
 					}
-					Studio(pack);
+					Program.Studio(pack);
 				}
 			found.Sort(StringComparer.Ordinal);
 			Assert.Equal(string.Join("\n", expected), string.Join("\n", (string[])found.ToArray(typeof(string))));
@@ -182,21 +173,17 @@ namespace DACS.Tests
 		private static ArrayList Clicks(Node menu)
 		{
 			ArrayList clicks = new ArrayList();
-			foreach (object button in ((Container)menu).m_childNode)
-			{
-				Delegate click = Program.Field(button.GetType(), "Click") == null ? null : Get(button, "Click") as Delegate;
-				if (click != null)
-					foreach (Delegate d in click.GetInvocationList())
-						if (d.Method.Name.EndsWith("Click") && !clicks.Contains(d.Method.Name))
-							clicks.Add(d.Method.Name);
-			}
+			foreach (Node button in ((Container)menu).m_childNode)
+				foreach (string name in Program.Handlers(button).Split(' '))
+					if (name.EndsWith("Click") && !clicks.Contains(name))
+						clicks.Add(name);
 			return clicks;
 		}
 
 		[Fact]
 		public void ABookTakesEachPageTypeUpToSevenPagesAndEachPackHasItsBook()
 		{
-			World world = Studio(Node.AcsID.AcsBase);
+			World world = Program.Studio(Node.AcsID.AcsBase);
 			Program.Tap("BookClick");
 			BookProject book = null;
 			string[] clicks = { "TitleClick", "PicTypeClick", "TypeClick", "ComicClick", "BlankClick", "BlankClick", "BlankClick" };
@@ -222,7 +209,7 @@ namespace DACS.Tests
 			Type[] kinds = { typeof(RalvovikProjectsScrapbook), typeof(TalrefenProjectsAlbum), typeof(PritevioProjectsJournal) };
 			for (int i = 0; i < packs.Length; i++)
 			{
-				world = Studio(packs[i]);
+				world = Program.Studio(packs[i]);
 				Program.Tap(menus[i]);
 				Program.Tap(books[i]);
 				Assert.IsType<CreateABookMenu>(Program.CurrentMenu());

@@ -56,11 +56,8 @@ namespace DACS.Tests
 		[Fact]
 		public void ClosingTheWindowAsksForTheShutdownPassword()
 		{
-			World world = Program.Started();
 			PersistentData.setValueOf("PasswordSet", "Y");
-			Node.m_AcsActive = Node.AcsID.AcsBase;
-			world.Clear();
-			world.StartProjectStudioMenu();		// no drawing left to save
+			Program.Studio(Node.AcsID.AcsBase);		// no drawing left to save
 			DACSForm.theForm.Close();
 			Assert.False(DACSForm.theForm.IsDisposed);
 			Assert.IsType<PasswordControl>(Program.CurrentMenu());
@@ -121,10 +118,7 @@ namespace DACS.Tests
 		[Fact]
 		public void AProjectsIntroStepInvitesTheChildToFetchItsSupplies()
 		{
-			World world = Program.Started();
-			Node.m_AcsActive = Node.AcsID.AcsBase;
-			world.Clear();
-			world.StartProjectStudioMenu();
+			World world = Program.Studio(Node.AcsID.AcsBase);
 			Program.Tap("PaperProjectsClick");
 			Program.Tap("CardClick");
 			Assert.IsType<DACS.Nodes.Projects.GreetingCardProject>(world.GetCurrentProject());
