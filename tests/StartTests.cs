@@ -71,30 +71,39 @@ namespace DACS.Tests
 	public class InactivityTests
 	{
 		[Fact]
-		public void IdlePromptShowsItsHelpAfterAQuietSpellAndANewMenuOrTheStylusPutsItOff()
+		public void TheStudiosIdlePromptPlaysAfterAQuietSpellAndANewMenuOrTheStylusPutsItOff()
 		{
-			World world = Program.Started();
-			world.StartGlobalChoiceMenu();
-			Program.Condition flash = delegate { return Program.Find(delegate(Node n) { return n is HelpFlash; }) != null; };
+			ArrayList played = Microsoft.DirectX.AudioVideoPlayback.Audio.Played;
+			string said = null;		// the first of the studio's prompts (p03...) played
+			Program.Condition prompted = delegate
+			{
+				lock (played.SyncRoot)
+					foreach (string file in played)
+						if (file.Contains("p03"))
+							return (said = file) != null;
+				return false;
+			};
 
-			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
+			// the studio is entered from the pack choice; the stylus stays still
+			World world = Program.Studio(Node.AcsID.AcsBase);
+			played.Clear();
+			Assert.True(Program.Until(prompted, 25));
+			Assert.Contains("p03090", said);
+
 			world.StartGlobalChoiceMenu();
-			Assert.False(Program.Until(flash, 18));
+			played.Clear();
+			Assert.False(Program.Until(prompted, 18));
 
 			// a stylus that keeps moving puts the prompt off
-			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
+			Program.Studio(Node.AcsID.AcsBase);
+			played.Clear();
 			Assert.False(Program.Until(delegate
 			{
 				System.Windows.Forms.Cursor.Position = new System.Drawing.Point(600 + Environment.TickCount / 1000 % 2 * 10, 500);
 				System.Windows.Forms.Message move = System.Windows.Forms.Message.Create(DACSForm.theForm.Handle, 0x0200, IntPtr.Zero, IntPtr.Zero);
 				DACS_IO.Console.theConsole.PreFilterMessage(ref move);
-				return flash();
+				return prompted();
 			}, 18));
-
-			Microsoft.DirectX.AudioVideoPlayback.Audio.Played.Clear();
-			Inactivity.setResponseForInactivity("p00201", null, "Point", 1001, 20f, 100f, 1);
-			Assert.True(Program.Until(flash, 25));
-			Assert.NotEmpty(Microsoft.DirectX.AudioVideoPlayback.Audio.Played);
 			world.StartGlobalChoiceMenu();
 		}
 

@@ -8,7 +8,9 @@ namespace DACS
 	/// has been still for a quiet spell the next prompt is said, with its effect ("Point", "Highlight")
 	/// and its help animation. Each quiet spell gives one prompt; a registration goes round its prompts
 	/// n times, then the next registration (if any) takes over. Stylus activity starts the quiet spell
-	/// again; registering starts it again; cancelResponseForInactivity drops every prompt.
+	/// again; registering starts it again. cancelResponseForInactivity drops every prompt, except a
+	/// registration not yet passed by a tick, which survives one cancel: World.StartMenu's, made in the
+	/// same event right after the new menu registered its prompts, is meant for the previous screen's.
 	/// Runs on the UI thread, on a Windows Forms timer that the main loop's message pump drives.
 	/// </summary>
 	public static class Inactivity
@@ -53,8 +55,14 @@ namespace DACS
 
 		public static void cancelResponseForInactivity()
 		{
-			m_prompts.Clear();
-			if ( m_timer != null )
+			for ( int i = m_prompts.Count - 1; i >= 0; i-- )
+			{
+				if ( !((Prompts)m_prompts[i]).TakeFresh() )
+				{
+					m_prompts.RemoveAt(i);
+				} // if
+			} // for
+			if ( m_timer != null && m_prompts.Count == 0 )
 			{
 				m_timer.Stop();
 			} // if
@@ -95,6 +103,10 @@ namespace DACS
 
 		private static void OnTick(object sender, EventArgs e)
 		{
+			foreach ( Prompts registered in m_prompts )
+			{
+				registered.TakeFresh();
+			} // foreach
 			if ( m_prompts.Count == 0 )
 			{
 				m_timer.Stop();
@@ -166,6 +178,7 @@ namespace DACS
 			private float[] m_y;
 			private int m_total;	// prompts to give: n rounds
 			private int m_given = 0;
+			private bool m_fresh = true;	// registered and neither cancelled nor ticked since
 
 			public Prompts(string[] say, object[] responses, string[] sfx, int[] animIds, float[] x, float[] y, int n)
 			{
@@ -182,6 +195,14 @@ namespace DACS
 			{
 				get { return ( m_given >= m_total ); }
 			} // Done
+
+			// True the first time only: the registration is old from now.
+			public bool TakeFresh()
+			{
+				bool fresh = m_fresh;
+				m_fresh = false;
+				return fresh;
+			} // TakeFresh()
 
 			// The index of the prompt to give now.
 			public int TakeNext()
