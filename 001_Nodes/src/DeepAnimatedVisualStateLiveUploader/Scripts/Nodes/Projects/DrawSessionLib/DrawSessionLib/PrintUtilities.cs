@@ -44,13 +44,14 @@ namespace DACS.Nodes.Projects
 			int offsetX = -sourcePolygon[0].X + destPoint.X;
 			int offsetY = -sourcePolygon[0].Y + destPoint.Y;
 			Rectangle boundRect = GetMinimumBoundingRectangle(sourcePolygon);
+			Rectangle destRect = new Rectangle(0, 0, dest.Width, dest.Height);
 
 			for (int i = boundRect.Y; i < boundRect.Y + boundRect.Height; ++i)
 				for (int j = boundRect.X; j < boundRect.X + boundRect.Width; ++j)
 					if (IsPointInPolygon(sourcePolygon, j, i))
 					{
 						Color clr = scaledBitmap.GetPixel(j, i);
-						if (clr != MASK_CLR && new Rectangle(0, 0, dest.Width, dest.Height).Contains(j + offsetX, i + offsetY))
+						if (clr != MASK_CLR && destRect.Contains(j + offsetX, i + offsetY))
 						{
 							dest.SetPixel(j + offsetX, i + offsetY, clr);
 						}
