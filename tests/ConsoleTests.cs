@@ -205,6 +205,8 @@ namespace DACS.Tests
 			Program.Tap(Thumbnail("LoadBackground", 1, null));
 			Assert.Equal(1, (int)Program.Field(typeof(Node), "m_backgroundImgIndex").GetValue(null));
 			Assert.Equal(Node.PaintedLayers.Background, Node.m_lastPaintedLayers);	// undo takes back the background
+			Program.Tap(Program.Find(delegate(Node n) { return Program.Handlers(n) == "RotateToNext "; }));
+			Assert.NotNull(Thumbnail("LoadBackgroundCategory", 1, null));	// the category strip moves one category a tap
 		}
 
 		[Fact]

@@ -127,8 +127,6 @@ namespace DACS.Nodes.MenuComponents
 
          btnBackArrow.Click += new ButtonClickEventHandler(storedThumbnailGroup.RotateToPrev);
          btnFwdArrow.Click += new ButtonClickEventHandler(storedThumbnailGroup.RotateToNext);
-         btnBackArrow.Click += new ButtonClickEventHandler(storedThumbnailGroup.RotateToPrev);
-         btnFwdArrow.Click += new ButtonClickEventHandler(storedThumbnailGroup.RotateToNext);
 
          btnSlideLeft.Click += new ButtonClickEventHandler(this.sliderBar.MoveToPrev);
          btnSlideRight.Click += new ButtonClickEventHandler(this.sliderBar.MoveToNext);
@@ -184,6 +182,8 @@ namespace DACS.Nodes.MenuComponents
       {
          int tempBkgLength = Node.m_backgroundFileName[categoryIndex].Length - 2;
 
+         ((OffsetButton)this.m_childNode[5]).Click -= new ButtonClickEventHandler(this.sliderBar.MoveToPrev);
+         ((OffsetButton)this.m_childNode[6]).Click -= new ButtonClickEventHandler(this.sliderBar.MoveToNext);
          this.slider_X = 330f; this.slider_Y = 196f;
          if (tempBkgLength >= 4)
          {
