@@ -1850,7 +1850,7 @@ namespace DACS.Nodes
 		private void SetNewPencilTool(Nodes.PaintingTools.PaintingTool nextTool)
 		{
 			Nodes.PaintingTools.PaintingTool oldTool = GetCurrentPaintingTool();
-			Images.TextureImage paintMedium = oldTool.GetCurrentPaintMedium();
+			Images.TextureImage paintMedium = ( oldTool != null ) ? oldTool.GetCurrentPaintMedium() : null;
 
 			if ( oldTool != null )
 			{
