@@ -11,6 +11,10 @@ namespace DACS.Nodes.Projects.ProjectSteps
         private CalendarOrientationStep m_orientationStep;
         private CalendarMonthYearStep m_monthYearStep;
         private bool m_datesApplied;
+        private int m_appliedMonth;
+        private int m_appliedYear;
+        private int m_appliedOrientation;
+        private TextureImage m_originalMask;
 
         public CalendarPageStep(Project parentProject, string iconName,
             object phrase, string maskName, int stepId,
@@ -24,12 +28,28 @@ namespace DACS.Nodes.Projects.ProjectSteps
 
         public override void Begin()
         {
-            if (!m_datesApplied)
+            int month = m_monthYearStep.Month;
+            int year = m_monthYearStep.Year;
+            int orientation = m_orientationStep.Orientation;
+            if (!m_datesApplied || month != m_appliedMonth || year != m_appliedYear ||
+                orientation != m_appliedOrientation)
             {
-                ApplyDateStrings(MakeDateStrings(m_monthYearStep.Month, m_monthYearStep.Year));
+                ApplyDateStrings(MakeDateStrings(month, year));
+                m_appliedMonth = month;
+                m_appliedYear = year;
+                m_appliedOrientation = orientation;
                 m_datesApplied = true;
             }
             base.Begin();
+        }
+
+        public override void Dispose()
+        {
+            if (m_originalMask != null && m_originalMask != m_stepMask)
+            {
+                m_originalMask.Dispose();
+            }
+            base.Dispose();
         }
 
         private string[] MakeDateStrings(int month, int year)
@@ -75,11 +95,18 @@ namespace DACS.Nodes.Projects.ProjectSteps
             }
             Microsoft.DirectX.Direct3D.Font dxFont = new Microsoft.DirectX.Direct3D.Font(m_videoCard, font);
             TextureImage tmp = m_stepMask;
+            if (m_originalMask == null)
+            {
+                m_originalMask = tmp;
+            }
             m_stepMask = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT);
             m_stepMask.ClearSurface(m_CLEAR_FOREGROUND_COLOR);
             m_videoCard.Transform.World = Matrix.Identity;
-            tmp.RenderToTarget(m_stepMask);
-            tmp.Dispose();
+            m_originalMask.RenderToTarget(m_stepMask);
+            if (tmp != m_originalMask)
+            {
+                tmp.Dispose();
+            }
 
             TextureImage.BeginScene(m_stepMask);
 
