@@ -1984,7 +1984,7 @@ namespace DACS {
          */
 
         public static string nextFileName(string folder, string prefix) {
-            string[] paths = FilePaths.getFilePaths(folder, prefix + "*.*");
+            string[] paths = FilePaths.getFilePaths(folder, prefix + "*.*") ?? new string[] { };
             Array.Sort(paths);//protects against directory-order dependency
             int start = 1;
             int i = paths.Length;
@@ -2000,12 +2000,12 @@ namespace DACS {
             string newFileNameStem = null;
             do {
                 newFileNameStem = prefix + ((start++) + "").PadLeft(FilePaths.digitsInSeqNumber, '0');
-            } while (FilePaths.getFilePaths(folder, newFileNameStem + ".*").Length != 0);
+            } while ((FilePaths.getFilePaths(folder, newFileNameStem + ".*") ?? new string[] { }).Length != 0);
             return newFileNameStem;
         }
 
         public static string nextFolderName(string folder, string prefix) {
-            string[] paths = FilePaths.getFolderPaths(folder, prefix + "*");
+            string[] paths = FilePaths.getFolderPaths(folder, prefix + "*") ?? new string[] { };
             Array.Sort(paths);//protects against directory-order dependency
             int start = 1;
             int i = paths.Length;
@@ -2021,7 +2021,7 @@ namespace DACS {
             string newFileNameStem = null;
             do {
                 newFileNameStem = prefix + ((start++) + "").PadLeft(FilePaths.digitsInSeqNumber, '0');
-            } while (FilePaths.getFolderPaths(folder, newFileNameStem).Length != 0);
+            } while ((FilePaths.getFolderPaths(folder, newFileNameStem) ?? new string[] { }).Length != 0);
             return newFileNameStem;
         }
 
