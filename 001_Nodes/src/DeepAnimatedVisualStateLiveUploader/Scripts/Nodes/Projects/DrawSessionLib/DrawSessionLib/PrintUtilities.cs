@@ -56,6 +56,8 @@ namespace DACS.Nodes.Projects
 							dest.SetPixel(j + offsetX, i + offsetY, clr);
 						}
 					}
+
+			scaledBitmap.Dispose();
 		}
 	
 		public static void DisposeAll(Bitmap[] bitmaps)
