@@ -263,8 +263,8 @@ namespace DACS.Nodes {
                                     m_eraseImage[2].SafeRender(-512, -100, 0.502f, 0.750f);
                                     break;
 
-                                case 4:
-                                    m_eraseImage[4].SafeRender(-192, -128, 0.666f, 0.771f);
+                                case 3:
+                                    m_eraseImage[3].SafeRender(-192, -128, 0.666f, 0.771f);
                                     break;
                             }
                             break;
