@@ -193,6 +193,8 @@ namespace DACS.Nodes
 					if (m_isPersistent && m_nextKeyFrameIndex == (m_keyFrame.Count - 1))
 					{
 						m_currState = State.PermanentlyActive;
+						if (m_cell == null)
+							return;
 						int numOfCells = m_cell.GetUpperBound(0);
 						VideoCardAware.m_videoCard.BeginScene();
 						m_cell[numOfCells].SafeRender(m_topLeftX, m_topLeftY, m_scaleWidth, m_scaleHeight);
@@ -239,6 +241,8 @@ namespace DACS.Nodes
 			} 
 			else if (m_currState == State.PermanentlyActive)
 			{
+				if (m_cell == null)
+					return;
 				int numOfCells = m_cell.GetUpperBound(0);
 				VideoCardAware.m_videoCard.BeginScene();
 				m_cell[numOfCells].SafeRender(m_topLeftX, m_topLeftY, m_scaleWidth, m_scaleHeight);
