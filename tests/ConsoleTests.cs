@@ -179,8 +179,10 @@ namespace DACS.Tests
 			Assert.IsType<StampPaintingTool>(world.GetCurrentPaintingTool());
 			Assert.Null(Node.soundMedium);
 
-			// the sound stamps: the Base pack's category 11, along the category strip
-			Program.Tap(Thumbnail("LoadStampCategory", 11, "stampAny_Click RotateToNext RotateToNext "));
+			// the category strip moves one category a tap; the sound stamps are the Base pack's category 11
+			Program.Tap(Program.Find(delegate(Node n) { return Program.Handlers(n) == "stampAny_Click RotateToNext "; }));
+			Assert.NotNull(Thumbnail("LoadStampCategory", 1, null));
+			Program.Tap(Thumbnail("LoadStampCategory", 11, "stampAny_Click RotateToNext "));
 			Program.Tap("SetPaintingToolPaintMedium");
 			Assert.NotNull(Node.soundMedium);
 			Microsoft.DirectX.AudioVideoPlayback.Audio.Played.Clear();

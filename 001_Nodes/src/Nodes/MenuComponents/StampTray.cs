@@ -139,8 +139,6 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			leftButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToPrev);
 			rightButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
 			rightButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToNext);
-			leftButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToPrev);
-			rightButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToNext);
 
 			topButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
 			topButton.Click += new Buttons.ButtonClickEventHandler(sliderBar.MoveToPrev);
@@ -232,6 +230,9 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 
 			float imageWidth = 120.0f;
 			float imageHeight = 120.0f;
+			SubMenuComponents.SliderBar oldSliderBar = (SubMenuComponents.SliderBar)(((Slider)(m_childNode[4])).m_childNode[0]);
+			((Buttons.OffsetButton)(m_childNode[5])).Click -= new Buttons.ButtonClickEventHandler(oldSliderBar.MoveToPrev);
+			((Buttons.OffsetButton)(m_childNode[6])).Click -= new Buttons.ButtonClickEventHandler(oldSliderBar.MoveToNext);
 			((Slider)(m_childNode[4])).Dispose();
 			m_childNode[4] = slider;
 			((Buttons.OffsetButton)(m_childNode[5])).Click += new Buttons.ButtonClickEventHandler(sliderBar.MoveToPrev);
