@@ -17,7 +17,7 @@ namespace DACS.Nodes.PaintingTools
 
         public static int GetSize()
         {
-            return Node.m_toolSizeErase;
+            return m_sizeIndex;
         }
 
         public EraserTool(Node parentNode)
