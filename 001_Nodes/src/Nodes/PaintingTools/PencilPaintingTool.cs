@@ -14,7 +14,7 @@ namespace DACS.Nodes.PaintingTools
 
         public static int GetSize()
         {
-            return Node.m_toolSizePencil;
+            return m_sizeIndex;
         }
 
         public int index;
