@@ -78,6 +78,10 @@ namespace DACS.Nodes.Projects
                 new System.Drawing.Point(22, 525),
                 new System.Drawing.Rectangle(138, 348, 748, 71), 1.0f);
 
+            // render border
+            graphics.DrawImage(borderImage, 0, 0, borderImage.Width, borderImage.Height);
+            graphicsFlipped.DrawImage(borderImage, 0, 0, borderImage.Width, borderImage.Height);
+
             // free memory
             graphics.Dispose();
             graphicsFlipped.Dispose();
