@@ -14,8 +14,8 @@ namespace DACS.Nodes.Projects
             string gameBaseDir = FilePaths.BaseCraftsPaperPeople;
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p06780", "p06782", "p06783", "p06784" },
-                    new object[]{ null, 2, null, null } } };
+                new string[]{ "p06780", "p06782", "p06783", "p06784" },
+                new object[]{ null, 2, null, null } };
 
             AddStep(new IntroProjectStep(this, projIntroPath + "/A1CRSET001.png",
                 projIntroPath + "/A1CR2MN002.png", introStepInitObjs, 208));

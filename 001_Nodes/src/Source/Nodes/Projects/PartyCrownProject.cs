@@ -30,8 +30,8 @@ namespace DACS.Nodes.Projects
             string menuDir = FilePaths.BaseCreateAPartyCrown + "/00_Menu";
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p09240", "p09242", "p09243", "p09244" },
-                    new object[]{ null, 3, null, null } } };
+                new string[]{ "p09240", "p09242", "p09243", "p09244" },
+                new object[]{ null, 3, null, null } };
 
             AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
                 projIntroPath + "/A1CP2MN001.png", introStepInitObjs, 206));

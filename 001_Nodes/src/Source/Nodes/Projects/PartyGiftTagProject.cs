@@ -15,8 +15,8 @@ namespace DACS.Nodes.Projects
             string gameBaseDir = FilePaths.BaseCreateAPartyGiftTag;
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p09765", "p09762", "p09763", "p09764" },
-                    new object[]{ null, 4, null, null } } };
+                new string[]{ "p09765", "p09762", "p09763", "p09764" },
+                new object[]{ null, 4, null, null } };
             object[][] forWhoStepInitObjs = new object[][]{
                 new object[]{ new string[]{ "p09771", "p11190" },
                         new object[]{ null, null } } };

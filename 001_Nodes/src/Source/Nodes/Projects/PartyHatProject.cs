@@ -15,8 +15,8 @@ namespace DACS.Nodes.Projects
             string gameBaseDir = FilePaths.BaseCreateAPartyPartyHat;
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p09420", "p09422", "p09423", "p09424" },
-                    new object[]{ null, 2, null, null } } };
+                new string[]{ "p09420", "p09422", "p09423", "p09424" },
+                new object[]{ null, 2, null, null } };
 
             AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
                 projIntroPath + "/A1CP3MN001.png", introStepInitObjs, 206));

@@ -15,8 +15,8 @@ namespace DACS.Nodes.Projects
             string gameBaseDir = FilePaths.BaseCreateAPartyInvitation;
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p08760", "p08762", "p08763" },
-                        new object[]{ null, 4, null } } };
+                new string[]{ "p08760", "p08762", "p08763" },
+                new object[]{ null, 4, null } };
             object[][] whatTypeStepInitObjs = new object[][]{
                 new object[]{ new string[]{ "p08770", "p08772" },
                         new object[]{ null, null } } };

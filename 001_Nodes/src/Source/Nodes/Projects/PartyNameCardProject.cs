@@ -14,8 +14,8 @@ namespace DACS.Nodes.Projects
             string gameBaseDir = FilePaths.BaseCreateAPartyNameCards;
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p09942", "p09944", "p09945", "p09946" },
-                    new object[]{ null, 2, null, null } } };
+                new string[]{ "p09942", "p09944", "p09945", "p09946" },
+                new object[]{ null, 2, null, null } };
 
             AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
                 projIntroPath + "/A1CP6MN001.png", introStepInitObjs, 208));

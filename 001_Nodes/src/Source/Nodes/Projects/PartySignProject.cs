@@ -13,8 +13,8 @@ namespace DACS.Nodes.Projects
             string gameBaseDir = FilePaths.BaseCreateAPartyPartySign;
 
             object[][] introStepInitObjs = new object[][]{
-                new object[]{ new string[]{ "p09600", "p09602", "p09603" },
-                    new object[]{ null, 2, null } } };
+                new string[]{ "p09600", "p09602", "p09603" },
+                new object[]{ null, 2, null } };
 
             AddStep(new IntroProjectStep(this, projIntroPath + "/A1CPSET001.png",
                 projIntroPath + "/A1CP4MN001.png", introStepInitObjs, -1));
