@@ -16,7 +16,7 @@ namespace DACS.Nodes.PaintingTools
 
         public static int GetSize()
         {
-            return Node.m_toolSizeBrush;
+            return m_sizeIndex;
         }
 
         public BrushPaintingTool(Node parentNode)
