@@ -201,10 +201,10 @@ namespace DACSMiniApp
 			countExceptions++;						// safety valve if our "alive" thread can't quit whilst the parent thread was gone
 			try
 			{
-				string exceptionType = e.GetType().FullName + " caught at: " + moduleName + Environment.NewLine  + "Method: " + e.TargetSite.Name + Environment.NewLine + e.ToString();
+				string logMessage = e.GetType().FullName + " caught at: " + moduleName + Environment.NewLine  + "Method: " + e.TargetSite.Name + Environment.NewLine + e.ToString();
 				if ( countLoggedExceptions++ < MAXIMUM_LOGGED_EXCEPTIONS_PER_SESSION )
 				{
-					DACS.LogFile.Log (exceptionType);
+					DACS.LogFile.Log (logMessage);
 				}
 			}
 			catch (Exception)
