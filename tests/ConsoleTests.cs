@@ -109,7 +109,7 @@ namespace DACS.Tests
 
 namespace DACS.Tests
 {
-	// J4–J7 in a free drawing, through the trays the console opens.
+	// A free drawing, through the trays the console opens.
 	public class DrawingTests
 	{
 		private static uint Texel(string layer, int x, int y)

@@ -8,7 +8,7 @@ using DACS.Nodes.MenuComponents;
 
 namespace DACS.Tests
 {
-	// J10, J11, J14, J15 and J17: the gallery, the child and parent utility menus, power off.
+	// The gallery, the child and parent utility menus, power off.
 	public class GalleryTests
 	{
 		// A free drawing with paint at (300, 300).

@@ -13,7 +13,7 @@ using DACS.Nodes.Projects.ProjectSteps;
 
 namespace DACS.Tests
 {
-	// J8, J9, J12 and J13: colouring and dot-to-dot pages, guided projects to their print step, books.
+	// Colouring and dot-to-dot pages, guided projects to their print step, books.
 	public class ProjectTests
 	{
 		private static object Get(object o, string field)

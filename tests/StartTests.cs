@@ -7,7 +7,7 @@ using DACS.Nodes.MenuComponents;
 
 namespace DACS.Tests
 {
-	// J1, J2 and closing the window, from DACS's start.
+	// The start, the first run and closing the window, from DACS's start.
 	public class StartTests
 	{
 		[Fact]
