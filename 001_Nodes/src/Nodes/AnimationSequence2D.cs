@@ -132,7 +132,7 @@ namespace DACS.Nodes
 			m_timeToHeightRatio = 1;
 			m_prevKeyFrameIndex = 0;
 			m_nextKeyFrameIndex = 1;
-			m_renderPriority = 5;
+			m_renderPriority = m_ANIMATION_PRIORITY;
 		}
 
 		public override void Dispose()

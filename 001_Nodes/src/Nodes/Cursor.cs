@@ -10,14 +10,14 @@ namespace DACS.Nodes
 			: base(parentNode)
 		{
 			m_cursorImage = new TextureImage(width, height, fileName);
-			m_renderPriority = 6;
+			m_renderPriority = m_CURSOR_PRIORITY;
 		}
 
 		public Cursor(Node parentNode, string fileName)
 			: base(parentNode)
 		{
 			m_cursorImage = new TextureImage(fileName);
-			m_renderPriority = 6;
+			m_renderPriority = m_CURSOR_PRIORITY;
 		}
 	
 		public override void OnStylusMove(float stylusX, float stylusY)

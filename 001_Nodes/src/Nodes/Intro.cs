@@ -297,7 +297,7 @@ namespace DACS.Nodes
 		{
 			World.theWorld.Clear();
 			Node.ClearAllArtLayers();
-			new Cursor(this, Node.m_cursorTextureFileName[6]);
+			new Cursor(this, Node.m_cursorTextureFileName[m_ARROW_INDEX]);
 
 			if (PersistentData.getValueOf("Installation") == "1")
 			{

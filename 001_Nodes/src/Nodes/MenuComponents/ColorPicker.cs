@@ -90,7 +90,7 @@ namespace DACS.Nodes.MenuComponents
                PaintingTools.PaintingTool.m_enabled = false;
 
                // Change the cursor.
-               World.theWorld.GetCurrentCursor().SetImage(m_cursorTextureFileName[6]);
+               World.theWorld.GetCurrentCursor().SetImage(m_cursorTextureFileName[m_ARROW_INDEX]);
                
                // Bump the color picker layer to the top.
                World.theWorld.m_childNode.Remove(this);
@@ -143,7 +143,7 @@ namespace DACS.Nodes.MenuComponents
          m_selHighlightPosX = m_selHighlightPosY = (float)Int32.MinValue;
 
          // The color picker needs to be at the top of the draw stack so that it blends with the entire screen.
-         this.m_renderPriority = 4;
+         this.m_renderPriority = m_COLOR_PICKER_PRIORITY;
       }
 
       public override void OnStylusMove(float stylusX, float stylusY)

@@ -9,7 +9,7 @@ namespace DACS.Nodes.MenuComponents
 		public Menu(Node parentNode) : base(parentNode)
 		{
 			DACS_IO.Console.theConsole.DrawerSoftSwitch(false);    // pull the drawer down
-			m_renderPriority = 2;
+			m_renderPriority = m_MENU_PRIORITY;
 		}
 
 		public override void OnStylusDown(float stylusX, float stylusY)

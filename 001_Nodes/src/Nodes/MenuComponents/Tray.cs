@@ -67,7 +67,7 @@ namespace DACS.Nodes.MenuComponents
       m_currState          = State.Closed;
       m_totalTimeInMilliseconds = totalTimeInTenthsSeconds * 100; 
       
-      m_renderPriority = 3;
+      m_renderPriority = m_TRAY_PRIORITY;
     }
     #endregion
 
@@ -141,7 +141,7 @@ namespace DACS.Nodes.MenuComponents
         // to the mouse image else the cursor is set to the original image
         if (m_stylusOnTop)
         {
-          cursor.SetImage(Node.m_cursorTextureFileName[6]);
+          cursor.SetImage(Node.m_cursorTextureFileName[m_ARROW_INDEX]);
           for (int i = 0; i < m_childNode.Count; i++)
           {
             Node tmpNode = (Node)m_childNode[i];

@@ -168,7 +168,7 @@ namespace DACS.Nodes.PaintingTools
 				this.OnStylusDown(x, y);
 			}
 
-			m_renderPriority = 0;
+			m_renderPriority = m_PAINTING_TOOL_PRIORITY;
 		}
 
 		protected void RenderLine(int sizeIndex, float x0f, float y0f, float x1f, float y1f)

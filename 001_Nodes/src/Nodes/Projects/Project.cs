@@ -41,7 +41,7 @@ namespace DACS.Nodes.Projects
 		{
 			m_projStepIndex=-1;
 			m_projectStep=new ArrayList();
-			m_renderPriority=1;
+			m_renderPriority=m_PROJECT_PRIORITY;
 
 			m_stepIndicators=new Images.TextureImage[Node.m_maxSteps];
 
@@ -73,7 +73,7 @@ namespace DACS.Nodes.Projects
 		private void StepButtonRollover()
 		{
 			Cursor cr = World.theWorld.GetCurrentCursor();
-			cr.SetImage(m_cursorTextureFileName[6]);
+			cr.SetImage(m_cursorTextureFileName[m_ARROW_INDEX]);
 		}
 
 		private void StepButtonRollout()
