@@ -37,8 +37,8 @@ namespace DACS.Nodes.Projects {
             string puppetsPath = FilePaths.DinoProjectsFingerPuppets + @"/A3NP3TP2L1.png";
             Bitmap puppets = new Bitmap(792, 612);
             Graphics g = Graphics.FromImage(puppets);
-            Image holographsTop = Image.FromFile(puppetsPath);
-            g.DrawImage(holographsTop, 0, 0, holographsTop.Width, holographsTop.Height);
+            Image puppetsTemplate = Image.FromFile(puppetsPath);
+            g.DrawImage(puppetsTemplate, 0, 0, puppetsTemplate.Width, puppetsTemplate.Height);
 
             // get the back page bitmap of the printable output
             Image printResult = GetPrintOutput(1);
@@ -49,7 +49,7 @@ namespace DACS.Nodes.Projects {
                                                   1.0F);
             g.Dispose();
             printResult.Dispose();
-            holographsTop.Dispose();
+            puppetsTemplate.Dispose();
 
             Bitmap[] output = new Bitmap[1];
             output[0] = puppets;

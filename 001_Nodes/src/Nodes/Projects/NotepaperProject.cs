@@ -40,19 +40,19 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] GenerateProjectOutput()
         {
             string baseImg = FilePaths.BaseProjectStudio + "/A1MENUBKD2.png";
-            Bitmap menu = new Bitmap(792, 612);
-            Graphics g = Graphics.FromImage(menu);
+            Bitmap page = new Bitmap(792, 612);
+            Graphics g = Graphics.FromImage(page);
             Image background = Image.FromFile(baseImg);
 
             g.DrawImage(background, 0, 0, background.Width, background.Height);
 
             Image img = this.GetPrintOutput(1);
             img.RotateFlip(RotateFlipType.Rotate270FlipNone);
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(0, 1), new Rectangle(287, 208, 193, 608));
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(0, 1), new Rectangle(287, 208, 193, 608));
 
             Image img2 = this.GetPrintOutput(2);
             img2.RotateFlip(RotateFlipType.Rotate270FlipNone);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(202, 1), new Rectangle(89, 208, 594, 608));
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(202, 1), new Rectangle(89, 208, 594, 608));
 
             g.Dispose();
             img.Dispose();
@@ -60,7 +60,7 @@ namespace DACS.Nodes.Projects
             background.Dispose();
 
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = menu;
+            retVal[0] = page;
             return retVal; 
         }
 

@@ -40,20 +40,20 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] GenerateProjectOutput()
         {
             string baseImg = FilePaths.BaseCraftsPaperAirplane + "/A1CR3TP3L1.png";
-            Bitmap menu = new Bitmap(1650, 1275);
-            Graphics g = Graphics.FromImage(menu);
+            Bitmap page = new Bitmap(1650, 1275);
+            Graphics g = Graphics.FromImage(page);
             Image background = Image.FromFile(baseImg);
 
             g.DrawImage(background, 0, 0, background.Width, background.Height);
 
             Image img = this.GetPrintOutput(1);
             img.RotateFlip(RotateFlipType.Rotate90FlipNone);
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(55, 30), new Rectangle(440, 195, 400, 300), 2.04f);
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(55, 635),new Rectangle(440, 530, 400, 300), 2.04f);
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(55, 30), new Rectangle(440, 195, 400, 300), 2.04f);
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(55, 635),new Rectangle(440, 530, 400, 300), 2.04f);
 
             Image img2 = this.GetPrintOutput(2);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(410, 765),new Rectangle(220, 385, 585, 230), 2.04f);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(410, 35), new Rectangle(220, 150, 585, 230), 2.04f);
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(410, 765),new Rectangle(220, 385, 585, 230), 2.04f);
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(410, 35), new Rectangle(220, 150, 585, 230), 2.04f);
 
             string ver = DACSEnvironment.DACSRegistry.getBaseVersion();
             ver = ver.Substring(0, 3);
@@ -68,7 +68,7 @@ namespace DACS.Nodes.Projects
             background.Dispose();
 
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = menu;
+            retVal[0] = page;
             return retVal;
         }
 

@@ -40,23 +40,23 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] GenerateProjectOutput()
         {
             string baseImg = FilePaths.BaseCraftsPaperFlower + "/A1CR4TP3L1.png";
-            Bitmap menu = new Bitmap(792, 612);
-            Graphics g = Graphics.FromImage(menu);
+            Bitmap page = new Bitmap(792, 612);
+            Graphics g = Graphics.FromImage(page);
             Image background = Image.FromFile(baseImg);
 
             g.DrawImage(background, 0, 0, background.Width, background.Height);
 
             Image img = this.GetPrintOutput(1);
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(13, 6),new Rectangle(163, 166, 437, 448));
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(468, 7),new Rectangle(593, 126, 285, 292));
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(53, 445),new Rectangle(613, 447, 122, 119));
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(13, 6),new Rectangle(163, 166, 437, 448));
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(468, 7),new Rectangle(593, 126, 285, 292));
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(53, 445),new Rectangle(613, 447, 122, 119));
 
             Image img2 = this.GetPrintOutput(2);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(346, 426),new Rectangle(281, 198, 438, 189));
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(408, 308),new Rectangle(346, 417, 308, 122));
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(346, 426),new Rectangle(281, 198, 438, 189));
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(408, 308),new Rectangle(346, 417, 308, 122));
 
-            PrintUtilities.CopyRectangleSubregion(menu, menu, new Point(442, 103),new Rectangle(215, 515, 30, 30));
-            PrintUtilities.CopyRectangleSubregion(menu, menu, new Point(457, 259),new Rectangle(215, 515, 30, 30));
+            PrintUtilities.CopyRectangleSubregion(page, page, new Point(442, 103),new Rectangle(215, 515, 30, 30));
+            PrintUtilities.CopyRectangleSubregion(page, page, new Point(457, 259),new Rectangle(215, 515, 30, 30));
 
             string ver = DACSEnvironment.DACSRegistry.getBaseVersion();
             ver = ver.Substring(0, 3);
@@ -92,7 +92,7 @@ namespace DACS.Nodes.Projects
             background.Dispose();
 
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = menu;
+            retVal[0] = page;
             return retVal;
         }
 

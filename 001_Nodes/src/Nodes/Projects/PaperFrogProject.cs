@@ -41,28 +41,28 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] GenerateProjectOutput()
         {
             string baseImg = FilePaths.BaseCraftsJumpingFrog + "/A1CR6TP3L1.png";
-            Bitmap menu = new Bitmap(1650, 1275);
-            Graphics g = Graphics.FromImage(menu);
+            Bitmap page = new Bitmap(1650, 1275);
+            Graphics g = Graphics.FromImage(page);
             Image background = Image.FromFile(baseImg);
 
             g.DrawImage(background, 0, 0, background.Width, background.Height);
 
             Image img = this.GetPrintOutput(1);
 
-            PrintUtilities.CopyPolygonSubregion(menu, img, new Point(700, 1220), new Point[] { new Point(384, 676), new Point(643, 676), new Point(515, 92), new Point(509, 92) }, 1f);
+            PrintUtilities.CopyPolygonSubregion(page, img, new Point(700, 1220), new Point[] { new Point(384, 676), new Point(643, 676), new Point(515, 92), new Point(509, 92) }, 1f);
             img.RotateFlip(RotateFlipType.Rotate90FlipNone);
-            PrintUtilities.CopyPolygonSubregion(menu, img, new Point(395, 485), new Point[] { new Point(500, 354), new Point(777, 354), new Point(935, 511) }, 1f);
+            PrintUtilities.CopyPolygonSubregion(page, img, new Point(395, 485), new Point[] { new Point(500, 354), new Point(777, 354), new Point(935, 511) }, 1f);
             img.RotateFlip(RotateFlipType.Rotate180FlipNone);
-            PrintUtilities.CopyPolygonSubregion(menu, img, new Point(975, 485), new Point[] { new Point(245, 354), new Point(524, 354), new Point(89, 510) }, 1f);
+            PrintUtilities.CopyPolygonSubregion(page, img, new Point(975, 485), new Point[] { new Point(245, 354), new Point(524, 354), new Point(89, 510) }, 1f);
 
             Image img2 = this.GetPrintOutput(2);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(235,  970),new Rectangle(107, 343, 344, 253));
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(1070,  970),new Rectangle( 571, 343, 344, 253));
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(235,  970),new Rectangle(107, 343, 344, 253));
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(1070,  970),new Rectangle( 571, 343, 344, 253));
 
             img2.RotateFlip(RotateFlipType.Rotate90FlipNone);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(390,  340),new Rectangle(692, 259, 288, 145));            
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(390,  340),new Rectangle(692, 259, 288, 145));            
             img2.RotateFlip(RotateFlipType.Rotate180FlipNone);
-            PrintUtilities.CopyRectangleSubregion(menu, img2, new Point(973,  340),new Rectangle(43, 260, 288, 145));
+            PrintUtilities.CopyRectangleSubregion(page, img2, new Point(973,  340),new Rectangle(43, 260, 288, 145));
 
 
             string ver = DACSEnvironment.DACSRegistry.getBaseVersion();
@@ -79,7 +79,7 @@ namespace DACS.Nodes.Projects
             background.Dispose();
 
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = menu;
+            retVal[0] = page;
             return retVal;
         }
 

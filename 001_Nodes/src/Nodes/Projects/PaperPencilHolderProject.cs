@@ -36,22 +36,22 @@ namespace DACS.Nodes.Projects
         public override Bitmap[] GenerateProjectOutput()
         {
             string baseImg = FilePaths.BaseCraftsPencilHolder + "/A1CR5TP2L1.png";
-            Bitmap menu = new Bitmap(792, 612);
-            Graphics g = Graphics.FromImage(menu);
+            Bitmap page = new Bitmap(792, 612);
+            Graphics g = Graphics.FromImage(page);
             Image background = Image.FromFile(baseImg);
 
             g.DrawImage(background, 0, 0, background.Width, background.Height);
 
             Image img = this.GetPrintOutput(1);
 
-            PrintUtilities.CopyRectangleSubregion(menu, img, new Point(16, 152), new Rectangle(132, 231, 757, 309));
+            PrintUtilities.CopyRectangleSubregion(page, img, new Point(16, 152), new Rectangle(132, 231, 757, 309));
 
             g.Dispose();
             img.Dispose();
             background.Dispose();
 
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = menu;
+            retVal[0] = page;
             return retVal;
         }
 

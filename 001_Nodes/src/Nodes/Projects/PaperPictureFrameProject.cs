@@ -64,9 +64,9 @@ namespace DACS.Nodes.Projects
         {
             int choice = this.GetFrameChoice();
 
-            Bitmap menu = new Bitmap(792, 612);
+            Bitmap page = new Bitmap(792, 612);
 
-            Graphics g = Graphics.FromImage(menu);
+            Graphics g = Graphics.FromImage(page);
             Image background = null;
             Image img = null;
 
@@ -76,7 +76,7 @@ namespace DACS.Nodes.Projects
                 background = Image.FromFile(baseImg);
                 g.DrawImage(background, 0, 0, background.Width, background.Height);
                 img = this.GetPrintOutput(2);
-                PrintUtilities.CopyRectangleSubregion(menu, img, new Point(2, 0), new Rectangle(118, 78, 787, 610));
+                PrintUtilities.CopyRectangleSubregion(page, img, new Point(2, 0), new Rectangle(118, 78, 787, 610));
 
                 g.DrawLine(new Pen(Color.Black, 3), 643, 68, 723, 2);
             }
@@ -88,7 +88,7 @@ namespace DACS.Nodes.Projects
                 g.DrawImage(background, -4, 0, background.Width, background.Height);
                 img = this.GetPrintOutput(3);
                 img.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                PrintUtilities.CopyRectangleSubregion(menu, img, new Point(392, -2),new Rectangle(440, 205, 400, 616));
+                PrintUtilities.CopyRectangleSubregion(page, img, new Point(392, -2),new Rectangle(440, 205, 400, 616));
             }
             else if (choice == 3)
             {
@@ -98,7 +98,7 @@ namespace DACS.Nodes.Projects
                 g.DrawImage(background, -3, -3, background.Width, background.Height);
                 img = this.GetPrintOutput(4);
                 img.RotateFlip(RotateFlipType.Rotate270FlipNone);
-                PrintUtilities.CopyRectangleSubregion(menu, img, new Point(393, 0),new Rectangle(185, 205, 399, 610));
+                PrintUtilities.CopyRectangleSubregion(page, img, new Point(393, 0),new Rectangle(185, 205, 399, 610));
             }
 
             g.Dispose();
@@ -106,7 +106,7 @@ namespace DACS.Nodes.Projects
             background.Dispose();
 
             Bitmap[] retVal = new Bitmap[1];
-            retVal[0] = menu;
+            retVal[0] = page;
             return retVal;
         }
 

@@ -13,7 +13,7 @@ namespace DACS.Nodes.Projects
 		public RalvovikProjectsBibbleMask(Node parentNode) : base(parentNode)
 		{
 			string ralvovikProjectIntroIC=FilePaths.RalvovikProjectsIntro;
-			string ralvovikDollsIC=FilePaths.RalvovikProjectsBibbleMask;
+			string ralvovikBibbleMaskIC=FilePaths.RalvovikProjectsBibbleMask;
 
 			object[][] transitionTxtFiles = {
 			    new string[] { "p40450", "p07522", "p40454", "p07043" },
@@ -21,7 +21,7 @@ namespace DACS.Nodes.Projects
 			};
 
 			AddStep(new IntroProjectStep(this, ralvovikProjectIntroIC + "/A2NPSET001.png", ralvovikProjectIntroIC + "/A2NP3MN001.png", transitionTxtFiles, 214));
-			AddStep(new DesignProjectStep(this, ralvovikDollsIC + "/A2NP3STEP1.png", "p40160", ralvovikDollsIC + "/A2NP3TP1L2.png", 1));
+			AddStep(new DesignProjectStep(this, ralvovikBibbleMaskIC + "/A2NP3STEP1.png", "p40160", ralvovikBibbleMaskIC + "/A2NP3TP1L2.png", 1));
 			AddStep(new PrintProjectStep(this, 2)); //Print 
 		}
 

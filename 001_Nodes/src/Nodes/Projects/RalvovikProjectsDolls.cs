@@ -68,16 +68,16 @@ namespace DACS.Nodes.Projects
 	  Graphics graphics = Graphics.FromImage( projectOutput );
 
       // draw the page template
-      Image output = Image.FromFile( path );
-      graphics.DrawImage( output, 0, 0, output.Width, output.Height );
+      Image pageTemplate = Image.FromFile( path );
+      graphics.DrawImage( pageTemplate, 0, 0, pageTemplate.Width, pageTemplate.Height );
 
       // combine the doll print outputs
-      Bitmap printOutput = (Bitmap)GetPrintOutput( 1 );
+      Bitmap printOutput = GetPrintOutput( 1 );
       printOutput.RotateFlip( RotateFlipType.Rotate90FlipNone );
       PrintUtilities.CopyRectangleSubregion(projectOutput, printOutput, 
         new Point(83, 258 ), new Rectangle( 286, 150, 704, 342 ), 1 );
 
-      Bitmap printOutput2 = (Bitmap)GetPrintOutput( 2 );
+      Bitmap printOutput2 = GetPrintOutput( 2 );
       printOutput2.RotateFlip( RotateFlipType.Rotate270FlipNone );
       PrintUtilities.CopyRectangleSubregion(projectOutput, printOutput2, 
         new Point(3, 13 ), new Rectangle( 31, 148, 700, 342 ), 1 );
@@ -86,7 +86,7 @@ namespace DACS.Nodes.Projects
       graphics.Dispose();
       printOutput.Dispose();
       printOutput2.Dispose();
-      output.Dispose();
+      pageTemplate.Dispose();
 
       // return the page
       return new Bitmap[]{ projectOutput };

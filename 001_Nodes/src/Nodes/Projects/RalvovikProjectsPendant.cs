@@ -73,14 +73,14 @@ namespace DACS.Nodes.Projects
 	  Graphics graphics = Graphics.FromImage( projectOutput );
 
       // draw the page template
-      Image output = Image.FromFile( path );
-      graphics.DrawImage( output, 0, 0, output.Width, output.Height );
+      Image pageTemplate = Image.FromFile( path );
+      graphics.DrawImage( pageTemplate, 0, 0, pageTemplate.Width, pageTemplate.Height );
 
-      Bitmap printOutput = (Bitmap)GetPrintOutput( 1 );       
+      Bitmap printOutput = GetPrintOutput( 1 );       
       PrintUtilities.CopyRectangleSubregion(projectOutput, printOutput, 
         new Point(240, 272 ), new Rectangle( 356, 348, 314, 202 ), 1 );
 
-      Bitmap printOutput2 = (Bitmap)GetPrintOutput( 2 );       
+      Bitmap printOutput2 = GetPrintOutput( 2 );       
       PrintUtilities.CopyRectangleSubregion(projectOutput, printOutput2, 
         new Point(279, 135 ), new Rectangle( 395, 209, 226, 97 ), 1 );
 
@@ -88,7 +88,7 @@ namespace DACS.Nodes.Projects
       graphics.Dispose();
       printOutput.Dispose();
       printOutput2.Dispose();
-      output.Dispose();
+      pageTemplate.Dispose();
 
       // return the page
       return new Bitmap[]{ projectOutput };

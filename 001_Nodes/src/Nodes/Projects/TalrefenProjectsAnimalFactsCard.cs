@@ -69,16 +69,16 @@ namespace DACS.Nodes.Projects
       Graphics graphics2 = Graphics.FromImage( projectOutput2 );
 
       // draw the page template on both pages
-      Image output = Image.FromFile( path );
-      graphics.DrawImage( output, 0, 0, output.Width, output.Height );
-      graphics2.DrawImage( output, 0, 0, output.Width, output.Height );
+      Image pageTemplate = Image.FromFile( path );
+      graphics.DrawImage( pageTemplate, 0, 0, pageTemplate.Width, pageTemplate.Height );
+      graphics2.DrawImage( pageTemplate, 0, 0, pageTemplate.Width, pageTemplate.Height );
 
       // copy each design step's output onto its own page
-      Bitmap printOutput = (Bitmap)GetPrintOutput( 1 );
+      Bitmap printOutput = GetPrintOutput( 1 );
       PrintUtilities.CopyRectangleSubregion(projectOutput1, printOutput, 
         new Point(20, 60 ), new Rectangle( 143, 123, 738, 531 ), 1 );
 
-      Bitmap printOutput2 = (Bitmap)GetPrintOutput( 2 );
+      Bitmap printOutput2 = GetPrintOutput( 2 );
       PrintUtilities.CopyRectangleSubregion(projectOutput2, printOutput2, 
         new Point(20, 60 ), new Rectangle( 143, 123, 738, 531 ), 1 );
 
@@ -87,7 +87,7 @@ namespace DACS.Nodes.Projects
       graphics2.Dispose();
       printOutput.Dispose();
       printOutput2.Dispose();
-      output.Dispose();
+      pageTemplate.Dispose();
 
       // return the pages
       return new Bitmap[]{ projectOutput1, projectOutput2 };

@@ -61,22 +61,22 @@ namespace DACS.Nodes.Projects
 	  Graphics graphics = Graphics.FromImage( projectOutput1 );
 
       // draw the page background
-      Image output = Image.FromFile( basePath );
-      graphics.DrawImage( output, 0, 0, output.Width, output.Height );
+      Image background = Image.FromFile( basePath );
+      graphics.DrawImage( background, 0, 0, background.Width, background.Height );
 
-      Bitmap printOutput = (Bitmap)GetPrintOutput( 1 );
+      Bitmap printOutput = GetPrintOutput( 1 );
       PrintUtilities.CopyRectangleSubregion(projectOutput1, printOutput, 
         new Point(266, 152 ), new Rectangle( 384, 242, 256, 272 ), 1 );
 
-      Image gauss = Image.FromFile( FilePaths.TalrefenProjectsBadge + @"/A5NP3TP1L3.png" );
-      PrintUtilities.CopyRectangleSubregion( projectOutput1, gauss,
+      Image badgeOverlay = Image.FromFile( FilePaths.TalrefenProjectsBadge + @"/A5NP3TP1L3.png" );
+      PrintUtilities.CopyRectangleSubregion( projectOutput1, badgeOverlay,
         new Point( 386, 424 ), new Rectangle( 379, 429, 29, 26 ), 1 );
 
       // Dispose of objects to free system resources
       graphics.Dispose();
       printOutput.Dispose();
-      gauss.Dispose();
-      output.Dispose();
+      badgeOverlay.Dispose();
+      background.Dispose();
 
       // return the page
       return new Bitmap[]{ projectOutput1 };

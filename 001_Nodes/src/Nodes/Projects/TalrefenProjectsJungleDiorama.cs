@@ -70,16 +70,16 @@ namespace DACS.Nodes.Projects
       Graphics graphics2 = Graphics.FromImage( projectOutput2 );
 
       // draw the background and the piece template on the first page
-      Image baseOutput = Image.FromFile( basePath );
-      Image pieceOutput = Image.FromFile( path );
-      graphics.DrawImage( baseOutput, 0, 0, baseOutput.Width, baseOutput.Height );
-      graphics.DrawImage( pieceOutput, 0, 0, pieceOutput.Width, pieceOutput.Height );
+      Image background = Image.FromFile( basePath );
+      Image pieceTemplate = Image.FromFile( path );
+      graphics.DrawImage( background, 0, 0, background.Width, background.Height );
+      graphics.DrawImage( pieceTemplate, 0, 0, pieceTemplate.Width, pieceTemplate.Height );
 
-      Bitmap printOutput = (Bitmap)GetPrintOutput( 1 );
+      Bitmap printOutput = GetPrintOutput( 1 );
       PrintUtilities.CopyRectangleSubregion(projectOutput, printOutput, 
         new Point(20, 20 ), new Rectangle( 137, 101, 750, 569 ), 1 );
 
-      Bitmap printOutput2 = (Bitmap)GetPrintOutput( 2 );
+      Bitmap printOutput2 = GetPrintOutput( 2 );
 
       // top
       PrintUtilities.CopyRectangleSubregion(projectOutput2, printOutput2, 
@@ -103,8 +103,8 @@ namespace DACS.Nodes.Projects
       graphics2.Dispose();
       printOutput.Dispose();
       printOutput2.Dispose();
-      baseOutput.Dispose();
-      pieceOutput.Dispose();
+      background.Dispose();
+      pieceTemplate.Dispose();
 
       // return the pages
       return new Bitmap[]{ projectOutput, projectOutput2 };

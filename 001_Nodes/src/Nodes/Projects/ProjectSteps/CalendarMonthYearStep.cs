@@ -61,7 +61,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
                 "A1TLSTAM45.png", "A1TLSTAM46.png", "A1TLSTAM47.png", "A1TLSTAM48.png" });
 
             // load first month image
-            GetMonthImage();
+            LoadMonthImage();
 
             // month buttons
             OffsetButton monthUpButton = new OffsetButton(this, 480, 184, 0, FilePaths.ARROW_PUSHDOWN_PIXELS,
@@ -105,12 +105,12 @@ namespace DACS.Nodes.Projects.ProjectSteps
         private void SelectNextMonth()
         {
             m_Month += (m_Month < 12 ? 1 : 0);
-            GetMonthImage();
+            LoadMonthImage();
         }
         private void SelectPrevMonth()
         {
             m_Month -= (m_Month > 1 ? 1 : 0);
-            GetMonthImage();
+            LoadMonthImage();
         }
         private void SelectNextYear()
         {
@@ -121,7 +121,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
             --m_Year;
         }
 
-        private void GetMonthImage()
+        private void LoadMonthImage()
         {
             if (m_MonthImage != null)
             {
@@ -192,7 +192,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
 
             stepInput.Close();
 
-            GetMonthImage();
+            LoadMonthImage();
         }
 
         

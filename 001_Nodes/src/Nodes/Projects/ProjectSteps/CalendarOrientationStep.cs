@@ -35,16 +35,16 @@ namespace DACS.Nodes.Projects.ProjectSteps
         private void SelectPortrait()
         {
             Sound.Sfx("Select");
-            (btnPortrait as HighlightedButton).Selected = true;
-            (btnLandscape as HighlightedButton).Selected = false;
+            btnPortrait.Selected = true;
+            btnLandscape.Selected = false;
             m_Orientation = 1;
         }
 
         private void SelectLandscape()
         {
             Sound.Sfx("Select");
-            (btnLandscape as HighlightedButton).Selected = true;
-            (btnPortrait as HighlightedButton).Selected = false;
+            btnLandscape.Selected = true;
+            btnPortrait.Selected = false;
             m_Orientation = 2;
         }
 

@@ -39,16 +39,16 @@ namespace DACS.Nodes.Projects.ProjectSteps
         private void SelectQueen()
         {
             Sound.Sfx("Select");
-            (buttonQueen as HighlightedButton).Selected = true;
-            (buttonKing as HighlightedButton).Selected = false;
+            buttonQueen.Selected = true;
+            buttonKing.Selected = false;
             m_CrownType = 1;
         }
 
         private void SelectKing()
         {
             Sound.Sfx("Select");
-            (buttonKing as HighlightedButton).Selected = true;
-            (buttonQueen as HighlightedButton).Selected = false;
+            buttonKing.Selected = true;
+            buttonQueen.Selected = false;
             m_CrownType = 2;
         }
 

@@ -54,12 +54,11 @@ namespace DACS.Nodes.Projects.ProjectSteps
             m_stepMask = LoadImage(maskName);
             if (m_AcsActive == AcsID.AcsTalrefen)
             {
-                string diegoversion = DACSRegistry.getTalrefenVersion();
-                diegoversion = diegoversion.Substring(0, 3);
-                if ((diegoversion == "1.0") && (m_stepMask != null))
+                string talrefenVersion = DACSRegistry.getTalrefenVersion();
+                talrefenVersion = talrefenVersion.Substring(0, 3);
+                if ((talrefenVersion == "1.0") && (m_stepMask != null))
                 {
-                    string mn = maskName;
-                    int x = mn.IndexOf("07_New Projects", 0);
+                    int x = maskName.IndexOf("07_New Projects", 0);
                     if (x != -1)
                     {
                         m_stepMask = new TextureImage(m_CANVAS_WIDTH,
