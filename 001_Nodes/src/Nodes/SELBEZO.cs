@@ -343,7 +343,7 @@ namespace DACS.Nodes.MenuComponents
             Buttons.RolloverButton createABookButton = new Buttons.RolloverButton(this, 520f, 265f,
                 menuFolderPath + "A3PSMEN006.png", menuFolderPath + "A3PSMEN013.png");
 
-            Buttons.RolloverButton tYandeglProjectButton = new Buttons.RolloverButton(this, 250f, 444f,
+            Buttons.RolloverButton dinoProjectsButton = new Buttons.RolloverButton(this, 250f, 444f,
                 menuFolderPath + "A3PSMEN016.png", menuFolderPath + "A3PSMEN017.png");
 
 
@@ -379,9 +379,9 @@ namespace DACS.Nodes.MenuComponents
             createABookButton.Click += new Buttons.ButtonClickEventHandler(BookClick);
             createABookButton.RolloverSay = "p03220";
 
-            tYandeglProjectButton.Click += new Buttons.ButtonClickEventHandler(TransitionSound);
-            tYandeglProjectButton.Click += new Buttons.ButtonClickEventHandler(DinoProjectsClick);
-            tYandeglProjectButton.RolloverSay = "p30135";
+            dinoProjectsButton.Click += new Buttons.ButtonClickEventHandler(TransitionSound);
+            dinoProjectsButton.Click += new Buttons.ButtonClickEventHandler(DinoProjectsClick);
+            dinoProjectsButton.RolloverSay = "p30135";
 
             openGalleryButton.Click += new Buttons.ButtonClickEventHandler(TransitionSound);
             openGalleryButton.Click += new Buttons.ButtonClickEventHandler(StartAcsChoiceMenu);
@@ -395,7 +395,7 @@ namespace DACS.Nodes.MenuComponents
             m_childNode.Add(craftsButton);
             m_childNode.Add(candydaysProjectButton);
             m_childNode.Add(createABookButton);
-            m_childNode.Add(tYandeglProjectButton);
+            m_childNode.Add(dinoProjectsButton);
             m_childNode.Add(openGalleryButton);
 
             SetupInactivity();
@@ -419,7 +419,7 @@ namespace DACS.Nodes.MenuComponents
 
                 new int[]
                 {
-                    -1, 2031, 2032, 2033, 2034, 2035, 2036, 2037, 2038
+                    -1, HelpRequestAnimator.FLASH_DINO_PS_CHARACTERS, HelpRequestAnimator.FLASH_DINO_PS_LOCATIONS, HelpRequestAnimator.FLASH_DINO_PS_STAMPS, HelpRequestAnimator.FLASH_DINO_PS_RECORD, HelpRequestAnimator.FLASH_DINO_PS_PLAY_BUTTON, HelpRequestAnimator.FLASH_DINO_PS_SONGS, HelpRequestAnimator.FLASH_DINO_PS_SCRAPBOOK, HelpRequestAnimator.FLASH_DINO_PS_RENAME
                 },
 
                 new float[]

@@ -776,7 +776,7 @@ namespace DACS.Nodes
 
 			LoadLookupTables();
 			m_backgroundCategoryIndex = 0;
-			m_backgroundImgIndex = -1;
+			m_backgroundImgIndex = m_NULL_INDEX;
 			m_stampCategoryIndex = 0;
 
 			/* Project Studio */
@@ -1102,7 +1102,7 @@ namespace DACS.Nodes
 				new string[] {"p00211",	"p00221",	"p00231"},
 				new object[] {null,		null,		null},
 				new string[] {"Point",	"Point",	"Point"},
-				new int[] {1001,        1002,       1003},
+				new int[] {HelpRequestAnimator.FLASH_PENCIL_TOOLBAR,        HelpRequestAnimator.FLASH_PENCIL_ORANGE,       HelpRequestAnimator.FLASH_PENCIL_BLACK},
 				new float[] {50.0f,		200.0f,		550.0f},
 				new float[] {370.0f,	320.0f,		370.0f},
 				1
@@ -1151,7 +1151,7 @@ namespace DACS.Nodes
 			new string[]{"p00331",		"p00341"},
 			new object[]{null,			null},
 			new string[]{"Point",		"Point"},
-			new int[]{1011,				1012},
+			new int[]{HelpRequestAnimator.FLASH_PAINTBRUSH_TOOLBAR,				HelpRequestAnimator.FLASH_PAINTBRUSH_PURPLE},
 			new float[]{50.0f,		    200.0f},
 			new float[]{370.0f,	        320.0f},
 			1
@@ -1209,7 +1209,7 @@ namespace DACS.Nodes
 				new string[]{"p01120",	"p01110",	"p01140"},
 				new object[]{null,		null,		null},
 				new string[]{"Point",	"Point",	"Point"},
-				new int[]{1061,         1062,       1063},
+				new int[]{HelpRequestAnimator.FLASH_STAMPER_TOOLBAR,         HelpRequestAnimator.FLASH_STAMPER_CATEGORIES,       HelpRequestAnimator.FLASH_STAMPER_ITEMS},
 				new float[]{50.0f,		200.0f,     300.0f},
 				new float[]{370.0f,		320.0f,		320.0f},
 				1
@@ -1263,7 +1263,7 @@ namespace DACS.Nodes
 				new string[] {"p00541",		"p00551"},
 				new object[] {null,		    null},
 				new string[] {"Point",      "Point"},
-				new int[] {1031,            1032},
+				new int[] {HelpRequestAnimator.FLASH_ERASER_TOOLBAR,            HelpRequestAnimator.FLASH_ERASER_PURPLE},
 				new float[] {50.0f,		    200.0f},
 				new float[] {370.0f,	    320.0f},
 				1
@@ -1323,7 +1323,7 @@ namespace DACS.Nodes
 				new string[] {"p00441",		"p00451"},
 				new object[] {null,		    null},
 				new string[] {"Point",      "Point"},
-				new int[]{1021,             1022},
+				new int[]{HelpRequestAnimator.FLASH_SPRAYPAINT_TOOLBAR,             HelpRequestAnimator.FLASH_SPRAYPAINT_GREEN},
 				new float[]{50.0f,		    200.0f},
 				new float[]{370.0f,	        320.0f},
 				1
@@ -1382,7 +1382,7 @@ namespace DACS.Nodes
 				new string[] {"p00710"},
 				new object[] {null},
 				new string[] {"Point"},
-				new int[]{1041},
+				new int[]{HelpRequestAnimator.FLASH_SPECIALEFFECTS_TOOLBAR},
 				new float[]{200.0f},
 				new float[]{320.0f},
 				1
@@ -1419,7 +1419,7 @@ namespace DACS.Nodes
 				new string[] {"p00790"},
 				new object[] {null},
 				new string[] {"Point"},
-				new int[]{1081},
+				new int[]{HelpRequestAnimator.FLASH_SPE_TOOLBAR},
 				new float[]{200.0f},
 				new float[]{320.0f},
 				1
@@ -1475,7 +1475,7 @@ namespace DACS.Nodes
 				new string[]{"p01050",		"p01030"},
 				new object[]{null,		    null},
 				new string[]{"Point",		"Point"},
-				new int[]{1051,				1052},
+				new int[]{HelpRequestAnimator.FLASH_BACKGROUND_TOOLBAR,				HelpRequestAnimator.FLASH_BACKGROUND_CATEGORIES},
 				new float[]{50.0f,		    200.0f},
 				new float[]{370.0f,	        320.0f},
 				1
@@ -1519,7 +1519,7 @@ namespace DACS.Nodes
 				new string[] {"p02310"},
 				new object[] {null},
 				new string[] {"Point"},
-				new int[] {1071},
+				new int[] {HelpRequestAnimator.FLASH_PAINTBUCKET_TOOLBAR},
 				new float[] {50.0f},
 				new float[] {370.0f},
 				1
@@ -1553,7 +1553,7 @@ namespace DACS.Nodes
 			m_childNode.Sort();
 
 			c.SetImage(FilePaths.BaseDrawingToolsStamper + "/A1TLSTACSR.png");
-			m_curentCursor = 3;
+			m_curentCursor = m_STAMP_INDEX;
 		} // SetStampToolPaintMedium()
 
 		public void SetPaintingToolPaintMedium(int paintIndex)
@@ -1678,7 +1678,7 @@ namespace DACS.Nodes
 
 					soundMedium = m_pencilSound[paintIndex];
 					c.SetImage(FilePaths.BaseDrawingToolsPencil + "/A1TLPENCSR.png");
-					m_curentCursor = 0;
+					m_curentCursor = m_PENCIL_INDEX;
 					paintTool.SetCurrentPaintMedium(image);
 					m_visitProj[4] = 1;
 					m_paintIndex = paintIndex;
@@ -1694,7 +1694,7 @@ namespace DACS.Nodes
 					image =  new Images.TextureImage(m_paintMediumTextureFileName[toolTypeindex][categoryIndex][paintIndex]);
 					soundMedium = m_brushSound[paintIndex];
 					c.SetImage(FilePaths.BaseDrawingToolsPaintbrush + "/A1TLPABCSR.png");
-					m_curentCursor = 1;
+					m_curentCursor = m_BRUSH_INDEX;
 					paintTool.SetCurrentPaintMedium(image);
 					m_visitProj[6] = 1;
 					m_childNode.Add(paintTool);
@@ -1727,7 +1727,7 @@ namespace DACS.Nodes
 					m_childNode.Add(paintTool);
 
 					c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "/A1TLSPRCSR.png");
-					m_curentCursor = 2;
+					m_curentCursor = m_SPRAYPAINT_INDEX;
 					m_paintIndex = paintIndex;
 				}
 					break;
@@ -1745,7 +1745,7 @@ namespace DACS.Nodes
 					m_childNode.Add(paintTool);
 
 					c.SetImage(FilePaths.BaseDrawingToolsEraser + "/A1TLERSCSR.png");
-					m_curentCursor = 5;
+					m_curentCursor = m_ERASER_INDEX;
 				}
 					break;
 
@@ -1784,7 +1784,7 @@ namespace DACS.Nodes
 					m_visitProj[19] = 1;
 					m_childNode.Add(paintTool);
 					c.SetImage(FilePaths.BaseDrawingToolsStamper + "/A1TLSTACSR.png");
-					m_curentCursor = 3;
+					m_curentCursor = m_STAMP_INDEX;
 				}
 					break;
 				
@@ -1799,7 +1799,7 @@ namespace DACS.Nodes
 					paintTool.SetCurrentPaintMedium(image);
 					m_childNode.Add(paintTool);
 					c.SetImage(FilePaths.BaseDrawingToolsPaintBucket + "/A1TLPBKCSR.png");
-					m_curentCursor = 4;
+					m_curentCursor = m_PAINTBUCKET_INDEX;
 					m_visitProj[34] = 1;
 					m_visitProj[16] = 1;
 					m_paintIndex = paintIndex;
@@ -1917,7 +1917,7 @@ namespace DACS.Nodes
 			m_childNode.Add(new Nodes.PaintingTools.FreestylePaintingTool(this));
 			m_childNode.Add(new Nodes.MenuComponents.PencilTray(this, 1));
 			m_childNode.Add(new Nodes.MenuComponents.ColorPicker(this));
-			m_childNode.Add(new Cursor(this, m_cursorTextureFileName[0]));
+			m_childNode.Add(new Cursor(this, m_cursorTextureFileName[m_PENCIL_INDEX]));
 			m_childNode.Sort();
 
 			SetupToolsForProject();

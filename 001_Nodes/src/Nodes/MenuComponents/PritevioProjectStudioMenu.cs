@@ -138,8 +138,8 @@ namespace DACS.Nodes.MenuComponents
                 new Object[] { null, null, null, null, null, null, null, null, null },
                 new String[] { "Highlight", "Point", "Point", "Point", "Point",
                                 "Point", "Point", "Point", "Point" },
-                new Int32[]  { -1,          2021,     2022,    2023,      2024, 
-                                2025,      2026,     2027,     2028 },
+                new Int32[]  { -1,          HelpRequestAnimator.FLASH_PRITEVIO_PS_CHARACTERS,     HelpRequestAnimator.FLASH_PRITEVIO_PS_LOCATIONS,    HelpRequestAnimator.FLASH_PRITEVIO_PS_STAMPS,      HelpRequestAnimator.FLASH_PRITEVIO_PS_RECORD, 
+                                HelpRequestAnimator.FLASH_PRITEVIO_PS_PLAY_BUTTON,      HelpRequestAnimator.FLASH_PRITEVIO_PS_SONGS,     HelpRequestAnimator.FLASH_PRITEVIO_PS_SCRAPBOOK,     HelpRequestAnimator.FLASH_PRITEVIO_PS_RENAME },
                 new Single[] { 0, 0, 0, 0, 0, 0, 0, 0, 0 },
                 new Single[] { 0, 0, 0, 0, 0, 0, 0, 0, 0 },
                 5);

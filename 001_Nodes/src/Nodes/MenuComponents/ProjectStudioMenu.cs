@@ -86,8 +86,8 @@ namespace DACS.Nodes.MenuComponents
 
 			//Inactivity Response Images
 			int[]   responseIndices = new int[]
-			{ -1,       1091,      1092,     1093,
-			  1094,     1095,      1096,     1097 };
+			{ -1,       HelpRequestAnimator.FLASH_PS_CHARACTERS,      HelpRequestAnimator.FLASH_PS_LOCATIONS,     HelpRequestAnimator.FLASH_PS_STAMPS,
+			  HelpRequestAnimator.FLASH_PS_PLAY_BUTTON,     HelpRequestAnimator.FLASH_PS_SCRAPBOOK,      HelpRequestAnimator.FLASH_PS_SONGS,     HelpRequestAnimator.FLASH_PS_RECORD };
 
 			float[] xCoords = new float[] { 000, 250, -150, 700, -140, -100, 650, 700 };
 			float[] yCoords = new float[] { 000, 100, 000, 000,  170,  370,  370, 170 };

@@ -133,7 +133,7 @@ namespace DACS.Nodes.MenuComponents
                       "Point", "Point",
                       "Point", "Point",
                       "Point", "Point" },
-        new int[]{-1,2001,2002,2003,2004,2005,2006,2007},
+        new int[]{-1,HelpRequestAnimator.FLASH_RALVOVIK_PS_CHARACTERS,HelpRequestAnimator.FLASH_RALVOVIK_PS_LOCATIONS,HelpRequestAnimator.FLASH_RALVOVIK_PS_STAMPS,HelpRequestAnimator.FLASH_RALVOVIK_PS_RECORD,HelpRequestAnimator.FLASH_RALVOVIK_PS_PLAY_BUTTON,HelpRequestAnimator.FLASH_RALVOVIK_PS_SONGS,HelpRequestAnimator.FLASH_RALVOVIK_PS_RENAME},
         new float[]{0,0,0,0,0,0,0,0}, new float[]{0,0,0,0,0,0,0,0},5);
     } // end SetupInactivity
 

@@ -112,14 +112,14 @@ namespace DACS.Nodes.MenuComponents {
                 "Point"
             };
             int[] anim = new int[]{	-1,
-                2011, 
-                2012, 
-                2013, 
-                2014,
-                2015,
-                2016,
-                2017,
-                2018
+                HelpRequestAnimator.FLASH_TALREFEN_PS_CHARACTERS, 
+                HelpRequestAnimator.FLASH_TALREFEN_PS_LOCATIONS, 
+                HelpRequestAnimator.FLASH_TALREFEN_PS_STAMPS, 
+                HelpRequestAnimator.FLASH_TALREFEN_PS_RENAME,
+                HelpRequestAnimator.FLASH_TALREFEN_PS_PLAY_BUTTON,
+                HelpRequestAnimator.FLASH_TALREFEN_PS_SCRAPBOOK,
+                HelpRequestAnimator.FLASH_TALREFEN_PS_RECORD,
+                HelpRequestAnimator.FLASH_TALREFEN_PS_SONGS
             };
             float[] xPercent = new float[9];
             float[] yPercent = new float[9];
