@@ -215,7 +215,7 @@ namespace DACS.Images
 		protected virtual void InitBorder(float width, float height)
 		{
 			string s;
-			if(width < 8 || height < 8)
+			if(width < m_MIN_LAYER_SIZE || height < m_MIN_LAYER_SIZE)
 			{
 				s = String.Format("The height and width of each layer " +
 					"must be at least {0} pixels.", m_MIN_LAYER_SIZE);

@@ -52,7 +52,7 @@ namespace DACS.Nodes {
         }
 
         public override void Render() {
-            float platter = 0;
+            float posX = 0;
             float posY = 0;
             float scaleX = 1.0f;
             float scaleY = 1.0f;
@@ -73,7 +73,7 @@ namespace DACS.Nodes {
 
                         case EraserType.Vespa:
                             percentTime = (now % 2000) / 2000.0f;
-                            platter = 1280 * percentTime - 128;
+                            posX = 1280 * percentTime - 128;
                             if (now >= 4000) {
                                 posY = m_HALF_CANVAS_WIDTH;
                             } else if (now >= 2000) {
@@ -84,20 +84,20 @@ namespace DACS.Nodes {
                             break;
 
                         case EraserType.TalrefenBalloon:
-                            platter = 896 - 1536 * percentTime;
+                            posX = 896 - 1536 * percentTime;
                             break;
 
                         case EraserType.TalrefenWaterfall:
                             if (now >= 1000) {
-                                platter = posY = 0;
+                                posX = posY = 0;
                                 imageIndex = 2;
                             } else if (now >= 750) {
-                                platter = posY = 0;
+                                posX = posY = 0;
                                 scaleX = scaleY = 1.0f;
                                 imageIndex = 1;
                             } else {
                                 percentTime = now / 1000.0f;
-                                platter = 0;
+                                posX = 0;
                                 posY = m_CANVAS_HEIGHT * (percentTime - 1);
                                 scaleX = scaleY = 0.75f;
                                 imageIndex = 0;
@@ -121,7 +121,7 @@ namespace DACS.Nodes {
 
                         case EraserType.RalvovikFlower:
                             if (now - m_lastTimeInMilliseconds > 50) {
-                                platter = DACSForm.RNG.Next(1024);
+                                posX = DACSForm.RNG.Next(1024);
                                 posY = DACSForm.RNG.Next(768);
                                 imageIndex = DACSForm.RNG.Next(m_eraseImage.Length);
                                 m_lastTimeInMilliseconds = now;
@@ -186,21 +186,21 @@ namespace DACS.Nodes {
                             break;
 
                         case EraserType.Vespa:
-                            m_eraseImage[12].SafeRender(platter, posY);
+                            m_eraseImage[12].SafeRender(posX, posY);
                             m_eraseImage[12].RenderToTarget(m_currBackground);
                             m_eraseImage[12].RenderToTarget(m_currForeground);
-                            m_eraseImage[imageIndex].SafeRender(platter, posY);
+                            m_eraseImage[imageIndex].SafeRender(posX, posY);
                             break;
 
                         case EraserType.TalrefenBalloon:
-                            m_eraseImage[1].SafeRender(platter + 256, -128, 1.000f, 0.750f);
+                            m_eraseImage[1].SafeRender(posX + 256, -128, 1.000f, 0.750f);
                             m_eraseImage[1].RenderToTarget(m_currBackground);
                             m_eraseImage[1].RenderToTarget(m_currForeground);
-                            m_eraseImage[0].SafeRender(platter, -128, 1.000f, 0.750f);
+                            m_eraseImage[0].SafeRender(posX, -128, 1.000f, 0.750f);
                             break;
 
                         case EraserType.TalrefenWaterfall:
-                            m_eraseImage[imageIndex].SafeRender(platter, posY, scaleX, scaleY);
+                            m_eraseImage[imageIndex].SafeRender(posX, posY, scaleX, scaleY);
                             m_eraseImage[imageIndex].RenderToTarget(m_currBackground);
                             m_eraseImage[imageIndex].RenderToTarget(m_currForeground);
                             break;
@@ -270,7 +270,7 @@ namespace DACS.Nodes {
                             break;
 
                         case EraserType.RalvovikFlower:
-                            m_eraseImage[imageIndex].SafeRender(platter, posY, 0.750f, 0.750f);
+                            m_eraseImage[imageIndex].SafeRender(posX, posY, 0.750f, 0.750f);
                             m_eraseImage[imageIndex].RenderToTarget(m_currBackground);
                             m_eraseImage[imageIndex].RenderToTarget(m_currForeground);
                             break;

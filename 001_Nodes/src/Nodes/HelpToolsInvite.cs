@@ -45,17 +45,17 @@ namespace DACS.Nodes
 			AnimationSequence2D.RetrieveAnimationCells(FilePaths.getFilePaths(filePaths, 
 				"A1BA07TL11.png"));
 
-			float centerX = m_HALF_CANVAS_WIDTH;
-			float centerY = 256;
-			TextureImage[] buddy1 = AnimationSequence2D.RetrieveAnimationCells(centerX, centerY,
+			float buddyWidth = m_HALF_CANVAS_WIDTH;
+			float buddyHeight = 256;
+			TextureImage[] buddy1 = AnimationSequence2D.RetrieveAnimationCells(buddyWidth, buddyHeight,
 				buddyFilePaths[0], 
 				buddyFilePaths[1],
 				buddyFilePaths[2],
 				buddyFilePaths[3]);
 
-			centerX = m_HALF_CANVAS_WIDTH;
-			centerY = 256;
-			TextureImage[] buddy2 = AnimationSequence2D.RetrieveAnimationCells(centerX, centerY,
+			buddyWidth = m_HALF_CANVAS_WIDTH;
+			buddyHeight = 256;
+			TextureImage[] buddy2 = AnimationSequence2D.RetrieveAnimationCells(buddyWidth, buddyHeight,
 				buddyFilePaths[3],
 				buddyFilePaths[3]);
 			AnimationSequence2D.KeyFrame[] key = new AnimationSequence2D.KeyFrame[5]; //group together

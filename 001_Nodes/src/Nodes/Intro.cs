@@ -19,12 +19,12 @@ namespace DACS.Nodes
 			string imgBaseFolder	= FilePaths.BaseIntro + @"/";
 
 			// Create array of KeyFrame objects, one for each frame of animation
-			TextureImage[] img_black					= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_CANVAS_HEIGHT, FilePaths.getFilePaths(FilePaths.BaseIntro, "A1STFRM001.png"));
-			TextureImage[] img_teasers					= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_CANVAS_HEIGHT,
+			TextureImage[] img_black					= AnimationSequence2D.RetrieveAnimationCells(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.getFilePaths(FilePaths.BaseIntro, "A1STFRM001.png"));
+			TextureImage[] img_teasers					= AnimationSequence2D.RetrieveAnimationCells(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 															 FilePaths.buildPaths(FilePaths.BaseIntro, new string[] { "A1STFRM003.png", "A1STFRM002.png" }));
 
 			//Playground Animations
-			TextureImage[] img_playgroundAnimations_1	= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_CANVAS_HEIGHT,
+			TextureImage[] img_playgroundAnimations_1	= AnimationSequence2D.RetrieveAnimationCells(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 															 FilePaths.buildPaths(FilePaths.BaseIntro, new string[] { "A1STFRM008.png", "A1STFRM009.png" }));
 
 			TextureImage[] img_playgroundAnimations_2	= AnimationSequence2D.RetrieveAnimationCells(FilePaths.getFilePaths(FilePaths.BaseIntro, "A1STFRM006.png"));
@@ -43,7 +43,7 @@ namespace DACS.Nodes
 			TextureImage[] img_overlayAnimations_1		= AnimationSequence2D.RetrieveAnimationCells(FilePaths.buildPaths(FilePaths.BaseIntro, new string[] { "A1STFRM041.png", "A1STFRM042.png" }));
 
 			//Movie
-			TextureImage[] img_movie					= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_CANVAS_HEIGHT, FilePaths.getFilePaths(FilePaths.BaseIntro, "A1STFRM046.png"));
+			TextureImage[] img_movie					= AnimationSequence2D.RetrieveAnimationCells(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.getFilePaths(FilePaths.BaseIntro, "A1STFRM046.png"));
 
 
 			// Build anmation /////////////////////////////////////////////////////////////////////////////////////////////////////

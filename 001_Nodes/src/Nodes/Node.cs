@@ -1035,41 +1035,41 @@ namespace DACS.Nodes
     {
         m_IntroTextureFileName = new string[5];
     
-        DateTime[] creationTime = new DateTime[5];
+        DateTime[] lastWriteTime = new DateTime[5];
         int index = 0;
     
         if (FilePaths.BaseArtResources != null)
         {
-            creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.BaseArtResources);
+            lastWriteTime[index] = File.GetLastWriteTimeUtc(FilePaths.BaseArtResources);
             m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.BaseArt, "00_*") + "/A1STFRM043.png";
             index++;
         }
         if (FilePaths.RalvovikArtResources != null)
         { 
-            creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.RalvovikArtResources);
+            lastWriteTime[index] = File.GetLastWriteTimeUtc(FilePaths.RalvovikArtResources);
             m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.RalvovikArt, "*00_*") + "/A2STFRM01.png";
             index++;
         }
         if (FilePaths.TalrefenArtResources != null)
         { 
-            creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.TalrefenArtResources);
+            lastWriteTime[index] = File.GetLastWriteTimeUtc(FilePaths.TalrefenArtResources);
             m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.TalrefenArt, "00_*") + "/A5STFRM028.png";
             index++;
         }
         if (FilePaths.DinoArtResources != null)
         { 
-            creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.DinoArtResources);
+            lastWriteTime[index] = File.GetLastWriteTimeUtc(FilePaths.DinoArtResources);
             m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.DinoArt, "*00_*") + "/A3STFRM001.png";
             index++;
         }
         if (FilePaths.PritevioArtResources != null)
         { 
-            creationTime[index] = File.GetLastWriteTimeUtc(FilePaths.PritevioArtResources);
+            lastWriteTime[index] = File.GetLastWriteTimeUtc(FilePaths.PritevioArtResources);
             m_IntroTextureFileName[index] = FilePaths.getSingleFolderPath(FilePaths.PritevioArt, "*00_*") + "/A4STFRM028.png";
             index++;
         }
     
-        Array.Sort ( creationTime, m_IntroTextureFileName );
+        Array.Sort ( lastWriteTime, m_IntroTextureFileName );
         Array.Reverse ( m_IntroTextureFileName );
 
         m_numAccessories = index;
@@ -1277,8 +1277,8 @@ namespace DACS.Nodes
 	}
     private static void LoadStampMediumLookupTables()
     {
-        int num_baseBkgMenus = -1;					// index of the gallery category
-        int num_stamperMenus = -1;					// index of the imported images category
+        int galleryCategoryIndex = -1;					// index of the gallery category
+        int importedImagesCategoryIndex = -1;					// index of the imported images category
         if ( m_AcsActive == AcsID.AcsBase ) 
         {
 			string atmsPath      = FilePaths.BaseDrawingToolsStamper + "/" ;
@@ -1376,12 +1376,12 @@ namespace DACS.Nodes
             m_stampCategoryTextureFileName[i++]       =  FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
             m_stampCategoryTextureFileName[i++]       =  FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 
-            num_baseBkgMenus = i - 2;			// index for FilterFreedraw..
-            num_stamperMenus = i - 1;			// index for imported images
+            galleryCategoryIndex = i - 2;			// index for FilterFreedraw..
+            importedImagesCategoryIndex = i - 1;			// index for imported images
         }
 		else if ( m_AcsActive == AcsID.AcsRalvovik ) {
-			num_baseBkgMenus = 4;				// index for FilterFreedraw..
-			num_stamperMenus = num_baseBkgMenus + 1;		// index for imported images
+			galleryCategoryIndex = 4;				// index for FilterFreedraw..
+			importedImagesCategoryIndex = galleryCategoryIndex + 1;		// index for imported images
 
 			string atmsPath      = FilePaths.RalvovikDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
@@ -1408,12 +1408,12 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[1] = atmsBaseMenuPath + "A2TLSTA031.png";
 			m_stampCategoryTextureFileName[2] = atmsBaseMenuPath + "A2TLSTA032.png";
 			m_stampCategoryTextureFileName[3] = atmsBaseMenuPath + "A2TLSTA033.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
+			m_stampCategoryTextureFileName[galleryCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[importedImagesCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 		}
         else if ( m_AcsActive ==  AcsID.AcsTalrefen ) {
-			num_baseBkgMenus = 7;				// index for FilterFreedraw..
-			num_stamperMenus = num_baseBkgMenus + 1;		// index for imported images
+			galleryCategoryIndex = 7;				// index for FilterFreedraw..
+			importedImagesCategoryIndex = galleryCategoryIndex + 1;		// index for imported images
 
 			string atmsPath      = FilePaths.TalrefenDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
@@ -1449,12 +1449,12 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[4] = atmsBaseMenuPath + "A5TLSTA032.png";
 			m_stampCategoryTextureFileName[5] = atmsBaseMenuPath + "A5TLSTA035.png";
 			m_stampCategoryTextureFileName[6] = atmsBaseMenuPath + "A5TLSTA036.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
+			m_stampCategoryTextureFileName[galleryCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[importedImagesCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 		}
 		else if ( m_AcsActive == AcsID.AcsDino ) {
-			num_baseBkgMenus = 5;				// index for FilterFreedraw..
-			num_stamperMenus = num_baseBkgMenus + 1;	// index for imported images
+			galleryCategoryIndex = 5;				// index for FilterFreedraw..
+			importedImagesCategoryIndex = galleryCategoryIndex + 1;	// index for imported images
 			
 			string atmsPath      = FilePaths.DinoDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
@@ -1484,13 +1484,13 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[2] = atmsBaseMenuPath + "A3TLSTA032.png";
 			m_stampCategoryTextureFileName[3] = atmsBaseMenuPath + "A3TLSTA033.png";
 			m_stampCategoryTextureFileName[4] = atmsBaseMenuPath + "A3TLSTA034.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
+			m_stampCategoryTextureFileName[galleryCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[importedImagesCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 			
 
 		} else if ( m_AcsActive == AcsID.AcsPritevio ) {
-			num_baseBkgMenus = 6;				// index for FilterFreedraw..
-			num_stamperMenus = num_baseBkgMenus + 1;	// index for imported images
+			galleryCategoryIndex = 6;				// index for FilterFreedraw..
+			importedImagesCategoryIndex = galleryCategoryIndex + 1;	// index for imported images
 
 			string atmsPath      = FilePaths.PritevioDrawingToolsStamper + "/" ;
 			string atmsMenuPath  = atmsPath ;
@@ -1523,14 +1523,14 @@ namespace DACS.Nodes
 			m_stampCategoryTextureFileName[3] = atmsBaseMenuPath + "A4TLSTA033.png";
 			m_stampCategoryTextureFileName[4] = atmsBaseMenuPath + "A4TLSTA035.png";
 			m_stampCategoryTextureFileName[5] = atmsBaseMenuPath + "A4TLSTA036.png";
-			m_stampCategoryTextureFileName[num_baseBkgMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
-			m_stampCategoryTextureFileName[num_stamperMenus] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
+			m_stampCategoryTextureFileName[galleryCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA046.png";
+			m_stampCategoryTextureFileName[importedImagesCategoryIndex] = FilePaths.BaseDrawingToolsStamper + "/ToolMenu/A1TLSTA047.png";
 
 		}
 		MenuComponents.GalleryData    gallery      = new MenuComponents.GalleryData(new MenuComponents.GalleryData.Filter(FilterFreedraw));
-		m_paintMediumTextureFileName[3][num_baseBkgMenus]     = gallery.Items;
-		m_paintMediumMenuBtnFileName[3][num_baseBkgMenus] = gallery.Items;
-		m_paintMediumTextureFileName[3][num_stamperMenus] = GetImportedImages();
+		m_paintMediumTextureFileName[3][galleryCategoryIndex]     = gallery.Items;
+		m_paintMediumMenuBtnFileName[3][galleryCategoryIndex] = gallery.Items;
+		m_paintMediumTextureFileName[3][importedImagesCategoryIndex] = GetImportedImages();
 	}
     private static bool FilterFreedraw( string projectName )
     {
@@ -1549,7 +1549,7 @@ namespace DACS.Nodes
     }
 
 	// Returns the number of files in a directory matching the search pattern.
-	protected static int GetDirectoryCount( string strPath, string strSearch )
+	protected static int GetFileCount( string strPath, string strSearch )
 	{
 		DirectoryInfo oInfo = new DirectoryInfo( strPath );
 		FileInfo[] fileList = oInfo.GetFiles( strSearch );
@@ -1562,7 +1562,7 @@ namespace DACS.Nodes
         if (m_AcsActive == AcsID.AcsBase) 
         {
 			string atmsPath = FilePaths.BaseDrawingToolsStamper + "/" ;
-			int numFiles = GetDirectoryCount( atmsPath + "A1TLSTAM", "*.png" );
+			int numFiles = GetFileCount( atmsPath + "A1TLSTAM", "*.png" );
 
             m_stamp10Sound = new string[numFiles];
 			int i=0;
@@ -1712,7 +1712,7 @@ namespace DACS.Nodes
 			}
 		} else if (m_AcsActive == AcsID.AcsRalvovik) {
 			string atmsPath = FilePaths.RalvovikDrawingToolsStamper + "/" ;
-			int numFiles = GetDirectoryCount( atmsPath + "A2TLSTAM", "*.png" );
+			int numFiles = GetFileCount( atmsPath + "A2TLSTAM", "*.png" );
 
 			m_stamp10Sound = new string[numFiles];
 			int i=0;
@@ -1754,7 +1754,7 @@ namespace DACS.Nodes
 			m_stamp10Sound[i++] = "p02250";
 		} else if (m_AcsActive == AcsID.AcsTalrefen) {
 			string atmsPath = FilePaths.TalrefenDrawingToolsStamper + "/" ;
-			int numFiles = GetDirectoryCount( atmsPath + "A5TLSTAM", "*.png" );
+			int numFiles = GetFileCount( atmsPath + "A5TLSTAM", "*.png" );
 
 			m_stamp10Sound = new string[numFiles];
 			int i=0;
@@ -1794,7 +1794,7 @@ namespace DACS.Nodes
 
 		} else if (m_AcsActive == AcsID.AcsDino) {
 			string atmsPath = FilePaths.DinoDrawingToolsStamper + "/" ;
-			int numFiles = GetDirectoryCount( atmsPath + "A3TLSTAM", "*.png" );
+			int numFiles = GetFileCount( atmsPath + "A3TLSTAM", "*.png" );
 			
 			m_stamp10Sound = new string[numFiles];
 			int i=0;
@@ -1818,7 +1818,7 @@ namespace DACS.Nodes
 
 		} else if (m_AcsActive == AcsID.AcsPritevio) {
 			string atmsPath = FilePaths.PritevioDrawingToolsStamper + "/" ;
-			int numFiles = GetDirectoryCount( atmsPath + "A4TLSTAM", "*.png" );
+			int numFiles = GetFileCount( atmsPath + "A4TLSTAM", "*.png" );
 
 			m_stamp10Sound = new string[numFiles];
 			int i=0;

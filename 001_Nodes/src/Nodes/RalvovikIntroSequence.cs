@@ -62,7 +62,7 @@ namespace DACS.Nodes
 
             float logoWidth = 400;
             float logoHeight = 500;
-            Images.TextureImage[] ralvovikBubblesMiddleSun_Outte7 = AnimationSequence2D.RetrieveAnimationCells(logoWidth,
+            Images.TextureImage[] logoCells = AnimationSequence2D.RetrieveAnimationCells(logoWidth,
                  logoHeight,
                  new String[] { m_RalvovikIntroTextureFileName[6], 
                      m_RalvovikIntroTextureFileName[7]});
@@ -83,23 +83,23 @@ namespace DACS.Nodes
                 null,
                 0, -150, 70, 1, 1);
             logoRalvovikProjectStudio[1] = new AnimationSequence2D.KeyFrame(
-                ralvovikBubblesMiddleSun_Outte7,
+                logoCells,
                 3300, -150, 70, 1, 1);
             logoRalvovikProjectStudio[2] = new AnimationSequence2D.KeyFrame(
-                ralvovikBubblesMiddleSun_Outte7,
+                logoCells,
                 3900, 75, 0, 1, 1);
             logoRalvovikProjectStudio[3] = new AnimationSequence2D.KeyFrame(
-                ralvovikBubblesMiddleSun_Outte7,
+                logoCells,
                 5500, 170, 220, 1, 1);
             logoRalvovikProjectStudio[4] = new AnimationSequence2D.KeyFrame(
-                ralvovikBubblesMiddleSun_Outte7,
+                logoCells,
                 6100, 300, 270, 1, 1);
             logoRalvovikProjectStudio[5] = new AnimationSequence2D.KeyFrame(
-                ralvovikBubblesMiddleSun_Outte7,
+                logoCells,
                 6700, 470, 100, 1, 1);
             logoRalvovikProjectStudio[6] = new AnimationSequence2D.KeyFrame(
                 
-                ralvovikBubblesMiddleSun_Outte7,
+                logoCells,
                 7400, 600, 200, 1, 1);
             logoRalvovikProjectStudio[7] = new AnimationSequence2D.KeyFrame(
                 null,

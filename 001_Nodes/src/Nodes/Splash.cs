@@ -24,9 +24,9 @@ namespace DACS.Nodes
 								      };
 
 			// Create array of KeyFrame objects, one for each frame of animation
-			TextureImage[] img_sequence_1			= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_CANVAS_HEIGHT,
+			TextureImage[] img_sequence_1			= AnimationSequence2D.RetrieveAnimationCells(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 				new string[] { imgPath[0], imgPath[0] });
-			TextureImage[] img_promo_animation_2	= AnimationSequence2D.RetrieveAnimationCells((float)m_CANVAS_WIDTH, (float)m_HALF_CANVAS_WIDTH,
+			TextureImage[] img_promo_animation_2	= AnimationSequence2D.RetrieveAnimationCells(m_CANVAS_WIDTH, m_HALF_CANVAS_WIDTH,
 				new string[] { imgPath[1], imgPath[2] });
 
 			AnimationSequence2D.KeyFrame[] kf_sequence_1				= {	new AnimationSequence2D.KeyFrame(img_sequence_1,				0, 0, 0,	1.0f, 1.0f),

@@ -22,7 +22,7 @@ namespace DACS.Nodes
 
 		public void Clear()
 		{
-			this.Clear((Container)this);
+			this.Clear(this);
 		} // Clear()
 
 		public Nodes.PaintingTools.PaintingTool GetCurrentPaintingTool()
@@ -147,14 +147,14 @@ namespace DACS.Nodes
 								   AnimationFinishedEventHandler handler)
 		{
 			// First set up buddyLookupTable for the character.
-			m_buddyLookupTable = (string[])m_buddyInitialization[0];
+			m_buddyLookupTable = m_buddyInitialization[0];
 
 			if (buddyActionIndex < 0 || buddyActionIndex >= m_buddyLookupTable.Length )
 			{
 				return;
 			}// if ...
 
-			 string newImage = (string)m_buddyLookupTable[buddyActionIndex];
+			 string newImage = m_buddyLookupTable[buddyActionIndex];
 			
 			string fullPathToAnim = FilePaths.BaseBuddyAnimation + "/";
 											  
@@ -163,31 +163,31 @@ namespace DACS.Nodes
 				m_buddyLookupTable = m_buddyInitialization[1];
 				fullPathToAnim = FilePaths.RalvovikBuddyAnimation + "/";
 
-				newImage = (string)m_buddyLookupTable[buddyActionIndex];
+				newImage = m_buddyLookupTable[buddyActionIndex];
 			}// if ...
 
 			 if (m_AcsActive == AcsID.AcsTalrefen)
 			{
-				m_buddyLookupTable = (string[])m_buddyInitialization[2];
+				m_buddyLookupTable = m_buddyInitialization[2];
 				fullPathToAnim = FilePaths.TalrefenBuddyAnimation + "/";
 
-				newImage = (string)m_buddyLookupTable[buddyActionIndex];
+				newImage = m_buddyLookupTable[buddyActionIndex];
 			}// if ...
 
 			 if (m_AcsActive == AcsID.AcsDino)
 			{
-				m_buddyLookupTable = (string[])m_buddyInitialization[3];
+				m_buddyLookupTable = m_buddyInitialization[3];
 				fullPathToAnim = FilePaths.DinoBuddyAnimation + "/";
 
-				newImage = (string)m_buddyLookupTable[buddyActionIndex];
+				newImage = m_buddyLookupTable[buddyActionIndex];
 			}// if ...
 
 			if (m_AcsActive == AcsID.AcsPritevio)
 			{
-				m_buddyLookupTable = (string[])m_buddyInitialization[4];
+				m_buddyLookupTable = m_buddyInitialization[4];
 				fullPathToAnim = FilePaths.PritevioBuddyAnimation + "/";
 
-				newImage = (string)m_buddyLookupTable[buddyActionIndex];
+				newImage = m_buddyLookupTable[buddyActionIndex];
 			}// if ...
 
 			string[] filenames = FilePaths.getFilePaths(fullPathToAnim + newImage, "*.png");
@@ -1073,7 +1073,7 @@ namespace DACS.Nodes
 
 			m_toolShape = 0;
 			SetPaintingToolPaintMedium(0);
-			SetNewPencilTool( new Nodes.PaintingTools.FreestylePaintingTool(this) );
+			SetNewPaintingTool( new Nodes.PaintingTools.FreestylePaintingTool(this) );
 
 			m_childNode.Sort();    
 			Sound.say("p00190");
@@ -1127,7 +1127,7 @@ namespace DACS.Nodes
 			} // if
 
 			SetPaintingToolPaintMedium(0);
-			SetNewPencilTool( new Nodes.PaintingTools.BrushPaintingTool(World.theWorld));
+			SetNewPaintingTool( new Nodes.PaintingTools.BrushPaintingTool(World.theWorld));
 			m_childNode.Sort();
 
 			if ( m_visitProj[7] == 0 )
@@ -1186,7 +1186,7 @@ namespace DACS.Nodes
 			} // if
 
 			SetPaintingToolPaintMedium(0);
-			SetNewPencilTool( new Nodes.PaintingTools.StampPaintingTool(World.theWorld));
+			SetNewPaintingTool( new Nodes.PaintingTools.StampPaintingTool(World.theWorld));
 
 			if ( m_visitProj[20] == 0 )
 			{
@@ -1239,7 +1239,7 @@ namespace DACS.Nodes
 			} // if
 
 			SetPaintingToolPaintMedium(0);
-			SetNewPencilTool( new Nodes.PaintingTools.EraserTool(this));
+			SetNewPaintingTool( new Nodes.PaintingTools.EraserTool(this));
 			m_childNode.Sort();
 
 			if ( m_visitProj[9] == 0 )
@@ -1294,7 +1294,7 @@ namespace DACS.Nodes
 			c.SetImage(FilePaths.BaseDrawingToolsSprayPaint + "/A1TLSPRCSR.png");
 
 			SetPaintingToolPaintMedium(0);
-			SetNewPencilTool( new Nodes.PaintingTools.RevealSprayPaintingTool(this));
+			SetNewPaintingTool( new Nodes.PaintingTools.RevealSprayPaintingTool(this));
 			m_childNode.Sort();
 
 			Sound.say("p00420");
@@ -1503,7 +1503,7 @@ namespace DACS.Nodes
 
 			m_visitProj[16] = 100;
 			SetPaintingToolPaintMedium(0);
-			SetNewPencilTool( new Nodes.PaintingTools.BucketPaintingTool(this));
+			SetNewPaintingTool( new Nodes.PaintingTools.BucketPaintingTool(this));
 			m_childNode.Sort();
 
 			Cursor c = GetCurrentCursor();
@@ -1847,7 +1847,7 @@ namespace DACS.Nodes
 			} // if
 		} // SetPaintingToolPaintColor()  
 
-		private void SetNewPencilTool(Nodes.PaintingTools.PaintingTool nextTool)
+		private void SetNewPaintingTool(Nodes.PaintingTools.PaintingTool nextTool)
 		{
 			Nodes.PaintingTools.PaintingTool oldTool = GetCurrentPaintingTool();
 			Images.TextureImage paintMedium = ( oldTool != null ) ? oldTool.GetCurrentPaintMedium() : null;
@@ -1861,7 +1861,7 @@ namespace DACS.Nodes
 			nextTool.SetCurrentPaintMedium(paintMedium);
 			m_childNode.Add(nextTool);
 			m_childNode.Sort();
-		} // SetNewPencilTool()
+		} // SetNewPaintingTool()
 
 		public void OpenColorPicker()
 		{

@@ -33,7 +33,7 @@ namespace ZenneVio.ImageProcessors
 
 			int halfWidth = width / 2;
 			int halfHeight = height / 2;
-			float distToEdge, offsetToSrcPixel, sinA, cosA;
+			float distFromCentre, offsetToSrcPixel, sinA, cosA;
 			float offsetX, offsetY, srcX, srcY;
 			bool validXCoordFlag, validYCoordFlag, insideOKAreaFlag;
 			float x, y;
@@ -44,11 +44,11 @@ namespace ZenneVio.ImageProcessors
 				{
 					x = col - halfWidth;
 					y = row - halfHeight;
-					distToEdge = (float)System.Math.Sqrt(x * x + y * y);
-					offsetToSrcPixel = (float)System.Math.Sqrt(distToEdge) *
+					distFromCentre = (float)System.Math.Sqrt(x * x + y * y);
+					offsetToSrcPixel = (float)System.Math.Sqrt(distFromCentre) *
 						m_warpFactor;
-					sinA = y / distToEdge;
-					cosA = x / distToEdge;
+					sinA = y / distFromCentre;
+					cosA = x / distFromCentre;
 					offsetX = cosA * offsetToSrcPixel;
 					offsetY = sinA * offsetToSrcPixel;
 					srcX = halfWidth + offsetX;
@@ -92,7 +92,7 @@ namespace ZenneVio.ImageProcessors
 
 			int height = dstData.GetUpperBound(0) + 1;
 			int width = dstData.GetUpperBound(1) + 1;
-			double dTemp = 2 * System.Math.PI;		// Need it a lot.
+			double twoPi = 2 * System.Math.PI;		// Need it a lot.
 			float offsetX, offsetY, homeX, homeY;
 			bool okX, okY;
 
@@ -101,9 +101,9 @@ namespace ZenneVio.ImageProcessors
 				for(int col = 0; col < width; col++)
 				{
 					offsetX = m_degreeOfWave *
-						(float)System.Math.Sin(dTemp * row / 128);
+						(float)System.Math.Sin(twoPi * row / 128);
 					offsetY = m_degreeOfWave *
-						(float)System.Math.Cos(dTemp * col / 128);
+						(float)System.Math.Cos(twoPi * col / 128);
 					homeX = col + offsetX;
 					homeY = row + offsetY;
 					okX = homeX >= 1 && homeX <= width - 2;
@@ -187,10 +187,10 @@ namespace ZenneVio.ImageProcessors
 
 			// Check to make sure the ranges are doable and the image is the
 			// proper size.
-			bool decision;
-			decision = !((dstData.GetUpperBound(1) + 1) == m_totalImageCols);
-			decision |= !((dstData.GetUpperBound(0) + 1) == m_totalImageRows);
-			if(decision)
+			bool wrongSize;
+			wrongSize = !((dstData.GetUpperBound(1) + 1) == m_totalImageCols);
+			wrongSize |= !((dstData.GetUpperBound(0) + 1) == m_totalImageRows);
+			if(wrongSize)
 			{
 				ApplicationException e = new ApplicationException(
 					"The image wasn't the proper size for the image " +
