@@ -50,19 +50,19 @@ namespace DACS.Nodes.MenuComponents
          : base(parentNode, totalTimeInTenthsSeconds)
       {
          //Paths for optional button images
-         string BackArrowImgFileName = null;
-         string FwdArrowImgFileName = null;
-         string SlideLeftImgFileName = null;
-         string SlideRightImgFileName = null;
+         string categoryHighlightFileName = null;
+         string backArrowImgFileName = null;
+         string fwdArrowImgFileName = null;
+         string slideLeftImgFileName = null;
 
          //Set paths for icons and object in the menu
          folderPath = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsBackground, "ToolMenu") + "/";
-         BackArrowImgFileName = folderPath + "A1TLBKD010.png";
+         categoryHighlightFileName = folderPath + "A1TLBKD010.png";
          m_trayImage = new DACS.Images.TextureImage(folderPath + "A1TLBKD001.png");
-         FwdArrowImgFileName = folderPath + "A1TLBKD011.png";
-         SlideLeftImgFileName = folderPath + "A1TLBKD012.png";
-         SlideRightImgFileName = folderPath + "A1TLBKD007.png";
-         string SlideUpImgFileName = folderPath + "A1TLBKD008.png";
+         backArrowImgFileName = folderPath + "A1TLBKD011.png";
+         fwdArrowImgFileName = folderPath + "A1TLBKD012.png";
+         slideLeftImgFileName = folderPath + "A1TLBKD007.png";
+         string slideRightImgFileName = folderPath + "A1TLBKD008.png";
 
          sliderPath = folderPath + "A1TLBKD004.png";
          sliderBarPath = folderPath + "A1TLBKD005.png";
@@ -78,27 +78,27 @@ namespace DACS.Nodes.MenuComponents
          slider_X = 330f; slider_Y = 196f;
 
          //create child node
-         OffsetButton btnBackArrow = new OffsetButton(this, 167.0f, 28f, 0f, 3, FwdArrowImgFileName);
-         OffsetButton btnFwdArrow = new OffsetButton(this, 167.0f, 202f, 0f, 3, SlideLeftImgFileName);
+         OffsetButton btnBackArrow = new OffsetButton(this, 167.0f, 28f, 0f, 3, backArrowImgFileName);
+         OffsetButton btnFwdArrow = new OffsetButton(this, 167.0f, 202f, 0f, 3, fwdArrowImgFileName);
 
-         OffsetButton btnSlideLeft = new OffsetButton(this, 263.0f, 153f, 0f, 3, SlideRightImgFileName);
-         OffsetButton btnSlideRight = new OffsetButton(this, 773.0f, 153f, 0f, 3, SlideUpImgFileName);
+         OffsetButton btnSlideLeft = new OffsetButton(this, 263.0f, 153f, 0f, 3, slideLeftImgFileName);
+         OffsetButton btnSlideRight = new OffsetButton(this, 773.0f, 153f, 0f, 3, slideRightImgFileName);
 
          //create stored thumbnail group
-         StoredThumbnailGroup storedThumbnailGroup = new StoredThumbnailGroup(this, m_bkgCategoryTextureFileName, BackArrowImgFileName);
+         StoredThumbnailGroup storedThumbnailGroup = new StoredThumbnailGroup(this, m_bkgCategoryTextureFileName, categoryHighlightFileName);
 
          //add stored thumbnails to stored thumbnail group  
-         Selection bkgCat_Selection1 = new Selection(storedThumbnailGroup, 0, 168, 50, new StoredThumbnailImage(Node.m_bkgCategoryTextureFileName[0], BackArrowImgFileName));
-         Selection bkgCat_Selection2 = new Selection(storedThumbnailGroup, 1, 168, 115, new StoredThumbnailImage(Node.m_bkgCategoryTextureFileName[1], BackArrowImgFileName));
+         Selection bkgCat_Selection1 = new Selection(storedThumbnailGroup, 0, 168, 50, new StoredThumbnailImage(Node.m_bkgCategoryTextureFileName[0], categoryHighlightFileName));
+         Selection bkgCat_Selection2 = new Selection(storedThumbnailGroup, 1, 168, 115, new StoredThumbnailImage(Node.m_bkgCategoryTextureFileName[1], categoryHighlightFileName));
 
          //create computed thumbnail group 
-         ComputedThumbnailGroup computedThumbnailGroup = new ComputedThumbnailGroup(this, Node.m_backgroundFileName[0], System.Convert.ToUInt32(0xffffff00));
+         ComputedThumbnailGroup computedThumbnailGroup = new ComputedThumbnailGroup(this, Node.m_backgroundFileName[0], 0xffffff00);
 
          //add computed thumbnails to computed thumbnail group            
          Selection bkg_Selection1 = new Selection(computedThumbnailGroup, 0, 350, 66,
-             new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[0][0], System.Convert.ToUInt32(0xffffff00)));
-         Selection bkg_Selection2 = new Selection(computedThumbnailGroup, 1, 510, 66, new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[0][1], System.Convert.ToUInt32(0xffffff00)));
-         Selection bkg_Selection3 = new Selection(computedThumbnailGroup, 2, 670, 66, new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[0][2], System.Convert.ToUInt32(0xffffff00)));
+             new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[0][0], 0xffffff00));
+         Selection bkg_Selection2 = new Selection(computedThumbnailGroup, 1, 510, 66, new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[0][1], 0xffffff00));
+         Selection bkg_Selection3 = new Selection(computedThumbnailGroup, 2, 670, 66, new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[0][2], 0xffffff00));
 
          //length of the background category
          int tempBkgLength = Node.m_backgroundFileName[0].Length - 2;
@@ -217,9 +217,9 @@ namespace DACS.Nodes.MenuComponents
          // reset the background thumbnail image
          if (tempBkgLength >= 3)
          {
-            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][0], System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][1], System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][2], System.Convert.ToUInt32(0xffffff00)));
+            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][0], 0xffffff00));
+            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][1], 0xffffff00));
+            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][2], 0xffffff00));
 
             bkg_Selection1.SetSelectionIndex(0);
             bkg_Selection2.SetSelectionIndex(1);
@@ -227,9 +227,9 @@ namespace DACS.Nodes.MenuComponents
          }
          else if (tempBkgLength == 2)
          {
-            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][0], System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][1], System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", System.Convert.ToUInt32(0xffffff00)));
+            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][0], 0xffffff00));
+            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][1], 0xffffff00));
+            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", 0xffffff00));
 
             bkg_Selection1.SetSelectionIndex(0);
             bkg_Selection2.SetSelectionIndex(1);
@@ -237,9 +237,9 @@ namespace DACS.Nodes.MenuComponents
          }
          else if (tempBkgLength == 1)
          {
-            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][0], System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", System.Convert.ToUInt32(0xffffff00)));
+            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, Node.m_backgroundFileName[categoryIndex][0], 0xffffff00));
+            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", 0xffffff00));
+            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", 0xffffff00));
 
             bkg_Selection1.SetSelectionIndex(0);
             bkg_Selection2.SetSelectionIndex(-1);
@@ -248,9 +248,9 @@ namespace DACS.Nodes.MenuComponents
          else if (tempBkgLength == 0)
          {
             categoryIndex = 0;
-            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", System.Convert.ToUInt32(0xffffff00)));
-            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", System.Convert.ToUInt32(0xffffff00)));
+            bkg_Selection1.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", 0xffffff00));
+            bkg_Selection2.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", 0xffffff00));
+            bkg_Selection3.SetThumbnailImage(new ComputedThumbnailImage(bkgIcon_X, bkgIcon_Y, folderPath + "A1TLBKD009.png", 0xffffff00));
 
             bkg_Selection1.SetSelectionIndex(-1);
             bkg_Selection2.SetSelectionIndex(-1);

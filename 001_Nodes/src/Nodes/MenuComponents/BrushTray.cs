@@ -46,8 +46,8 @@ namespace DACS.Nodes.MenuComponents
          Node.m_paintIndex = 1;
 
          //Create the buttons and add it to the Tray's container
-         OffsetButton btnExpand = new OffsetButton(this, 385, 23, 0, 3, trayPath + "A1TLPAB003.png");
-         OffsetButton btnRetract = new OffsetButton(this, 385, 203, 0, 3, trayPath + "A1TLPAB004.png");
+         OffsetButton btnPrevStyle = new OffsetButton(this, 385, 23, 0, 3, trayPath + "A1TLPAB003.png");
+         OffsetButton btnNextStyle = new OffsetButton(this, 385, 203, 0, 3, trayPath + "A1TLPAB004.png");
          OffsetButton btnSizeSmall = new OffsetButton(this, 616, 55, 0, 0, trayPath + "A1TLPAB005.png", trayPath + "A1TLPAB008.png");
          OffsetButton btnSizeMedium = new OffsetButton(this, 616, 105, 0, 0, trayPath + "A1TLPAB006.png", trayPath + "A1TLPAB009.png");
          OffsetButton btnSizeLarge = new OffsetButton(this, 616, 131, 0, 0, trayPath + "A1TLPAB007.png", trayPath + "A1TLPAB010.png");
@@ -85,10 +85,10 @@ namespace DACS.Nodes.MenuComponents
          oilPaintSelection.Click += new SelectionClickEventHandler(World.theWorld.SetPaintingToolPaintMedium);
          watercolorSelection.Click += new SelectionClickEventHandler(World.theWorld.SetPaintingToolPaintMedium);
 
-         btnExpand.Click += new ButtonClickEventHandler(this.buttonAny_Click);
-         btnExpand.Click += new ButtonClickEventHandler(choiceGroup.RotateToPrev);
-         btnRetract.Click += new ButtonClickEventHandler(this.buttonAny_Click);
-         btnRetract.Click += new ButtonClickEventHandler(choiceGroup.RotateToNext);
+         btnPrevStyle.Click += new ButtonClickEventHandler(this.buttonAny_Click);
+         btnPrevStyle.Click += new ButtonClickEventHandler(choiceGroup.RotateToPrev);
+         btnNextStyle.Click += new ButtonClickEventHandler(this.buttonAny_Click);
+         btnNextStyle.Click += new ButtonClickEventHandler(choiceGroup.RotateToNext);
 
          //add component to its parent
          this.m_childNode.Add(btnSizeSmall);
@@ -99,8 +99,8 @@ namespace DACS.Nodes.MenuComponents
          choiceGroup.m_childNode.Add(oilPaintSelection);
          choiceGroup.m_childNode.Add(watercolorSelection);
 
-         this.m_childNode.Add(btnExpand);
-         this.m_childNode.Add(btnRetract);
+         this.m_childNode.Add(btnPrevStyle);
+         this.m_childNode.Add(btnNextStyle);
          this.m_childNode.Add(choiceGroup);
 
          if (Node.m_toolSizeBrush == 0)

@@ -9,9 +9,9 @@ namespace DACS.Nodes.MenuComponents
 	{
 		public ColoringPageMenu(Node parentNode) : base(parentNode)
 		{
-			float canvasX = 0;
-			float canvasWidth = 0;
-			float canvasY = 0;
+			float sliderBarMinX = 0;
+			float sliderBarMaxX = 0;
+			float sliderBarY = 0;
 			float sliderX = 0;
 			float sliderY = 0;
 			float leftButtonX = 0;
@@ -20,15 +20,15 @@ namespace DACS.Nodes.MenuComponents
 			float rightButtonY = 0;
 
 			string MP_CLMEN = null;
-			string offsetRolloverImage = null;
-			string offsetUpImage = null;
+			string leftButtonImage = null;
+			string rightButtonImage = null;
 			string sliderBarImage = null;
 
 			MP_CLMEN = FilePaths.getSingleFolderPath(FilePaths.BaseColoringPages, "Menu");
 			MP_CLMEN += @"/";
 
-			offsetRolloverImage = MP_CLMEN + "A1CLMEN006.png"; // Left button
-			offsetUpImage = MP_CLMEN + "A1CLMEN007.png"; // Right button
+			leftButtonImage = MP_CLMEN + "A1CLMEN006.png"; // Left button
+			rightButtonImage = MP_CLMEN + "A1CLMEN007.png"; // Right button
 			sliderBarImage = MP_CLMEN + "A1CLMEN004.png"; // Slider bar
 			
 			if (Node.m_AcsActive == DACS.Nodes.Node.AcsID.AcsBase)
@@ -37,9 +37,9 @@ namespace DACS.Nodes.MenuComponents
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A1CLMEN001.png");
 			
-				canvasX = 20;
-				canvasWidth = 534;
-				canvasY = 0;
+				sliderBarMinX = 20;
+				sliderBarMaxX = 534;
+				sliderBarY = 0;
 				sliderX = 164;
 				sliderY = 500;
 				leftButtonX = 120;
@@ -56,9 +56,9 @@ namespace DACS.Nodes.MenuComponents
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A2CLMEN001.png");
 			
-				canvasX = 12;
-				canvasWidth = 561;
-				canvasY = 20;
+				sliderBarMinX = 12;
+				sliderBarMaxX = 561;
+				sliderBarY = 20;
 				sliderX = 164;
 				sliderY = 500;
 				leftButtonX = 110;
@@ -75,9 +75,9 @@ namespace DACS.Nodes.MenuComponents
 				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, 
 					MP_CLMEN + "A5CLMEN001.png");
 			
-				canvasX = 0;
-				canvasWidth = 561;
-				canvasY = 15;
+				sliderBarMinX = 0;
+				sliderBarMaxX = 561;
+				sliderBarY = 15;
 				sliderX = 164;
 				sliderY = 480;
 				leftButtonX = 100;
@@ -93,9 +93,9 @@ namespace DACS.Nodes.MenuComponents
 				m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A3CLMEN001.png");
 			
-				canvasX = 0;
-				canvasWidth = 561;
-				canvasY = 15;
+				sliderBarMinX = 0;
+				sliderBarMaxX = 561;
+				sliderBarY = 15;
 				sliderX = 164;
 				sliderY = 480;
 				leftButtonX = 100;
@@ -112,9 +112,9 @@ namespace DACS.Nodes.MenuComponents
 				m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT,
 					MP_CLMEN + "A4CLMEN001.png");
 			
-				canvasX = 0;
-				canvasWidth = 561;
-				canvasY = 15;
+				sliderBarMinX = 0;
+				sliderBarMaxX = 561;
+				sliderBarY = 15;
 				sliderX = 164;
 				sliderY = 490;
 				leftButtonX = 100;
@@ -128,12 +128,12 @@ namespace DACS.Nodes.MenuComponents
 			OffsetButton leftButton = new OffsetButton
 				(this, leftButtonX , leftButtonY , 
 				0 , 3 , 
-				offsetRolloverImage);
+				leftButtonImage);
 
 			OffsetButton rightButton = new OffsetButton
 				(this, rightButtonX, rightButtonY, 
 				0, 3, 
-				offsetUpImage);
+				rightButtonImage);
 
 			int fileNameListSize = 
 				DACS.Nodes.Node.m_coloringPageThumbFileName.Length - 2;
@@ -159,8 +159,8 @@ namespace DACS.Nodes.MenuComponents
 
 			Slider slider = new Slider(this, sliderX, sliderY, null);
 
-			SliderBar sliderBar = new SliderBar(slider, fileNameListSize, canvasX, 
-				canvasWidth, canvasY, sliderBarImage);
+			SliderBar sliderBar = new SliderBar(slider, fileNameListSize, sliderBarMinX, 
+				sliderBarMaxX, sliderBarY, sliderBarImage);
 
 			// Connect events
 			leftButton.Click += new ButtonClickEventHandler(sliderBar.MoveToPrev);

@@ -9,34 +9,34 @@ namespace DACS.Nodes.MenuComponents
 	{
 		public DotToDotMenu(Node parentNode) : base( parentNode )
 		{
-			float playSoundY = 0f;
-			float sliderTop = 0f;
-			float sliderBottom = 0f;
+			float sliderBarMinX = 0f;
+			float sliderBarMaxX = 0f;
+			float sliderBarY = 0f;
 			float sliderX = 0f;
-			float sliderPrevPosY = 0f;
+			float sliderY = 0f;
 			float prevX = 0f;
 			float prevY = 0f;
 			float nextX = 0f;
 			float nextY = 0f;
-			string thumbLocation = null;
+			string menuFolder = null;
 			string buttonImagePrev = null;
 			string buttonImageNext = null;
-			string selectionHighlight = null;
+			string sliderBarImage = null;
 
-			thumbLocation = FilePaths.getSingleFolderPath(FilePaths.BaseDot2Dot,"Menu") + "/";
-			buttonImagePrev = thumbLocation + "A1DTMEN006.png";
-			buttonImageNext = thumbLocation + "A1DTMEN007.png";
-			selectionHighlight = thumbLocation + "A1DTMEN004.png";
+			menuFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDot2Dot,"Menu") + "/";
+			buttonImagePrev = menuFolder + "A1DTMEN006.png";
+			buttonImageNext = menuFolder + "A1DTMEN007.png";
+			sliderBarImage = menuFolder + "A1DTMEN004.png";
 
 			if (Node.m_AcsActive == Node.AcsID.AcsBase)
 			{
-				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A1DTMEN001.png");
-				playSoundY = 20f;
-				sliderTop = 534f;
-				sliderBottom = 0f;
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuFolder + "A1DTMEN001.png");
+				sliderBarMinX = 20f;
+				sliderBarMaxX = 534f;
+				sliderBarY = 0f;
 				sliderX = 164f;
 
-				sliderPrevPosY = 500f;
+				sliderY = 500f;
 				prevX = 120f;
 				prevY = 492f;
 
@@ -45,14 +45,14 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsRalvovik)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.RalvovikDot2Dot,"Menu") + "/";
-				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A2DTMEN001.png");
-				playSoundY = 12f;
-				sliderTop = 561f;
-				sliderBottom = 20f;
+				menuFolder = FilePaths.getSingleFolderPath(FilePaths.RalvovikDot2Dot,"Menu") + "/";
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuFolder + "A2DTMEN001.png");
+				sliderBarMinX = 12f;
+				sliderBarMaxX = 561f;
+				sliderBarY = 20f;
 				sliderX = 164f;
 
-				sliderPrevPosY = 500f;
+				sliderY = 500f;
 				prevX = 110f;
 				prevY = 520f;
 
@@ -61,14 +61,14 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsTalrefen)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.TalrefenDot2Dot,"Menu") + "/";
-				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A5DTMEN001.png");
-				playSoundY = 0f;
-				sliderTop = 561f;
-				sliderBottom = 15;
+				menuFolder = FilePaths.getSingleFolderPath(FilePaths.TalrefenDot2Dot,"Menu") + "/";
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuFolder + "A5DTMEN001.png");
+				sliderBarMinX = 0f;
+				sliderBarMaxX = 561f;
+				sliderBarY = 15;
 				sliderX = 164f;
 
-				sliderPrevPosY = 480f;
+				sliderY = 480f;
 				prevX = 100f;
 				prevY = 490f;
 
@@ -77,14 +77,14 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsDino)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.DinoDot2Dot,"Menu") + "/";
-				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A3DTMEN001.png");
-				playSoundY = 0f;
-				sliderTop = 561f;
-				sliderBottom = 15;
+				menuFolder = FilePaths.getSingleFolderPath(FilePaths.DinoDot2Dot,"Menu") + "/";
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuFolder + "A3DTMEN001.png");
+				sliderBarMinX = 0f;
+				sliderBarMaxX = 561f;
+				sliderBarY = 15;
 				sliderX = 164f;
 
-				sliderPrevPosY = 480f;
+				sliderY = 480f;
 				prevX = 100f;
 				prevY = 490f;
 
@@ -93,14 +93,14 @@ namespace DACS.Nodes.MenuComponents
 			}
 			else if (Node.m_AcsActive == Node.AcsID.AcsPritevio)
 			{
-				thumbLocation = FilePaths.getSingleFolderPath(FilePaths.PritevioDot2Dot,"Menu") + "/";
-				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, thumbLocation + "A4DTMEN001.png");
-				playSoundY = 0f;
-				sliderTop = 561f;
-				sliderBottom = 15;
+				menuFolder = FilePaths.getSingleFolderPath(FilePaths.PritevioDot2Dot,"Menu") + "/";
+				this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuFolder + "A4DTMEN001.png");
+				sliderBarMinX = 0f;
+				sliderBarMaxX = 561f;
+				sliderBarY = 15;
 				sliderX = 164f;
 
-				sliderPrevPosY = 490f;
+				sliderY = 490f;
 				prevX = 100f;
 				prevY = 500f;
 
@@ -120,11 +120,11 @@ namespace DACS.Nodes.MenuComponents
 			RolloverSelection thumb2 = new RolloverSelection(thumbnails, 1, 409f, 357f, new ComputedThumbnailImage(190f, 143f, Node.m_dotToDotPageThumbFileName[1], 0xFFFFFF00));
 			RolloverSelection thumb3 = new RolloverSelection(thumbnails, 2, 614f, 357f, new ComputedThumbnailImage(190f, 143f, Node.m_dotToDotPageThumbFileName[2], 0xFFFFFF00));
 
-			Slider holder = new Slider(this, sliderX, sliderPrevPosY, null);
-			SliderBar topBar = new SliderBar(holder, numScreens, playSoundY, sliderTop, sliderBottom, selectionHighlight);
-			prev.Click += new ButtonClickEventHandler(topBar.MoveToPrev);
+			Slider holder = new Slider(this, sliderX, sliderY, null);
+			SliderBar sliderBar = new SliderBar(holder, numScreens, sliderBarMinX, sliderBarMaxX, sliderBarY, sliderBarImage);
+			prev.Click += new ButtonClickEventHandler(sliderBar.MoveToPrev);
 			prev.Click += new ButtonClickEventHandler(this.ClickSound);			
-			next.Click += new ButtonClickEventHandler(topBar.MoveToNext);
+			next.Click += new ButtonClickEventHandler(sliderBar.MoveToNext);
 			next.Click += new ButtonClickEventHandler(this.ClickSound);
 
 			prev.Click += new ButtonClickEventHandler(thumbnails.RotateToPrev);
@@ -141,9 +141,9 @@ namespace DACS.Nodes.MenuComponents
 			thumb2.Click += new SelectionClickEventHandler(this.StartDot2DotPage);
 			thumb3.Click += new SelectionClickEventHandler(this.StartDot2DotPage);
 
-			topBar.Drag += new SliderDragEventHandler(thumbnails.RotateToIndex);
+			sliderBar.Drag += new SliderDragEventHandler(thumbnails.RotateToIndex);
 
-			holder.m_childNode.Add(topBar);
+			holder.m_childNode.Add(sliderBar);
 
 			thumbnails.m_childNode.Add(thumb1);
 			thumbnails.m_childNode.Add(thumb2);

@@ -25,9 +25,9 @@ public sealed class EraserTray : Tray
             m_trayImage = new TextureImage(foldername + "A1TLERS001.png");
             SetTrayPosition();
             m_paintIndex = 1;
-            OffsetButton SizeSmallButton = new OffsetButton(this, 383f, 24f, 0, 3.0f,
+            OffsetButton prevStyleButton = new OffsetButton(this, 383f, 24f, 0, 3.0f,
                 foldername + "A1TLERS003.png");
-            OffsetButton SizeMediumButton = new OffsetButton(this, 383f, 200f, 0, 3.0f,
+            OffsetButton nextStyleButton = new OffsetButton(this, 383f, 200f, 0, 3.0f,
                 foldername + "A1TLERS004.png");
             OffsetButton EraserChoiceSmall = new OffsetButton(this, 615, 55, 0, 0,
                 foldername + "A1TLERS005.png",  //unselected
@@ -88,10 +88,10 @@ public sealed class EraserTray : Tray
             EraseStyleChoice1.Click += World.theWorld.SetPaintingToolPaintMedium;
             EraseStyleChoice2.Click += World.theWorld.SetPaintingToolPaintMedium;
 
-            SizeSmallButton.Click += Button_Click;
-            SizeSmallButton.Click += ToolThumbnailGroup.RotateToPrev;
-            SizeMediumButton.Click += Button_Click;
-            SizeMediumButton.Click += ToolThumbnailGroup.RotateToNext;
+            prevStyleButton.Click += Button_Click;
+            prevStyleButton.Click += ToolThumbnailGroup.RotateToPrev;
+            nextStyleButton.Click += Button_Click;
+            nextStyleButton.Click += ToolThumbnailGroup.RotateToNext;
 
             m_childNode.Add(EraserChoiceSmall);
             m_childNode.Add(EraserChoiceMedium);
@@ -101,8 +101,8 @@ public sealed class EraserTray : Tray
             ToolThumbnailGroup.m_childNode.Add(EraseStyleChoice1);
             ToolThumbnailGroup.m_childNode.Add(EraseStyleChoice2);
 
-            m_childNode.Add(SizeSmallButton);
-            m_childNode.Add(SizeMediumButton);
+            m_childNode.Add(prevStyleButton);
+            m_childNode.Add(nextStyleButton);
             m_childNode.Add(ToolThumbnailGroup);
 
             if (m_toolSizeErase == 0)

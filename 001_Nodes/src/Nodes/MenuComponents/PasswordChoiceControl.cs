@@ -67,45 +67,45 @@ namespace DACS.Nodes.MenuComponents
 			stylusX += World.theWorld.GetCurrentCursor().GetHotPointXOffset();
 			stylusY += World.theWorld.GetCurrentCursor().GetHotPointYOffset();
 
-			float noMoreUxMaxX = 443;
-			float noMoreUxMinX = 462;
-			float noMoreCzMaxX = 382;
-			float noMoreCzMinX = 408;
-			float noMoreUyMaxY = 283;
-			float noMoreUyMinY = 305;
-			float noMoreNzMaxY = 240;
-			float noMoreNzMinY = 268;
-			float privateUnMaxY = 168;
-			float privateUnMinY = 188;
+			float offBoxMinX = 443;
+			float offBoxMaxX = 462;
+			float onBoxMinX = 382;
+			float onBoxMaxX = 408;
+			float offBoxMinY = 283;
+			float offBoxMaxY = 305;
+			float onBoxMinY = 240;
+			float onBoxMaxY = 268;
+			float boxColumnMinX = 168;
+			float boxColumnMaxX = 188;
 
 			if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Spanish)
 			{
-				noMoreUxMaxX = 484;
-				noMoreUxMinX = 504;
-				noMoreCzMaxX = 390;
-				noMoreCzMinX = 415;
-				privateUnMaxY = 156;
-				privateUnMinY = 176;
+				offBoxMinX = 484;
+				offBoxMaxX = 504;
+				onBoxMinX = 390;
+				onBoxMaxX = 415;
+				boxColumnMinX = 156;
+				boxColumnMaxX = 176;
 			}
 
 			if(DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek)
 			{
-				noMoreUxMaxX = 484;
-				noMoreUxMinX = 514;
+				offBoxMinX = 484;
+				offBoxMaxX = 514;
 			}
 
 			if(m_menuNumber == 1)
 			{
-				if(stylusX >= privateUnMaxY && stylusX <= privateUnMinY)
+				if(stylusX >= boxColumnMinX && stylusX <= boxColumnMaxX)
 				{
 					switch (m_currState)
 					{
 						case State.PasswordSetOff:
-							if (stylusY >= noMoreNzMaxY && stylusY <= noMoreNzMinY)
+							if (stylusY >= onBoxMinY && stylusY <= onBoxMaxY)
 								setPasswordOn();
 							break;
 						case State.PasswordSetOn:
-							if (stylusY >= noMoreUyMaxY && stylusY <= noMoreUyMinY)
+							if (stylusY >= offBoxMinY && stylusY <= offBoxMaxY)
 								setPasswordOff();
 							break;
 					}
@@ -120,11 +120,11 @@ namespace DACS.Nodes.MenuComponents
 					switch (m_currState)
 					{
 						case State.PasswordSetOff:
-							if (stylusX >= noMoreCzMaxX && stylusX <= noMoreCzMinX)
+							if (stylusX >= onBoxMinX && stylusX <= onBoxMaxX)
 								setPasswordOn();
 							break;
 						case State.PasswordSetOn:
-							if (stylusX >= noMoreUxMaxX && stylusX <= noMoreUxMinX)
+							if (stylusX >= offBoxMinX && stylusX <= offBoxMaxX)
 								setPasswordOff();
 							break;
 					}

@@ -41,16 +41,16 @@ namespace DACS.Nodes.MenuComponents
             OffsetButton nextBtn = new OffsetButton(this, 235, 202, 0, 3,
                 tdir + "A1TLPEN004.png");
 
-            OffsetButton sweetSmallBtn = new OffsetButton(this, 434, 56, 0, 0,
+            OffsetButton sizeSmallButton = new OffsetButton(this, 434, 56, 0, 0,
                 tdir + "A1TLPEN005.png",
                 tdir + "A1TLPEN008.png");
 
-            OffsetButton sweetMediumBtn = new OffsetButton(this, 434, 106, 0, 0,
+            OffsetButton sizeMediumButton = new OffsetButton(this, 434, 106, 0, 0,
                 tdir + "A1TLPEN006.png",
                 tdir + "A1TLPEN009.png"
                 );
 
-            OffsetButton sweetLargeBtn = new OffsetButton(this, 434, 133, 0, 0,
+            OffsetButton sizeLargeButton = new OffsetButton(this, 434, 133, 0, 0,
                 tdir + "A1TLPEN007.png",
                 tdir + "A1TLPEN010.png"
                 );
@@ -72,18 +72,18 @@ namespace DACS.Nodes.MenuComponents
             Selection choice4 = new Selection(choiceGroup, 4, 743, 110,
                 new StoredThumbnailImage(tdir + "A1TLPEN015.png", tdir + "A1TLPEN020.png"));
 
-            StoredThumbnailGroup anyGroup = new StoredThumbnailGroup(this,
+            StoredThumbnailGroup styleGroup = new StoredThumbnailGroup(this,
                 Node.m_paintMediumMenuBtnFileName[0][0], tdir + "A1TLPEN002.png");
 
-            Selection anyy0 = new Selection(anyGroup, 0, 172, 86,
+            Selection styleSelection0 = new Selection(styleGroup, 0, 172, 86,
                 new StoredThumbnailImage(Node.m_paintMediumMenuBtnFileName[0][0][0],
                 tdir + "A1TLPEN002.png"));
 
-            Selection anyy1 = new Selection(anyGroup, 1, 172, 131,
+            Selection styleSelection1 = new Selection(styleGroup, 1, 172, 131,
                 new StoredThumbnailImage(Node.m_paintMediumMenuBtnFileName[0][0][1],
                 tdir + "A1TLPEN002.png"));
 
-            Selection anyy2 = new Selection(anyGroup, 2, 172, 176,
+            Selection styleSelection2 = new Selection(styleGroup, 2, 172, 176,
                 new StoredThumbnailImage(Node.m_paintMediumMenuBtnFileName[0][0][2],
                 tdir + "A1TLPEN002.png"));
 
@@ -110,39 +110,39 @@ namespace DACS.Nodes.MenuComponents
             choice4.Click += World.theWorld.SetNewPencilTool;
 
 
-            sweetSmallBtn.Click += choiceSizeSmall_Click;
-            sweetSmallBtn.Click += sweetSmallBtn.ToggleImageSelect;
-            sweetSmallBtn.Click += sweetMediumBtn.ToggleImageSelect1;
-            sweetSmallBtn.Click += sweetLargeBtn.ToggleImageSelect1;
+            sizeSmallButton.Click += choiceSizeSmall_Click;
+            sizeSmallButton.Click += sizeSmallButton.ToggleImageSelect;
+            sizeSmallButton.Click += sizeMediumButton.ToggleImageSelect1;
+            sizeSmallButton.Click += sizeLargeButton.ToggleImageSelect1;
 
-            sweetMediumBtn.Click += choiceSizeMedium_Click;
-            sweetMediumBtn.Click += sweetMediumBtn.ToggleImageSelect;
-            sweetMediumBtn.Click += sweetLargeBtn.ToggleImageSelect1;
-            sweetMediumBtn.Click += sweetSmallBtn.ToggleImageSelect1;
+            sizeMediumButton.Click += choiceSizeMedium_Click;
+            sizeMediumButton.Click += sizeMediumButton.ToggleImageSelect;
+            sizeMediumButton.Click += sizeLargeButton.ToggleImageSelect1;
+            sizeMediumButton.Click += sizeSmallButton.ToggleImageSelect1;
 
-            sweetLargeBtn.Click += choiceSizeLarge_Click;
-            sweetLargeBtn.Click += sweetLargeBtn.ToggleImageSelect;
-            sweetLargeBtn.Click += sweetSmallBtn.ToggleImageSelect1;
-            sweetLargeBtn.Click += sweetMediumBtn.ToggleImageSelect1;
+            sizeLargeButton.Click += choiceSizeLarge_Click;
+            sizeLargeButton.Click += sizeLargeButton.ToggleImageSelect;
+            sizeLargeButton.Click += sizeSmallButton.ToggleImageSelect1;
+            sizeLargeButton.Click += sizeMediumButton.ToggleImageSelect1;
 
-            anyy0.Click += choiceAny_Click;
-            anyy0.Click += anyGroup.SelectChoice;
+            styleSelection0.Click += choiceAny_Click;
+            styleSelection0.Click += styleGroup.SelectChoice;
 
-            anyy1.Click += choiceAny_Click;
-            anyy1.Click += anyGroup.SelectChoice;
+            styleSelection1.Click += choiceAny_Click;
+            styleSelection1.Click += styleGroup.SelectChoice;
 
-            anyy2.Click += choiceAny_Click;
-            anyy2.Click += anyGroup.SelectChoice;
+            styleSelection2.Click += choiceAny_Click;
+            styleSelection2.Click += styleGroup.SelectChoice;
 
-            anyy0.Click += World.theWorld.SetPaintingToolPaintMedium;
-            anyy1.Click += World.theWorld.SetPaintingToolPaintMedium;
-            anyy2.Click += World.theWorld.SetPaintingToolPaintMedium;
+            styleSelection0.Click += World.theWorld.SetPaintingToolPaintMedium;
+            styleSelection1.Click += World.theWorld.SetPaintingToolPaintMedium;
+            styleSelection2.Click += World.theWorld.SetPaintingToolPaintMedium;
 
             prevBtn.Click += pencilAny_Click;
-            prevBtn.Click += anyGroup.RotateToPrev;
+            prevBtn.Click += styleGroup.RotateToPrev;
 
             nextBtn.Click += pencilAny_Click;
-            nextBtn.Click += anyGroup.RotateToNext;
+            nextBtn.Click += styleGroup.RotateToNext;
 
             choiceGroup.m_childNode.Add(choice0);
             choiceGroup.m_childNode.Add(choice1);
@@ -150,13 +150,13 @@ namespace DACS.Nodes.MenuComponents
             choiceGroup.m_childNode.Add(choice3);
             choiceGroup.m_childNode.Add(choice4);
 
-            this.m_childNode.Add(sweetSmallBtn);
-            this.m_childNode.Add(sweetMediumBtn);
-            this.m_childNode.Add(sweetLargeBtn);
+            this.m_childNode.Add(sizeSmallButton);
+            this.m_childNode.Add(sizeMediumButton);
+            this.m_childNode.Add(sizeLargeButton);
 
-            anyGroup.m_childNode.Add(anyy0);
-            anyGroup.m_childNode.Add(anyy1);
-            anyGroup.m_childNode.Add(anyy2);
+            styleGroup.m_childNode.Add(styleSelection0);
+            styleGroup.m_childNode.Add(styleSelection1);
+            styleGroup.m_childNode.Add(styleSelection2);
 
             if (Node.m_visitProj[4] == 0)
             {
@@ -166,28 +166,28 @@ namespace DACS.Nodes.MenuComponents
             this.m_childNode.Add(prevBtn);
             this.m_childNode.Add(nextBtn);
             this.m_childNode.Add(choiceGroup);
-            this.m_childNode.Add(anyGroup);
+            this.m_childNode.Add(styleGroup);
 
             if (Node.m_toolSizePencil == 0)
             {
                 choiceSizeSmall_Click();
-                sweetSmallBtn.ToggleImageSelect();
+                sizeSmallButton.ToggleImageSelect();
 
             }
             else if (Node.m_toolSizePencil == 1)
             {
                 choiceSizeMedium_Click();
-                sweetMediumBtn.ToggleImageSelect();
+                sizeMediumButton.ToggleImageSelect();
 
             }
             else if (Node.m_toolSizePencil == 2)
             {
                 choiceSizeLarge_Click();
-                sweetLargeBtn.ToggleImageSelect();
+                sizeLargeButton.ToggleImageSelect();
 
             }
 
-            anyGroup.SelectChoice(0);
+            styleGroup.SelectChoice(0);
             choiceGroup.SelectChoice(0);
         }
 

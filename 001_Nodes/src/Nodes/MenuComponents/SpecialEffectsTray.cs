@@ -23,7 +23,7 @@ namespace DACS.Nodes.MenuComponents
                 + "/" + "ToolMenu";
 
             // all effects share the same highlight image
-            string axTopFilterMenuFile = axBaseMenuPath+"/A1TLSPE003.png"; 
+            string effectHighlightFileName = axBaseMenuPath+"/A1TLSPE003.png"; 
 
             string tdir = axBaseMenuPath + "/";
             m_trayImage = new TextureImage(tdir+"A1TLSPE001.png");
@@ -36,35 +36,35 @@ namespace DACS.Nodes.MenuComponents
 
             HighlightedButton effectChoice1 = new HighlightedButton(this, 279, 35,
             axThumbSubFolderPath + "A1TLSPE02A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice2 = new HighlightedButton(this, 394, 35,
             axThumbSubFolderPath + "A1TLSPE04A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice3 = new HighlightedButton(this, 509, 35,
             axThumbSubFolderPath + "A1TLSPE07A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice4 = new HighlightedButton(this, 624, 35,
             axThumbSubFolderPath + "A1TLSPE03A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice5 = new HighlightedButton(this, 279, 133,
             axThumbSubFolderPath + "A1TLSPE05A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice6 = new HighlightedButton(this, 394, 133,
             axThumbSubFolderPath + "A1TLSPE08A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice7 = new HighlightedButton(this, 509, 133,
             axThumbSubFolderPath + "A1TLSPE06A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             HighlightedButton effectChoice8 = new HighlightedButton(this, 624, 133,
             axThumbSubFolderPath + "A1TLSPE01A.png",
-            axTopFilterMenuFile);
+            effectHighlightFileName);
 
             effectChoice1.Rollover += button_OnTop;
             effectChoice1.Click += effectChoice_0;

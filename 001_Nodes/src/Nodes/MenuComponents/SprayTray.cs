@@ -47,106 +47,106 @@ namespace DACS.Nodes.MenuComponents
             OffsetButton nextBtn = new OffsetButton(this, 386, 203, 0, 3,
                 axBaseMenuPath + "A1TLSPR004.png");
 
-            OffsetButton sweetSmallBtn = new OffsetButton(this, 633, 54, 0, 0,
+            OffsetButton sizeSmallButton = new OffsetButton(this, 633, 54, 0, 0,
                 axBaseMenuPath + "A1TLSPR005.png",
                 axBaseMenuPath + "A1TLSPR008.png");
 
-            OffsetButton sweetMediumBtn = new OffsetButton(this, 633, 104, 0, 0,
+            OffsetButton sizeMediumButton = new OffsetButton(this, 633, 104, 0, 0,
                 axBaseMenuPath + "A1TLSPR006.png",
                 axBaseMenuPath + "A1TLSPR009.png"
                 );
 
-            OffsetButton sweetLargeBtn = new OffsetButton(this, 633, 130, 0, 0,
+            OffsetButton sizeLargeButton = new OffsetButton(this, 633, 130, 0, 0,
                 axBaseMenuPath + "A1TLSPR007.png",
                 axBaseMenuPath + "A1TLSPR010.png"
                 );
 
-            ComputedThumbnailGroup anyGroup = new ComputedThumbnailGroup(this,
+            ComputedThumbnailGroup styleGroup = new ComputedThumbnailGroup(this,
                 Node.m_paintMediumMenuBtnFileName[2][0], 0xffffff00);
 
             // 60x60 thumbs
-            Selection anyy0 = new Selection(anyGroup, 0, 307, 115,
+            Selection styleSelection0 = new Selection(styleGroup, 0, 307, 115,
                 new ComputedThumbnailImage(60, 60, Node.m_paintMediumMenuBtnFileName[2][0][0], 0xffffff00));
 
-            Selection anyy1 = new Selection(anyGroup, 1, 379, 115,
+            Selection styleSelection1 = new Selection(styleGroup, 1, 379, 115,
                 new ComputedThumbnailImage(60, 60, Node.m_paintMediumMenuBtnFileName[2][0][1], 0xffffff00));
 
-            Selection anyy2 = new Selection(anyGroup, 2, 451, 115,
+            Selection styleSelection2 = new Selection(styleGroup, 2, 451, 115,
                 new ComputedThumbnailImage(60, 60, Node.m_paintMediumMenuBtnFileName[2][0][2], 0xffffff00));
 
-            Selection anyy3 = new Selection(anyGroup, 3, 523, 115,
+            Selection styleSelection3 = new Selection(styleGroup, 3, 523, 115,
                 new ComputedThumbnailImage(60, 60, Node.m_paintMediumMenuBtnFileName[2][0][3], 0xffffff00));
 
-            sweetSmallBtn.Click += choiceSizeSmall_Click;
-            sweetSmallBtn.Click += sweetSmallBtn.ToggleImageSelect;
-            sweetSmallBtn.Click += sweetMediumBtn.ToggleImageSelect1;
-            sweetSmallBtn.Click += sweetLargeBtn.ToggleImageSelect1;
+            sizeSmallButton.Click += choiceSizeSmall_Click;
+            sizeSmallButton.Click += sizeSmallButton.ToggleImageSelect;
+            sizeSmallButton.Click += sizeMediumButton.ToggleImageSelect1;
+            sizeSmallButton.Click += sizeLargeButton.ToggleImageSelect1;
 
 
-            sweetMediumBtn.Click += choiceSizeMedium_Click;
-            sweetMediumBtn.Click += sweetMediumBtn.ToggleImageSelect;
-            sweetMediumBtn.Click += sweetLargeBtn.ToggleImageSelect1;
-            sweetMediumBtn.Click += sweetSmallBtn.ToggleImageSelect1;
+            sizeMediumButton.Click += choiceSizeMedium_Click;
+            sizeMediumButton.Click += sizeMediumButton.ToggleImageSelect;
+            sizeMediumButton.Click += sizeLargeButton.ToggleImageSelect1;
+            sizeMediumButton.Click += sizeSmallButton.ToggleImageSelect1;
 
-            sweetLargeBtn.Click += choiceSizeLarge_Click;
-            sweetLargeBtn.Click += sweetLargeBtn.ToggleImageSelect;
-            sweetLargeBtn.Click += sweetSmallBtn.ToggleImageSelect1;
-            sweetLargeBtn.Click += sweetMediumBtn.ToggleImageSelect1;
-
-
-            anyy0.Click += choiceAny_Click;
-            anyy0.Click += anyGroup.SelectChoice;
-            anyy0.Click += World.theWorld.SetPaintingToolPaintMedium;
+            sizeLargeButton.Click += choiceSizeLarge_Click;
+            sizeLargeButton.Click += sizeLargeButton.ToggleImageSelect;
+            sizeLargeButton.Click += sizeSmallButton.ToggleImageSelect1;
+            sizeLargeButton.Click += sizeMediumButton.ToggleImageSelect1;
 
 
-            anyy1.Click += choiceAny_Click;
-            anyy1.Click += anyGroup.SelectChoice;
-            anyy1.Click += World.theWorld.SetPaintingToolPaintMedium;
+            styleSelection0.Click += choiceAny_Click;
+            styleSelection0.Click += styleGroup.SelectChoice;
+            styleSelection0.Click += World.theWorld.SetPaintingToolPaintMedium;
 
-            anyy2.Click += choiceAny_Click;
-            anyy2.Click += anyGroup.SelectChoice;
-            anyy2.Click += World.theWorld.SetPaintingToolPaintMedium;
 
-            anyy3.Click += choiceAny_Click;
-            anyy3.Click += anyGroup.SelectChoice;
-            anyy3.Click += World.theWorld.SetPaintingToolPaintMedium;
+            styleSelection1.Click += choiceAny_Click;
+            styleSelection1.Click += styleGroup.SelectChoice;
+            styleSelection1.Click += World.theWorld.SetPaintingToolPaintMedium;
+
+            styleSelection2.Click += choiceAny_Click;
+            styleSelection2.Click += styleGroup.SelectChoice;
+            styleSelection2.Click += World.theWorld.SetPaintingToolPaintMedium;
+
+            styleSelection3.Click += choiceAny_Click;
+            styleSelection3.Click += styleGroup.SelectChoice;
+            styleSelection3.Click += World.theWorld.SetPaintingToolPaintMedium;
 
             prevBtn.Click += buttonAny_Click;
-            prevBtn.Click += anyGroup.RotateToPrev;
+            prevBtn.Click += styleGroup.RotateToPrev;
 
             nextBtn.Click += buttonAny_Click;
-            nextBtn.Click += anyGroup.RotateToNext;
+            nextBtn.Click += styleGroup.RotateToNext;
 
-            this.m_childNode.Add(sweetSmallBtn);
-            this.m_childNode.Add(sweetMediumBtn);
-            this.m_childNode.Add(sweetLargeBtn);
+            this.m_childNode.Add(sizeSmallButton);
+            this.m_childNode.Add(sizeMediumButton);
+            this.m_childNode.Add(sizeLargeButton);
 
-            anyGroup.m_childNode.Add(anyy0);
-            anyGroup.m_childNode.Add(anyy1);
-            anyGroup.m_childNode.Add(anyy2);
-            anyGroup.m_childNode.Add(anyy3);
+            styleGroup.m_childNode.Add(styleSelection0);
+            styleGroup.m_childNode.Add(styleSelection1);
+            styleGroup.m_childNode.Add(styleSelection2);
+            styleGroup.m_childNode.Add(styleSelection3);
 
             this.m_childNode.Add(prevBtn);
             this.m_childNode.Add(nextBtn);
-            this.m_childNode.Add(anyGroup);
+            this.m_childNode.Add(styleGroup);
 
             if (Node.m_sizeSprayIndex == 0)
             {
                 choiceSizeSmall_Click();
-                sweetSmallBtn.ToggleImageSelect();
+                sizeSmallButton.ToggleImageSelect();
             }
             if (Node.m_sizeSprayIndex == 1)
             {
                 choiceSizeMedium_Click();
-                sweetMediumBtn.ToggleImageSelect();
+                sizeMediumButton.ToggleImageSelect();
             }
             if (Node.m_sizeSprayIndex == 2)
             {
                 choiceSizeLarge_Click();
-                sweetLargeBtn.ToggleImageSelect();
+                sizeLargeButton.ToggleImageSelect();
             }
 
-            anyGroup.SelectChoice(0);
+            styleGroup.SelectChoice(0);
         }
 
 

@@ -18,27 +18,27 @@ namespace DACS.Nodes.MenuComponents
 		public float TOP_Y;
 		public StampTray(Node parentNode, int totalTimeInTenthsSeconds) : base(parentNode, totalTimeInTenthsSeconds)
 		{
-			string foo = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
-			string trayTextureFileName = foo + "A1TLSTA010.png";
+			string toolMenuFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
+			string categoryHighlightFileName = toolMenuFolder + "A1TLSTA010.png";
 
-			m_trayImage = new Images.TextureImage(foo + "A1TLSTA001.png");
+			m_trayImage = new Images.TextureImage(toolMenuFolder + "A1TLSTA001.png");
 			SetTrayPosition();
 
 
 
-			Buttons.OffsetButton leftButton = new Buttons.OffsetButton(this, 142.0f, 28.0f, 0.0f, 3.0f, foo + "A1TLSTA011.png");
-			Buttons.OffsetButton rightButton = new Buttons.OffsetButton(this, 142.0f, 202.0f, 0.0f, 3.0f, foo + "A1TLSTA012.png");
-			Buttons.OffsetButton topButton = new Buttons.OffsetButton(this, 232.0f, 153.0f, 0.0f, 3.0f, foo + "A1TLSTA007.png");
-			Buttons.OffsetButton botButton = new Buttons.OffsetButton(this, 710.0f, 153.0f, 0.0f, 3.0f, foo + "A1TLSTA008.png");
+			Buttons.OffsetButton prevCategoryButton = new Buttons.OffsetButton(this, 142.0f, 28.0f, 0.0f, 3.0f, toolMenuFolder + "A1TLSTA011.png");
+			Buttons.OffsetButton nextCategoryButton = new Buttons.OffsetButton(this, 142.0f, 202.0f, 0.0f, 3.0f, toolMenuFolder + "A1TLSTA012.png");
+			Buttons.OffsetButton prevPatternButton = new Buttons.OffsetButton(this, 232.0f, 153.0f, 0.0f, 3.0f, toolMenuFolder + "A1TLSTA007.png");
+			Buttons.OffsetButton nextPatternButton = new Buttons.OffsetButton(this, 710.0f, 153.0f, 0.0f, 3.0f, toolMenuFolder + "A1TLSTA008.png");
 
 
-Images.StoredThumbnailImage catIMG1 = new Images.StoredThumbnailImage(Node.m_stampCategoryTextureFileName[0], trayTextureFileName);
-Images.StoredThumbnailImage catIMG2 = new Images.StoredThumbnailImage(Node.m_stampCategoryTextureFileName[1], trayTextureFileName);
+Images.StoredThumbnailImage catIMG1 = new Images.StoredThumbnailImage(Node.m_stampCategoryTextureFileName[0], categoryHighlightFileName);
+Images.StoredThumbnailImage catIMG2 = new Images.StoredThumbnailImage(Node.m_stampCategoryTextureFileName[1], categoryHighlightFileName);
 
 StoredThumbnailGroup stampCategoryGroup = new StoredThumbnailGroup(
 	this, 
 	Node.m_stampCategoryTextureFileName,
-	trayTextureFileName);
+	categoryHighlightFileName);
 
 SubMenuComponents.Selection stampCategorySel1 = new SubMenuComponents.Selection(
 	stampCategoryGroup,
@@ -75,9 +75,9 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 				620.0f, 66.0f,
 				choiceIMG3);
 
-			Buttons.OffsetButton smallSizeButton = new Buttons.OffsetButton(this, 764.0f, 51.0f, 0.0f, 0.0f, foo + "A1TLSTA013.png", foo + "A1TLSTA016.png");
-			Buttons.OffsetButton mediumSizeButton = new Buttons.OffsetButton(this, 764.0f, 87.0f, 0.0f, 0.0f, foo + "A1TLSTA014.png", foo + "A1TLSTA017.png");
-			Buttons.OffsetButton bigSizeButton = new Buttons.OffsetButton(this, 764.0f, 97.0f, 0.0f, 0.0f, foo + "A1TLSTA015.png", foo + "A1TLSTA018.png");
+			Buttons.OffsetButton smallSizeButton = new Buttons.OffsetButton(this, 764.0f, 51.0f, 0.0f, 0.0f, toolMenuFolder + "A1TLSTA013.png", toolMenuFolder + "A1TLSTA016.png");
+			Buttons.OffsetButton mediumSizeButton = new Buttons.OffsetButton(this, 764.0f, 87.0f, 0.0f, 0.0f, toolMenuFolder + "A1TLSTA014.png", toolMenuFolder + "A1TLSTA017.png");
+			Buttons.OffsetButton bigSizeButton = new Buttons.OffsetButton(this, 764.0f, 97.0f, 0.0f, 0.0f, toolMenuFolder + "A1TLSTA015.png", toolMenuFolder + "A1TLSTA018.png");
 
 
 
@@ -88,8 +88,8 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			MAX_X = 417.0f;
 			TOP_Y = -44.0f;
 
-			Slider slider = new Slider(this, 280.0f, 196.0f, foo + "A1TLSTA004.png");
-			SubMenuComponents.SliderBar sliderBar = new SubMenuComponents.SliderBar(slider, numPatterns, MIN_X, MAX_X, TOP_Y, foo + "A1TLSTA005.png");
+			Slider slider = new Slider(this, 280.0f, 196.0f, toolMenuFolder + "A1TLSTA004.png");
+			SubMenuComponents.SliderBar sliderBar = new SubMenuComponents.SliderBar(slider, numPatterns, MIN_X, MAX_X, TOP_Y, toolMenuFolder + "A1TLSTA005.png");
 
 
 
@@ -135,18 +135,18 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			bigSizeButton.Click += new Buttons.ButtonClickEventHandler(smallSizeButton.ToggleImageSelect1);
 			bigSizeButton.Click += new Buttons.ButtonClickEventHandler(mediumSizeButton.ToggleImageSelect1);
 
-			leftButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
-			leftButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToPrev);
-			rightButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
-			rightButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToNext);
+			prevCategoryButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
+			prevCategoryButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToPrev);
+			nextCategoryButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
+			nextCategoryButton.Click += new Buttons.ButtonClickEventHandler(stampCategoryGroup.RotateToNext);
 
-			topButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
-			topButton.Click += new Buttons.ButtonClickEventHandler(sliderBar.MoveToPrev);
-			botButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
-			botButton.Click += new Buttons.ButtonClickEventHandler(sliderBar.MoveToNext);
+			prevPatternButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
+			prevPatternButton.Click += new Buttons.ButtonClickEventHandler(sliderBar.MoveToPrev);
+			nextPatternButton.Click += new Buttons.ButtonClickEventHandler(stampAny_Click);
+			nextPatternButton.Click += new Buttons.ButtonClickEventHandler(sliderBar.MoveToNext);
 
-			topButton.Click += new Buttons.ButtonClickEventHandler(paintMediumChoiceGroup.RotateToPrev);
-			botButton.Click += new Buttons.ButtonClickEventHandler(paintMediumChoiceGroup.RotateToNext);
+			prevPatternButton.Click += new Buttons.ButtonClickEventHandler(paintMediumChoiceGroup.RotateToPrev);
+			nextPatternButton.Click += new Buttons.ButtonClickEventHandler(paintMediumChoiceGroup.RotateToNext);
 
 			sliderBar.Drag += new SubMenuComponents.SliderDragEventHandler(paintMediumChoiceGroup.RotateToIndex);
 
@@ -163,13 +163,13 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			paintMediumChoiceGroup.m_childNode.Add(paintMediumChoiceSel2);
 			paintMediumChoiceGroup.m_childNode.Add(paintMediumChoiceSel3);
 
-			m_childNode.Add(leftButton);
-			m_childNode.Add(rightButton);
+			m_childNode.Add(prevCategoryButton);
+			m_childNode.Add(nextCategoryButton);
 			m_childNode.Add(stampCategoryGroup);
 			m_childNode.Add(paintMediumChoiceGroup);
 			m_childNode.Add(slider);
-			m_childNode.Add(topButton);
-			m_childNode.Add(botButton);
+			m_childNode.Add(prevPatternButton);
+			m_childNode.Add(nextPatternButton);
 
 			m_childNode.Add(smallSizeButton);
 			m_childNode.Add(mediumSizeButton);
@@ -208,20 +208,20 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			int size;
 			int numPatterns;
 
-			string foo = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
+			string toolMenuFolder = FilePaths.getSingleFolderPath(FilePaths.BaseDrawingToolsStamper, "*ToolMenu*") + "/";
 
 			numPatterns = Node.m_paintMediumTextureFileName[3][categoryIndex].Length;
 			numPatterns -= 2;
 
-			Slider slider = new Slider(this, 280.0f, 196.0f, foo + "A1TLSTA004.png");
+			Slider slider = new Slider(this, 280.0f, 196.0f, toolMenuFolder + "A1TLSTA004.png");
 			SubMenuComponents.SliderBar sliderBar;
 			if(numPatterns < 4)
 			{
-				sliderBar = new SubMenuComponents.SliderBar(slider, 3, MIN_X, MAX_X, TOP_Y, foo + "A1TLSTA005.png");
+				sliderBar = new SubMenuComponents.SliderBar(slider, 3, MIN_X, MAX_X, TOP_Y, toolMenuFolder + "A1TLSTA005.png");
 			}
 			else
 			{
-				sliderBar = new SubMenuComponents.SliderBar(slider, numPatterns, MIN_X, MAX_X, TOP_Y, foo + "A1TLSTA005.png");
+				sliderBar = new SubMenuComponents.SliderBar(slider, numPatterns, MIN_X, MAX_X, TOP_Y, toolMenuFolder + "A1TLSTA005.png");
 			}
 
 			slider.m_childNode.Add(sliderBar);
@@ -263,7 +263,7 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			{
 				numChoice1.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, Node.m_paintMediumTextureFileName[3][categoryIndex][0], 0xffffff00));
 				numChoice2.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, Node.m_paintMediumTextureFileName[3][categoryIndex][1], 0xffffff00));
-				numChoice3.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, foo + "A1TLSTA009.png", 0xffffff00));
+				numChoice3.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, toolMenuFolder + "A1TLSTA009.png", 0xffffff00));
 
 				numChoice1.SetSelectionIndex(0);
 				numChoice2.SetSelectionIndex(1);
@@ -272,8 +272,8 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			else if(size == 1)
 			{
 				numChoice1.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, Node.m_paintMediumTextureFileName[3][categoryIndex][0], 0xffffff00));
-				numChoice2.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, foo + "A1TLSTA009.png", 0xffffff00));
-				numChoice3.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, foo + "A1TLSTA009.png", 0xffffff00));
+				numChoice2.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, toolMenuFolder + "A1TLSTA009.png", 0xffffff00));
+				numChoice3.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, toolMenuFolder + "A1TLSTA009.png", 0xffffff00));
 
 				numChoice1.SetSelectionIndex(0);
 				numChoice2.SetSelectionIndex(-1);
@@ -281,9 +281,9 @@ SubMenuComponents.Selection stampCategorySel2 = new SubMenuComponents.Selection(
 			}
 			else if(size == 0)
 			{
-				numChoice1.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, foo + "A1TLSTA009.png", 0xffffff00));
-				numChoice2.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, foo + "A1TLSTA009.png", 0xffffff00));
-				numChoice3.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, foo + "A1TLSTA009.png", 0xffffff00));
+				numChoice1.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, toolMenuFolder + "A1TLSTA009.png", 0xffffff00));
+				numChoice2.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, toolMenuFolder + "A1TLSTA009.png", 0xffffff00));
+				numChoice3.SetThumbnailImage(new Images.ComputedThumbnailImage(imageWidth, imageHeight, toolMenuFolder + "A1TLSTA009.png", 0xffffff00));
 				
 				numChoice1.SetSelectionIndex(-1);
 				numChoice2.SetSelectionIndex(-1);
