@@ -4,25 +4,25 @@ namespace DACS.Nodes.MenuComponents
 	{
 		public AccessoryCraftMenu(Node parentNode) : base(parentNode)
 		{
-			string menuPath = "", audioNumber = "";
+			string menuPath = "", acsDigit = "";
 
 			switch (Node.m_AcsActive)
 			{    
 				case Node.AcsID.AcsPritevio:
 					menuPath = DACS.FilePaths.PritevioCraftsMenu + "/";
-					audioNumber = "4";
+					acsDigit = "4";
 					break;
 				case Node.AcsID.AcsDino:
 					menuPath = DACS.FilePaths.DinoCraftsMenu + "/";
-					audioNumber = "3";
+					acsDigit = "3";
 					break;
 				case Node.AcsID.AcsTalrefen:
 					menuPath = DACS.FilePaths.TalrefenCraftsMenu + "/";
-					audioNumber = "5";
+					acsDigit = "5";
 					break;
 			}
 
-			string filePath = menuPath + "A" + audioNumber;
+			string filePath = menuPath + "A" + acsDigit;
 
 			string lookImgPath = filePath + "CRMEN003.png";
 

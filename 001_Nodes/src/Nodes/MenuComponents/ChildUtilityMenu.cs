@@ -284,10 +284,10 @@ namespace DACS.Nodes.MenuComponents
 
 			foreach (System.Drawing.Bitmap aBitmap in bm)
 			{
-				string thumbFileNamePath = FilePaths.DACSThisUserShare + "/"
+				string shareFilePath = FilePaths.DACSThisUserShare + "/"
 					+ FilePaths.nextFileName(FilePaths.DACSThisUserShare, "Share")
 					+ ".png";
-				aBitmap.Save(thumbFileNamePath, 
+				aBitmap.Save(shareFilePath, 
 					System.Drawing.Imaging.ImageFormat.Png);
 				aBitmap.Dispose();
 			}

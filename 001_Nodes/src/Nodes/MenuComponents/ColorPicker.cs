@@ -171,8 +171,8 @@ namespace DACS.Nodes.MenuComponents
             Cursor stylus = World.theWorld.GetCurrentCursor();
 
             // The amount offset into the picture.
-            int offX = (int)(stylusX + stylus.GetHotPointXOffset() - (float)this.m_topLeftX + 0.5f);
-            int offY = (int)(stylusY + stylus.GetHotPointYOffset() - (float)this.m_topLeftY + 0.5f);
+            int offX = (int)(stylusX + stylus.GetHotPointXOffset() - this.m_topLeftX + 0.5f);
+            int offY = (int)(stylusY + stylus.GetHotPointYOffset() - this.m_topLeftY + 0.5f);
 
             bool wasOnTop = m_stylusOnTop;
             m_stylusOnTop = this.m_bkgImage.OpaqueAt(offX, this.ScaleYForTexture(offY));
@@ -256,7 +256,7 @@ namespace DACS.Nodes.MenuComponents
          Cursor stylus = World.theWorld.GetCurrentCursor();
 
          // The amount offset into the picture.
-         int offX = (int)(stylusX + stylus.GetHotPointXOffset() - (float)this.m_topLeftX + 0.5f);
+         int offX = (int)(stylusX + stylus.GetHotPointXOffset() - this.m_topLeftX + 0.5f);
 
          int paletteX = (int)((offX - m_PALETTE_OFFSET_X) / (float)m_PALETTE_SIZE_X * (float)m_PALETTE_COLOURS_X);
          

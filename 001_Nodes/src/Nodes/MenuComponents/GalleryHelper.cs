@@ -7,17 +7,17 @@ namespace DACS.Nodes.MenuComponents
 	{
 		public static void Delete(string galleryItem)
 		{
-			string projectNameDotComputer = Path.GetFileName(galleryItem).Replace("_T.png", "");
+			string projectName = Path.GetFileName(galleryItem).Replace("_T.png", "");
 
 			try
 			{
-				File.Delete(FilePaths.DACSThisUserGallery + "/" + projectNameDotComputer + "_T.png");
+				File.Delete(FilePaths.DACSThisUserGallery + "/" + projectName + "_T.png");
 			}
 			catch(Exception) {}
 
 			try
 			{
-				Directory.Delete(FilePaths.DACSThisUserProjects + "/" + projectNameDotComputer, true);
+				Directory.Delete(FilePaths.DACSThisUserProjects + "/" + projectName, true);
 			}
 			catch(Exception) {}
 		}

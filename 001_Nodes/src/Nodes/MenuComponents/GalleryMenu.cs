@@ -19,7 +19,7 @@ namespace DACS.Nodes.MenuComponents
 			float[] thumbHeight = new float[3] {130f, 130f, 130f};
 
 			string menuLocation = FilePaths.getSingleFolderPath(FilePaths.BaseUtilitiesChild, "Gallery") +"/";
-			string menuLocation2 = FilePaths.BaseUtilitiesChild + "/";
+			string childUtilityFolder = FilePaths.BaseUtilitiesChild + "/";
 			string menuHighlight = menuLocation + "A1UTGAL012.png";
 			
 			this.m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, menuLocation + "A1UTGAL001.png");
@@ -56,25 +56,25 @@ namespace DACS.Nodes.MenuComponents
 			nextButton.Click += new ButtonClickEventHandler(sb.MoveToNext);
 			nextButton.Click += new ButtonClickEventHandler(thumbnails.RotateToNext);
 
-			HighlightedButton backButtonFinal = new HighlightedButton(this, 364f, 498f, menuLocation + "A1UTGAL009.png", menuHighlight);
-			backButtonFinal.Click += new ButtonClickEventHandler(OnClickTrash);
-			backButtonFinal.Rollover += new ButtonRolloverEventHandler(OnRolloverTrashButton);
+			HighlightedButton trashButton = new HighlightedButton(this, 364f, 498f, menuLocation + "A1UTGAL009.png", menuHighlight);
+			trashButton.Click += new ButtonClickEventHandler(OnClickTrash);
+			trashButton.Rollover += new ButtonRolloverEventHandler(OnRolloverTrashButton);
 
-			HighlightedButton yesButton = new HighlightedButton(this, 590f, 430f, menuLocation2 + "A1UTMEN011.png", menuLocation2 + "A1UTMEN027.png");
-			yesButton.Click += new ButtonClickEventHandler(OnClickOk);
-			yesButton.Rollover += new ButtonRolloverEventHandler(OnRolloverOkButton);
+			HighlightedButton okButton = new HighlightedButton(this, 590f, 430f, childUtilityFolder + "A1UTMEN011.png", childUtilityFolder + "A1UTMEN027.png");
+			okButton.Click += new ButtonClickEventHandler(OnClickOk);
+			okButton.Rollover += new ButtonRolloverEventHandler(OnRolloverOkButton);
 
-			HighlightedButton noButton = new HighlightedButton(this, 164f, 498f, menuLocation + "A1UTGAL011.png", menuHighlight);
-			noButton.Click += new ButtonClickEventHandler(OnClickBack);
-			noButton.Rollover += new ButtonRolloverEventHandler(OnRolloverBackButton);
+			HighlightedButton backButton = new HighlightedButton(this, 164f, 498f, menuLocation + "A1UTGAL011.png", menuHighlight);
+			backButton.Click += new ButtonClickEventHandler(OnClickBack);
+			backButton.Rollover += new ButtonRolloverEventHandler(OnRolloverBackButton);
 
 			this.m_childNode.Add(holder);
 			this.m_childNode.Add(prevButton);
 			this.m_childNode.Add(nextButton);
 			this.m_childNode.Add(thumbnails);
-			this.m_childNode.Add(backButtonFinal);
-			this.m_childNode.Add(noButton);
-			this.m_childNode.Add(yesButton);
+			this.m_childNode.Add(trashButton);
+			this.m_childNode.Add(backButton);
+			this.m_childNode.Add(okButton);
 			Sound.say("p02950");
 		}
 

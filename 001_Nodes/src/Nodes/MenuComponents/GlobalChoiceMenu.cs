@@ -11,14 +11,14 @@ namespace DACS.Nodes.MenuComponents
 	    // constructor
 	    public GlobalChoiceMenu(Node parentNode) : base(parentNode) 
 	    {
-            string menuHighlight = FilePaths.BaseIntro+ "/A1STFRM044.png";
-            string menuHighlight2 = FilePaths.BaseIntro + "/A1STFRM045.png";
+            string prevArrowImage = FilePaths.BaseIntro+ "/A1STFRM044.png";
+            string nextArrowImage = FilePaths.BaseIntro + "/A1STFRM045.png";
 
-            OffsetButton prev = new OffsetButton(this, 0, 300f, 0, 3f, menuHighlight);
+            OffsetButton prev = new OffsetButton(this, 0, 300f, 0, 3f, prevArrowImage);
             prev.Click += new ButtonClickEventHandler(this.MoveToPrevAccessory);
             prev.Rollover += new ButtonRolloverEventHandler(this.PrevButtonRollover);
 
-            OffsetButton next = new OffsetButton(this, 910f, 300f, 0, 3f, menuHighlight2);
+            OffsetButton next = new OffsetButton(this, 910f, 300f, 0, 3f, nextArrowImage);
             next.Click += new ButtonClickEventHandler(this.MoveToNextAccessory);
             next.Rollover += new ButtonRolloverEventHandler(this.NextButtonRollover);
 

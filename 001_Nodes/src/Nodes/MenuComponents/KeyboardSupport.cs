@@ -76,14 +76,14 @@ namespace DACS.Nodes.MenuComponents
 			int intChar;
 			
 			try{
-				string fontID = (fontInfo.IndexOf(Path.DirectorySeparatorChar)>=0)?(fontInfo):((string)fontMap[fontInfo]);
+				string fontFolder = (fontInfo.IndexOf(Path.DirectorySeparatorChar)>=0)?(fontInfo):((string)fontMap[fontInfo]);
 
-				string drawingPath = (string)fontMap[fontID];
+				string fontLetter = (string)fontMap[fontFolder];
 
 				intChar = (int)kbdChar;
 				string charHex = intChar.ToString("x").PadLeft(4, '0');
 
-				file = fontID + @"/A1TLTY" + drawingPath + charHex + ".png";
+				file = fontFolder + @"/A1TLTY" + fontLetter + charHex + ".png";
 			}catch(Exception){}
 
 			if (!File.Exists(file))
@@ -295,11 +295,11 @@ namespace DACS.Nodes.MenuComponents
 					
 					if (accentedCharIndex >= 0)
 					{
-						int accentAccentIndex = KeyboardSupport.accentedChars[m_languageIndex][1][accentedCharIndex].IndexOf(textString[textString.Length - 1]);
+						int baseLetterIndex = KeyboardSupport.accentedChars[m_languageIndex][1][accentedCharIndex].IndexOf(textString[textString.Length - 1]);
 
-						if (accentAccentIndex >= 0)
+						if (baseLetterIndex >= 0)
 						{
-							textString = textString.Substring(0, textString.Length - 1) + KeyboardSupport.accentedChars[m_languageIndex][2][accentedCharIndex][accentAccentIndex];
+							textString = textString.Substring(0, textString.Length - 1) + KeyboardSupport.accentedChars[m_languageIndex][2][accentedCharIndex][baseLetterIndex];
 						}
 						else
 						{

@@ -112,8 +112,8 @@ namespace DACS.Nodes.MenuComponents
             OffsetButton btSizeMedium = new OffsetButton(this, 104.0f, 357.0f, 0.0f, 0.0f, toolTypeFolder + "A1TLTYP013.png", toolTypeFolder + "A1TLTYP016.png");
             OffsetButton btSizeLarge = new OffsetButton(this, 104.0f, 404.0f, 0.0f, 0.0f, toolTypeFolder + "A1TLTYP014.png", toolTypeFolder + "A1TLTYP017.png");
 
-            TextureImage BackspaceButtonImage = new TextureImage(toolTypeFolder + "/A1TLTYP005.png");
-            TextureImage DeleteButtonImage = new TextureImage(toolTypeFolder + "/A1TLTYP006.png");
+            TextureImage spaceButtonImage = new TextureImage(toolTypeFolder + "/A1TLTYP005.png");
+            TextureImage backspaceButtonImage = new TextureImage(toolTypeFolder + "/A1TLTYP006.png");
 
             System.Drawing.Font displayFont;
             try
@@ -171,10 +171,10 @@ namespace DACS.Nodes.MenuComponents
 
             #region create space buttons
             KeyboardButton spaceButton = new KeyboardButton(this,
-                   236.0f, KEYS_ROW_3_Y_POS, 0.0f, 3.0f, ' ', BackspaceButtonImage, null);
+                   236.0f, KEYS_ROW_3_Y_POS, 0.0f, 3.0f, ' ', spaceButtonImage, null);
             KeyboardButton backspaceButton = new KeyboardButton(
                this, 778.0f, KEYS_ROW_0_Y_POS, 0.0f, 3.0f, (char)8/*backspace*/,
-               DeleteButtonImage, null);
+               backspaceButtonImage, null);
             HighlightedButton okButton = new HighlightedButton(this, 700.0f, 380.0f,
                 toolTypeFolder + "/A1TLTYP008.png",
                 FilePaths.BaseUtilitiesParent + "/A1UTPAR003.png");

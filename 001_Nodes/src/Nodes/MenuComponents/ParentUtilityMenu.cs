@@ -72,7 +72,7 @@ namespace DACS.Nodes.MenuComponents
         private bool m_passCreate = false;
         #endregion
 
-        public ParentUtilityMenu( Node parentNode ) : this (parentNode, (int) m_TAB_INDEX_PRINT)
+        public ParentUtilityMenu( Node parentNode ) : this (parentNode, m_TAB_INDEX_PRINT)
         {
         }
 
@@ -100,7 +100,7 @@ namespace DACS.Nodes.MenuComponents
 
         public ParentUtilityMenu(Node parentNode, bool createPsw) : base(parentNode)
         {
-            m_tabIndex = (int)m_TAB_INDEX_PASSWORD;
+            m_tabIndex = m_TAB_INDEX_PASSWORD;
             m_CreatePsw = true;
             string folder = FilePaths.BaseUtilitiesParent + "/";
             m_menuImage = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, folder + "A1UTPAR001.png");
@@ -195,8 +195,8 @@ namespace DACS.Nodes.MenuComponents
 
 		private void LoadTabPrintMenuComponents()
 		{
-			bool newValueLimitPrintControl = PersistentData.getDefaultValueOf("PrintLimitSelected") != "N";
-			bool printLimitSelected = newValueLimitPrintControl;
+			bool defaultPrintLimitSelected = PersistentData.getDefaultValueOf("PrintLimitSelected") != "N";
+			bool printLimitSelected = defaultPrintLimitSelected;
 			try
 			{
 				printLimitSelected = (PersistentData.getValueOf ("PrintLimitSelected") != "N");
@@ -210,14 +210,14 @@ namespace DACS.Nodes.MenuComponents
 				maxPrintPagesPerSession = int.Parse (PersistentData.getValueOf ("MaxPrintPagesPerSession") );
 				if ( (maxPrintPagesPerSession < 0) || ( 99 < maxPrintPagesPerSession) )
 				{
-					printLimitSelected = newValueLimitPrintControl;
+					printLimitSelected = defaultPrintLimitSelected;
 
 					maxPrintPagesPerSession = defaultPrintPagesPerSession;
 				}
 			}
 			catch (Exception)
 			{
-				printLimitSelected = newValueLimitPrintControl;
+				printLimitSelected = defaultPrintLimitSelected;
 
 				maxPrintPagesPerSession = defaultPrintPagesPerSession;
 			}
@@ -233,11 +233,11 @@ namespace DACS.Nodes.MenuComponents
 			m_tabImage[m_TAB_INDEX_PRINT] = new DACS.Images.TextureImage( m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA01.png");
 			m_menuComponent [m_TAB_INDEX_PRINT] = new ArrayList ();
 
-			OffsetButton plusTopButton = new OffsetButton(this, 500f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
-			OffsetButton minusTopButton = new OffsetButton(this, 500f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
+			OffsetButton plusTensButton = new OffsetButton(this, 500f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
+			OffsetButton minusTensButton = new OffsetButton(this, 500f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
 
-			OffsetButton plusBottomButton = new OffsetButton(this, 550f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
-			OffsetButton minusBottomButton = new OffsetButton(this, 550f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
+			OffsetButton plusOnesButton = new OffsetButton(this, 550f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
+			OffsetButton minusOnesButton = new OffsetButton(this, 550f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
 
 			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB06.png");
 			okButton.Click += new ButtonClickEventHandler (HandleOk);
@@ -248,17 +248,17 @@ namespace DACS.Nodes.MenuComponents
 			// 2019-10-04 Check the menu settings
 			if (printLimitSelected)
 			{
-				plusTopButton.Enable ();
-				minusTopButton.Enable ();
-				plusBottomButton.Enable ();
-				minusBottomButton.Enable ();
+				plusTensButton.Enable ();
+				minusTensButton.Enable ();
+				plusOnesButton.Enable ();
+				minusOnesButton.Enable ();
 			}
 			else
 			{
-				plusTopButton.Disable ();
-				minusTopButton.Disable ();
-				plusBottomButton.Disable ();
-				minusBottomButton.Disable ();
+				plusTensButton.Disable ();
+				minusTensButton.Disable ();
+				plusOnesButton.Disable ();
+				minusOnesButton.Disable ();
 			}
 
 			NumericUpDown printTensControl = new NumericUpDown(this, 500f, 400f, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA03.png", 18, 0, 9);
@@ -279,28 +279,28 @@ namespace DACS.Nodes.MenuComponents
 			//
 			// 2019-10-04 Connect the event handlers to the buttons
 			//
-			minusTopButton.Click += new ButtonClickEventHandler(printTensControl.Decrease);
-			plusTopButton.Click += new ButtonClickEventHandler(printTensControl.Increase);
-			minusBottomButton.Click += new ButtonClickEventHandler(printOnesControl.Decrease);
-			plusBottomButton.Click += new ButtonClickEventHandler(printOnesControl.Increase);
+			minusTensButton.Click += new ButtonClickEventHandler(printTensControl.Decrease);
+			plusTensButton.Click += new ButtonClickEventHandler(printTensControl.Increase);
+			minusOnesButton.Click += new ButtonClickEventHandler(printOnesControl.Decrease);
+			plusOnesButton.Click += new ButtonClickEventHandler(printOnesControl.Increase);
 
-			minusTopButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
-			plusTopButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
-			minusBottomButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
-			plusBottomButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
+			minusTensButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
+			plusTensButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
+			minusOnesButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
+			plusOnesButton.Rollover += new ButtonRolloverEventHandler(OnTopAny);
 
 			printTensControl.ChangeNumber += new NumberChangedEventHandler(printTensControl_ChangeNumber);
 			printOnesControl.ChangeNumber += new NumberChangedEventHandler(printOnesControl_ChangeNumber);
 
-			printChoice.UnlimitPrint += new PrintChangedEventHandler(plusTopButton.Disable);
-			printChoice.UnlimitPrint += new PrintChangedEventHandler(plusBottomButton.Disable);
-			printChoice.UnlimitPrint += new PrintChangedEventHandler(minusTopButton.Disable);
-			printChoice.UnlimitPrint += new PrintChangedEventHandler(minusBottomButton.Disable);
+			printChoice.UnlimitPrint += new PrintChangedEventHandler(plusTensButton.Disable);
+			printChoice.UnlimitPrint += new PrintChangedEventHandler(plusOnesButton.Disable);
+			printChoice.UnlimitPrint += new PrintChangedEventHandler(minusTensButton.Disable);
+			printChoice.UnlimitPrint += new PrintChangedEventHandler(minusOnesButton.Disable);
 
-			printChoice.LimitPrint += new PrintChangedEventHandler(plusTopButton.Enable);
-			printChoice.LimitPrint += new PrintChangedEventHandler(plusBottomButton.Enable);
-			printChoice.LimitPrint += new PrintChangedEventHandler(minusTopButton.Enable);
-			printChoice.LimitPrint += new PrintChangedEventHandler(minusBottomButton.Enable);
+			printChoice.LimitPrint += new PrintChangedEventHandler(plusTensButton.Enable);
+			printChoice.LimitPrint += new PrintChangedEventHandler(plusOnesButton.Enable);
+			printChoice.LimitPrint += new PrintChangedEventHandler(minusTensButton.Enable);
+			printChoice.LimitPrint += new PrintChangedEventHandler(minusOnesButton.Enable);
 
 			printChoice.UnlimitPrint += new PrintChangedEventHandler(printChoice_UnlimitPrint);
 			printChoice.LimitPrint += new PrintChangedEventHandler(printChoice_LimitPrint);
@@ -318,10 +318,10 @@ namespace DACS.Nodes.MenuComponents
 			m_menuComponent [m_TAB_INDEX_PRINT].Add (printChoice);
 			m_menuComponent [m_TAB_INDEX_PRINT].Add (printTensControl);
 			m_menuComponent [m_TAB_INDEX_PRINT].Add (printOnesControl);
-			m_menuComponent [m_TAB_INDEX_PRINT].Add (minusTopButton);
-			m_menuComponent [m_TAB_INDEX_PRINT].Add (plusTopButton);
-			m_menuComponent [m_TAB_INDEX_PRINT].Add (minusBottomButton);
-			m_menuComponent [m_TAB_INDEX_PRINT].Add (plusBottomButton);
+			m_menuComponent [m_TAB_INDEX_PRINT].Add (minusTensButton);
+			m_menuComponent [m_TAB_INDEX_PRINT].Add (plusTensButton);
+			m_menuComponent [m_TAB_INDEX_PRINT].Add (minusOnesButton);
+			m_menuComponent [m_TAB_INDEX_PRINT].Add (plusOnesButton);
 
 			Sound.playMusic ("Menu");
 		}
@@ -740,8 +740,8 @@ namespace DACS.Nodes.MenuComponents
 			HighlightedButton question_5_Button = new HighlightedButton(this, QuestionButtonstartX, 460f, FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC06.png", FilePaths.BaseUtilitiesParentHelpQuestions + "/A1UTPARC11.png");
 			question_5_Button.Click += new ButtonClickEventHandler(StartMenuAnswer5);
 
-			HighlightedButton contnueAnswerButton = new HighlightedButton(this, 400f, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC20.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC23.png");
-			contnueAnswerButton.Click += new ButtonClickEventHandler (ContinueAnswer);
+			HighlightedButton continueAnswerButton = new HighlightedButton(this, 400f, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC20.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC23.png");
+			continueAnswerButton.Click += new ButtonClickEventHandler (ContinueAnswer);
 			HighlightedButton backQuestionButton = new HighlightedButton(this, LETTER_KEYS_ROW_3_Y_POS, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC21.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC24.png");
 			backQuestionButton.Click += new ButtonClickEventHandler (BackToHelpAnswer1_0);
 
@@ -760,7 +760,7 @@ namespace DACS.Nodes.MenuComponents
 			m_menuComponent[m_TAB_INDEX_HELP].Add(question_4_Button);
 			m_menuComponent[m_TAB_INDEX_HELP].Add(question_5_Button);
 
-			m_menuComponent[m_TAB_HELP_ANSWER_1].Add(contnueAnswerButton);
+			m_menuComponent[m_TAB_HELP_ANSWER_1].Add(continueAnswerButton);
 			m_menuComponent[m_TAB_HELP_ANSWER_1].Add(returnButton);
 			m_menuComponent[m_TAB_HELP_ANSWER_1].Add(okButton);
 
@@ -772,7 +772,7 @@ namespace DACS.Nodes.MenuComponents
 				|| (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.German)
 				|| (DACSEnvironment.DACSLanguage.GetLanguage() == DACSEnvironment.DACSLanguage.Language.Greek) )
 			{
-				m_menuComponent [m_TAB_HELP_ANSWER_1_1].Add (contnueAnswerButton);
+				m_menuComponent [m_TAB_HELP_ANSWER_1_1].Add (continueAnswerButton);
 			}
 
 			m_menuComponent[m_TAB_HELP_ANSWER_1_1].Add(backQuestionButton);
@@ -792,7 +792,7 @@ namespace DACS.Nodes.MenuComponents
 			m_menuComponent[m_TAB_HELP_ANSWER_2].Add(returnButton);
 
 			m_menuComponent[m_TAB_HELP_ANSWER_3].Add(okButton);
-			m_menuComponent[m_TAB_HELP_ANSWER_3].Add(contnueAnswerButton);
+			m_menuComponent[m_TAB_HELP_ANSWER_3].Add(continueAnswerButton);
 			m_menuComponent[m_TAB_HELP_ANSWER_3].Add(returnButton);
 
 			m_menuComponent[m_TAB_HELP_ANSWER_3_1].Add(okButton);

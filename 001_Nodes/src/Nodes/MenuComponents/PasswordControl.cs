@@ -96,11 +96,11 @@ namespace DACS.Nodes.MenuComponents
 
 		private void CreateKeyboard()
 		{
-			TextureImage imageWidget = new TextureImage(FilePaths.BaseUtilitiesParentPasswordSet +
+			TextureImage backspaceImage = new TextureImage(FilePaths.BaseUtilitiesParentPasswordSet +
 				@"/A1UTPARB15.png");
 
 			KeyboardButton backspaceButton = new KeyboardButton(this, 
-				220, NUMBER_KEYS_Y_POS, 3, 3, '\b', imageWidget, null);
+				220, NUMBER_KEYS_Y_POS, 3, 3, '\b', backspaceImage, null);
 			backspaceButton.KeyPress += new KeyPressEventHandler(KeyPressed);
 
 			KeyboardOffsetButtonLetter[] keyboardButtons = SetupPasswordKeyboard();

@@ -12,40 +12,40 @@ namespace DACS.Nodes.MenuComponents
 			//create the button to reference
 			string path=FilePaths.RalvovikPaperProjectsMenu+"/";
 
-			string projectHighlightedButtonNormalGraphic = path + "A2PPMEN003.png";
+			string highlightPath = path + "A2PPMEN003.png";
 
 			m_menuImage = new TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, path + "A2PPMEN001.png");
 
 			//create the buttons of the menu
-			HighlightedButton makeACardButton = new HighlightedButton(this, 110, 260, path + "A2PPMEN004.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton makeACardButton = new HighlightedButton(this, 110, 260, path + "A2PPMEN004.png", highlightPath);
 			makeACardButton.Rollover += new ButtonRolloverEventHandler(CardRollover);
 			makeACardButton.Click += new ButtonClickEventHandler(CardClick);
 
-			HighlightedButton envelopeButton= new HighlightedButton(this, 290, 260, path + "A2PPMEN005.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton envelopeButton= new HighlightedButton(this, 290, 260, path + "A2PPMEN005.png", highlightPath);
 			envelopeButton.Rollover += new ButtonRolloverEventHandler(EnvelopeRollover);
 			envelopeButton.Click += new ButtonClickEventHandler(EnvelopeClick);
 
-			HighlightedButton notepaperButton= new HighlightedButton(this, 470, 260, path + "A2PPMEN006.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton notepaperButton= new HighlightedButton(this, 470, 260, path + "A2PPMEN006.png", highlightPath);
 			notepaperButton.Rollover += new ButtonRolloverEventHandler(NotepaperRollover);
 			notepaperButton.Click += new ButtonClickEventHandler(NotepaperClick);
 
-			HighlightedButton certificateButton= new HighlightedButton(this, 655, 260, path + "A2PPMEN007.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton certificateButton= new HighlightedButton(this, 655, 260, path + "A2PPMEN007.png", highlightPath);
 			certificateButton.Rollover += new ButtonRolloverEventHandler(CertificateRollover);
 			certificateButton.Click += new ButtonClickEventHandler(CertificateClick);
 
-			HighlightedButton calendarButton = new HighlightedButton(this, 110, 436, path + "A2PPMEN008.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton calendarButton = new HighlightedButton(this, 110, 436, path + "A2PPMEN008.png", highlightPath);
 			calendarButton.Rollover += new ButtonRolloverEventHandler(CalendarRollover);
 			calendarButton.Click += new ButtonClickEventHandler(CalendarClick);
 
-			HighlightedButton folderButton = new HighlightedButton(this, 290, 436, path + "A2PPMEN009.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton folderButton = new HighlightedButton(this, 290, 436, path + "A2PPMEN009.png", highlightPath);
 			folderButton.Rollover += new ButtonRolloverEventHandler(FolderRollover);
 			folderButton.Click += new ButtonClickEventHandler(FolderClick);
 
-			HighlightedButton signButton= new HighlightedButton(this, 470, 436, path + "A2PPMEN010.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton signButton= new HighlightedButton(this, 470, 436, path + "A2PPMEN010.png", highlightPath);
 			signButton.Rollover += new ButtonRolloverEventHandler(SignRollover);
 			signButton.Click += new ButtonClickEventHandler(SignClick);
 
-			HighlightedButton menuButton = new HighlightedButton(this, 655, 436, path + "A2PPMEN011.png", projectHighlightedButtonNormalGraphic);
+			HighlightedButton menuButton = new HighlightedButton(this, 655, 436, path + "A2PPMEN011.png", highlightPath);
 			menuButton.Rollover += new ButtonRolloverEventHandler(MenuRollover);
 			menuButton.Click += new ButtonClickEventHandler(MenuClick);
 

@@ -101,7 +101,7 @@ namespace DACS.Nodes.MenuComponents
     {
       int stylusImageX = (int)(DACS_IO.Console.theConsole.StylusX - m_topLeftX + 0.5f);
       int stylusImageY = (int)(DACS_IO.Console.theConsole.StylusY - m_topLeftYOpen + 0.5f);
-      m_stylusOnTop = (bool)(m_trayImage.OpaqueAt(stylusImageX, stylusImageY));
+      m_stylusOnTop = m_trayImage.OpaqueAt(stylusImageX, stylusImageY);
     }
     
     /// <summary>
@@ -118,7 +118,7 @@ namespace DACS.Nodes.MenuComponents
 				
         bool lastStylusOver = m_stylusOnTop;
 				
-        m_stylusOnTop = (bool)(m_trayImage.OpaqueAt(imageX, imageY));
+        m_stylusOnTop = m_trayImage.OpaqueAt(imageX, imageY);
 
         PaintingTool currentTool = World.theWorld.GetCurrentPaintingTool();
 

@@ -98,7 +98,7 @@ namespace DACS.Nodes.MenuComponents.Buttons
 			int imageX = (int)(stylusX + cursor.GetHotPointXOffset() - this.m_topLeftX + 0.5f);
 			int imageY = (int)(stylusY + cursor.GetHotPointYOffset() - this.m_topLeftY + 0.5f);
 
-			m_stylusOnTop = (bool)(m_buttonImage[0].OpaqueAt( imageX, imageY));
+			m_stylusOnTop = m_buttonImage[0].OpaqueAt( imageX, imageY);
 			
 			switch (m_currState)
 			{

@@ -76,7 +76,7 @@ namespace DACS.Nodes.MenuComponents.SubMenuComponents
       Cursor cursor = World.theWorld.GetCurrentCursor();
       int x = (int )(stylusX + cursor.GetHotPointXOffset() - this.WorldCoordTopLeftX());
       int y = (int )(stylusY + cursor.GetHotPointYOffset() - this.WorldCoordTopLeftY());
-      bool res = (bool)(m_sliderImage.OpaqueAt(x, y));
+      bool res = m_sliderImage.OpaqueAt(x, y);
       if ( res && m_currState == SliderBar.State.Released )
       {
 		    m_currState = SliderBar.State.Obtained; 
