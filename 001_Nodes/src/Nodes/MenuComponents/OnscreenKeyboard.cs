@@ -64,7 +64,7 @@ namespace DACS.Nodes.MenuComponents
         ,new float[] {374.0f, KEYS_ROW_2_Y_POS}
         ,new float[] {420.0f, KEYS_ROW_2_Y_POS}
         ,new float[] {466.0f, KEYS_ROW_2_Y_POS}
-        ,new float[] {m_HALF_CANVAS_WIDTH, KEYS_ROW_2_Y_POS}
+        ,new float[] {512.0f, KEYS_ROW_2_Y_POS}
         ,new float[] {558.0f, KEYS_ROW_2_Y_POS}
         ,new float[] {604.0f, KEYS_ROW_2_Y_POS}
         ,new float[] {650.0f, KEYS_ROW_2_Y_POS}
@@ -74,7 +74,7 @@ namespace DACS.Nodes.MenuComponents
         ,new float[] {834.0f, KEYS_ROW_2_Y_POS}
 
         ,new float[] {466.0f, KEYS_ROW_3_Y_POS} 
-        ,new float[] {m_HALF_CANVAS_WIDTH, KEYS_ROW_3_Y_POS} 
+        ,new float[] {512.0f, KEYS_ROW_3_Y_POS} 
         ,new float[] {558.0f, KEYS_ROW_3_Y_POS} 
         ,new float[] {604.0f, KEYS_ROW_3_Y_POS} 
         ,new float[] {650.0f, KEYS_ROW_3_Y_POS}

@@ -234,10 +234,10 @@ namespace DACS.Nodes.MenuComponents
 			m_menuComponent [m_TAB_INDEX_PRINT] = new ArrayList ();
 
 			OffsetButton plusTensButton = new OffsetButton(this, 500f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
-			OffsetButton minusTensButton = new OffsetButton(this, 500f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
+			OffsetButton minusTensButton = new OffsetButton(this, 500f, 440f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
 
 			OffsetButton plusOnesButton = new OffsetButton(this, 550f, 360f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA04.png");
-			OffsetButton minusOnesButton = new OffsetButton(this, 550f, LETTER_KEYS_ROW_2_Y_POS, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
+			OffsetButton minusOnesButton = new OffsetButton(this, 550f, 440f, OFFSET_X, OFFSET_Y, m_folderPath[m_TAB_INDEX_PRINT] + "/A1UTPARA05.png");
 
 			HighlightedButton okButton = new HighlightedButton(this, 655f, 523f, FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB05.png", FilePaths.BaseUtilitiesParentPasswordSet + "/A1UTPARB06.png");
 			okButton.Click += new ButtonClickEventHandler (HandleOk);
@@ -385,9 +385,9 @@ namespace DACS.Nodes.MenuComponents
         {
             string folder = FilePaths.BaseUtilitiesParent + "/";
 
-            m_folderPath[1] = FilePaths.BaseUtilitiesParentPasswordSet;
-            m_tabImage[1] = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.BaseCreatePassword + "/A1UTPARB30.png");
-            m_menuComponent[1] = new ArrayList();
+            m_folderPath[m_TAB_INDEX_PASSWORD] = FilePaths.BaseUtilitiesParentPasswordSet;
+            m_tabImage[m_TAB_INDEX_PASSWORD] = new DACS.Images.TextureImage(m_CANVAS_WIDTH, m_CANVAS_HEIGHT, FilePaths.BaseCreatePassword + "/A1UTPARB30.png");
+            m_menuComponent[m_TAB_INDEX_PASSWORD] = new ArrayList();
 
             m_hintImage[0] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "/A1UTPARB23.png");
             m_hintImage[1] = new DACS.Images.TextureImage(FilePaths.BaseCreatePassword + "/A1UTPARB24.png");
@@ -434,19 +434,19 @@ namespace DACS.Nodes.MenuComponents
             prevHintImageButton.Click += new ButtonClickEventHandler(prHintImage);
             nextHintImageButton.Click += new ButtonClickEventHandler(nextHintImage);
 
-            m_menuComponent[1].Add(passChoice);
-            m_menuComponent[1].Add(okButton);
+            m_menuComponent[m_TAB_INDEX_PASSWORD].Add(passChoice);
+            m_menuComponent[m_TAB_INDEX_PASSWORD].Add(okButton);
             for (int i = 0; i < passwordKeys.Length; i++)
             {
-                m_menuComponent[1].Add(passwordKeys[i]);
+                m_menuComponent[m_TAB_INDEX_PASSWORD].Add(passwordKeys[i]);
             }
-            m_menuComponent[1].Add(BSbutton);
-            m_menuComponent[1].Add(passwordControl);
+            m_menuComponent[m_TAB_INDEX_PASSWORD].Add(BSbutton);
+            m_menuComponent[m_TAB_INDEX_PASSWORD].Add(passwordControl);
 
             if (m_EntryPsw)
             {
-                m_menuComponent[1].Add(prevHintImageButton);
-                m_menuComponent[1].Add(nextHintImageButton);
+                m_menuComponent[m_TAB_INDEX_PASSWORD].Add(prevHintImageButton);
+                m_menuComponent[m_TAB_INDEX_PASSWORD].Add(nextHintImageButton);
             }
         }
 
@@ -486,7 +486,7 @@ namespace DACS.Nodes.MenuComponents
 					passChoice.setPasswordOn();
 
 			HighlightedButton prevHintImageButton = new HighlightedButton(this, 245f, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB17.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB19.png");
-			HighlightedButton nextHintImageButton = new HighlightedButton(this, m_HALF_CANVAS_WIDTH, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB18.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB20.png");
+			HighlightedButton nextHintImageButton = new HighlightedButton(this, 512f, 240f, m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB18.png", m_folderPath[m_TAB_INDEX_PASSWORD] + "/A1UTPARB20.png");
 
 			System.Drawing.Font fontNew;
 			try { fontNew = new System.Drawing.Font("Times New Roman", 18, System.Drawing.FontStyle.Bold); }
@@ -542,10 +542,10 @@ namespace DACS.Nodes.MenuComponents
 
             for (int i = 0; i < passwordKeys.Length; i++)
             {
-                m_menuComponent[1].Add(passwordKeys[i]);
+                m_menuComponent[m_TAB_INDEX_PASSWORD].Add(passwordKeys[i]);
             }
 
-            m_menuComponent[1].Add (BSbutton);
+            m_menuComponent[m_TAB_INDEX_PASSWORD].Add (BSbutton);
 			m_menuComponent [m_TAB_INDEX_PASSWORD].Add (passwordControl);
 
 			if (m_EntryPsw)
@@ -742,7 +742,7 @@ namespace DACS.Nodes.MenuComponents
 
 			HighlightedButton continueAnswerButton = new HighlightedButton(this, 400f, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC20.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC23.png");
 			continueAnswerButton.Click += new ButtonClickEventHandler (ContinueAnswer);
-			HighlightedButton backQuestionButton = new HighlightedButton(this, LETTER_KEYS_ROW_3_Y_POS, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC21.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC24.png");
+			HighlightedButton backQuestionButton = new HighlightedButton(this, 490f, 553f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC21.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC24.png");
 			backQuestionButton.Click += new ButtonClickEventHandler (BackToHelpAnswer1_0);
 
 			HighlightedButton returnButton = new HighlightedButton(this, 200f, 525f, FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC22.png", FilePaths.BaseUtilitiesParentHelpAnswers + "/A1UTPARC25.png");
