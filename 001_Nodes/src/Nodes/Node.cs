@@ -187,7 +187,7 @@ namespace DACS.Nodes
     
         protected static int m_numAccessories                   = 0;
         public static int m_maxSteps = 20;
-        public static bool passwordTryRezult = false;
+        public static bool passwordTryResult = false;
 
 		public int             m_renderPriority;
 		protected float        m_topLeftX;

@@ -172,7 +172,7 @@ namespace DACS.Nodes.MenuComponents
 		{
 			if (passwordTry == PasswordControl.GetCurrentPassword ())
 			{
-				Node.passwordTryRezult = true;
+				Node.passwordTryResult = true;
 				DACSForm.Shutdown ();
 			}
 			else

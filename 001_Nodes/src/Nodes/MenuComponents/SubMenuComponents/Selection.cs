@@ -120,7 +120,7 @@ namespace DACS.Nodes.MenuComponents.SubMenuComponents
 			return m_relativeSelectionIndex;
 		}		
 
-		public int SetAbsoluteSelectionIndex()
+		public int GetAbsoluteSelectionIndex()
 		{
 			return m_absoluteSelectionIndex;
 		}
