@@ -13,7 +13,6 @@ namespace DACS.Nodes.Projects.ProjectSteps
         private bool m_datesApplied;
         private int m_appliedMonth;
         private int m_appliedYear;
-        private int m_appliedOrientation;
         private TextureImage m_originalMask;
 
         public CalendarPageStep(Project parentProject, string iconName,
@@ -30,14 +29,11 @@ namespace DACS.Nodes.Projects.ProjectSteps
         {
             int month = m_monthYearStep.Month;
             int year = m_monthYearStep.Year;
-            int orientation = m_orientationStep.Orientation;
-            if (!m_datesApplied || month != m_appliedMonth || year != m_appliedYear ||
-                orientation != m_appliedOrientation)
+            if (!m_datesApplied || month != m_appliedMonth || year != m_appliedYear)
             {
                 ApplyDateStrings(MakeDateStrings(month, year));
                 m_appliedMonth = month;
                 m_appliedYear = year;
-                m_appliedOrientation = orientation;
                 m_datesApplied = true;
             }
             base.Begin();
