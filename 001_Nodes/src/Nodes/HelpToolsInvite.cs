@@ -21,7 +21,6 @@ namespace DACS.Nodes
 										FilePaths.BaseBuddyAnimation + @"/A1BA22/" + "A1BA22F008.png" };
 			string filePaths = FilePaths.BaseBuddyAnimation + @"/A1BA22/" + @"Tool_icons";
 			
-			m_animationID = animation;
 			TextureImage[] a = AnimationSequence2D.RetrieveAnimationCells(FilePaths.getFilePaths(filePaths, 
 				"A1BA07TL01.png"));
 			TextureImage[] b = AnimationSequence2D.RetrieveAnimationCells(FilePaths.getFilePaths(filePaths, 
