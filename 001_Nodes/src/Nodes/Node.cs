@@ -1081,23 +1081,23 @@ namespace DACS.Nodes
         m_paintMediumMenuBtnFileName = new string[6][][];
         m_paintMediumSoundFileName = new string[6][][];
 
-        LoadPencilMediumLookupTables();
         LoadPencilSoundLookupTable();
+        LoadPencilMediumLookupTables();
         
         // Modified to include two sets of Brush masks
-        LoadBrushMediumLookupTables();
         LoadBrushSoundLookupTable();
+        LoadBrushMediumLookupTables();
 
-        LoadSprayPaintMediumLookupTables();
         LoadSpraySoundLookupTable();
+        LoadSprayPaintMediumLookupTables();
 
-        LoadStampMediumLookupTables();
         LoadStamp10SoundLookupTable();
+        LoadStampMediumLookupTables();
 
         LoadPaintBucketMediumLookupTables();
 
-        LoadEraserMediumLookupTables();
         LoadEraserSoundLookupTable();
+        LoadEraserMediumLookupTables();
 
     }
 
