@@ -138,6 +138,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
 
             base.Render();
 
+            VideoCardAware.m_videoCard.BeginScene();
             m_MonthYearBox.SafeRender(256, 220);
             m_MonthImage.SafeRender(256, 27, 0.6289f, 0.33f);
             m_MonthYearBox.SafeRender(256, 428);
@@ -147,6 +148,7 @@ namespace DACS.Nodes.Projects.ProjectSteps
 
             // if we have children, render them as well
             RenderChildNodes();   
+            VideoCardAware.m_videoCard.EndScene();
 
         }
 

@@ -90,7 +90,9 @@ namespace DACS.Nodes.Projects.ProjectSteps
         public override void Render()
         {
             base.Render();
+            VideoCardAware.m_videoCard.BeginScene();
             RenderChildNodes();
+            VideoCardAware.m_videoCard.EndScene();
         }
 
         public override void Save(string stepOutputPrefix)
